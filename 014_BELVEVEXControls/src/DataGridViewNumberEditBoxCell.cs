@@ -1,0 +1,45 @@
+using System;
+using System.Windows.Forms;
+
+using Pritatro.Common.Communication.TetraUtility;
+namespace BELVEVEX.Controls
+{
+    /// <summary>
+    /// Cell that pushes its column's number settings into the shared editing control before each
+    /// edit.
+    /// </summary>
+    public class DataGridViewNumberEditBoxCell : DataGridViewTextBoxCell
+    {
+        /// <summary>
+        /// ReInitCtr clears the previous cell's text first, so changing the data type, maximum or
+        /// base does not convert that leftover value.
+        /// </summary>
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            ((DataGridViewNumberEditBox)DataGridView.EditingControl).ReInitCtr();
+            ((DataGridViewNumberEditBox)DataGridView.EditingControl).EditDataType = ((DataGridViewNumberEditBoxColumn)OwningColumn).CurrentEditDataType;
+            ((DataGridViewNumberEditBox)DataGridView.EditingControl).MaxValue = ((DataGridViewNumberEditBoxColumn)OwningColumn).CurrentMaxValue;
+            ((DataGridViewNumberEditBox)DataGridView.EditingControl).BaseType = ((DataGridViewNumberEditBoxColumn)OwningColumn).NumberBaseType;
+            // The base call then loads this cell's formatted value into the prepared control.
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+
+        }
+
+        public override Type EditType
+        {
+            get
+            {
+                return typeof(DataGridViewNumberEditBox);
+            }
+        }
+
+        public override Type ValueType
+        {
+            get
+            {
+                return typeof(string);
+            }
+        }
+
+    }
+}

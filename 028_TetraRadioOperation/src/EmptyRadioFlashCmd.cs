@@ -1,0 +1,34 @@
+using BELVEVEX.Base;
+using Tetra.Comm.Interfaces;
+using Tetra.Functional.LocalUtility;
+
+namespace Tetra.RadioOperation
+{
+    
+    public class EmptyRadioFlashCmd : AbstractMenuCommand
+    {
+        public override bool IsVisible
+        {
+            get
+            {
+                try
+                {
+                    // The command is shown only to the Depot role.
+                    return TetraCPSRolesManagerSingleton.IsInRole("Depot");
+                }
+                catch
+                {
+                    return false;
+                }
+            }
+        }
+        public override void Run()
+        {
+            // The modal form is disposed when the dialog closes.
+            using (EmptyRadioFlashFrm flashfrm = new EmptyRadioFlashFrm())
+            {
+                flashfrm.ShowDialog();
+            }
+        }
+    }
+}
