@@ -1,0 +1,24 @@
+using System;
+
+namespace Pritatro.Common.LogUtility
+{
+    /// <summary>
+    /// A named logger; messages take composite-format arguments.
+    /// </summary>
+    public interface ILog
+    {
+        /// <summary>Name of the logger (one file per name and day).</summary>
+        string Name { get; }
+
+        void Error(string format, params object[] args);
+
+        void Error(Exception exception, string format, params object[] args);
+
+        void Debug(string format, params object[] args);
+
+        void UserOperation(string format, params object[] args);
+
+        /// <summary>Logs a performance mark under a tag.</summary>
+        void Performance(string tag, string format, params object[] args);
+    }
+}
