@@ -121,9 +121,8 @@ namespace Pritatro.CommonCPS.ResourceRepository
             string resValue =GetPCRCPSResourceValueByResourceID(resourceID,args);
             if (String.IsNullOrEmpty(resValue) || String.Compare(resValue,resourceID) == 0)
             {
-                // With args passed, this resolves to the overload that searches only AppResources,
-                // not MTF or Acg.
-                resValue = GetASTROCPSResourceValueByResourceID(resourceID, args);
+                // Without args, the one-argument overload searches MTF and Acg as well as AppResources.
+                resValue = (args == null || args.Length == 0) ? GetASTROCPSResourceValueByResourceID(resourceID) : GetASTROCPSResourceValueByResourceID(resourceID, args);
                 if (String.IsNullOrEmpty(resValue) || String.Compare(resValue, resourceID) == 0)
                 {
                     resValue = GetCommonErrorMessageByID(resourceID, args);
