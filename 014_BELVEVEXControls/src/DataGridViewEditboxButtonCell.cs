@@ -79,7 +79,9 @@ namespace BELVEVEX.Controls
             int colIndex = DataGridView.CurrentCell.ColumnIndex;
             int rowIndex = DataGridView.CurrentCell.RowIndex;
             Button btncell = new Button();
-            Panel pnParentPanel = (Panel)e.Control.Parent;
+            // Mono puts the editing control straight on the grid, with no editing panel; the button
+            // then goes into the editing control itself.
+            Control pnParentPanel = e.Control.Parent as Panel ?? e.Control;
 
             // Any button left from an earlier edit is removed so only one button is shown.
             foreach (Control ct in pnParentPanel.Controls)

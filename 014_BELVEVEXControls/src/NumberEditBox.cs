@@ -13,7 +13,12 @@ namespace BELVEVEX.Controls
     {
         Binary,     //2
         Decimal,    //10
-        Hex         //16
+        Hex,        //16
+        // Names later callers use for the same bases.
+        BIN = Binary,
+        DEC = Decimal,
+        Dec = Decimal,
+        HEX = Hex
     }
 
     public enum NumberDataType
@@ -23,7 +28,17 @@ namespace BELVEVEX.Controls
         UNSIGNED_INT16,
         INT16,
         UNSIGNED_INT32,
-        INT32
+        INT32,
+        // Names later callers use for the same types.
+        ByteType = UNSINGED_CHAR,
+        SByteType = CHAR,
+        UShortType = UNSIGNED_INT16,
+        ShortType = INT16,
+        UInt32 = UNSIGNED_INT32,
+        IntType = INT32,
+        // Chosen for 32-bit unsigned fields only to have no up/down stepping, which this box never
+        // does, so it edits the unsigned 32-bit range.
+        StringType = UNSIGNED_INT32
     }
     /// <summary>
     /// TextBox that accepts only digits of the chosen base within the range of the chosen integer
