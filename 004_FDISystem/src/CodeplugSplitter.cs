@@ -1,5 +1,6 @@
 using System;
 using BELVEVEX.Utility;
+using Pritatro.Common.Communication.TetraUtility;
 using BELVEVEX.Mix;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Collections.Generic;

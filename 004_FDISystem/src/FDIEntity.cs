@@ -2,6 +2,7 @@ using System;
 
 
 using BELVEVEX.Utility;
+using Pritatro.Common.Communication.TetraUtility;
 
 namespace FDISystem
 {

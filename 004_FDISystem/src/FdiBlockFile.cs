@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 
 using BELVEVEX.Utility;
+using Pritatro.Common.Communication.TetraUtility;
 
 namespace FDISystem
 {
@@ -15,7 +16,7 @@ namespace FDISystem
         public unsafe FdiBlockFile(UInt32 nBlock, UInt32 blockSize, UInt32 granularity, ByteOrder byteOrder)
         {
             // - Initialize properties -
-            this.m_unitGranularity = (int)granularity;
+            this.m_unitGranularity = granularity;
             this.m_maxBlocksNum = (ushort)nBlock;
             this.m_blockSize = blockSize;
             this.m_numOfBlocks = nBlock;

@@ -1,5 +1,6 @@
 using System;
 using BELVEVEX.Utility;
+using Pritatro.Common.Communication.TetraUtility;
 using BELVEVEX.Mix;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -89,7 +90,7 @@ namespace FDISystem
         /// <summary>
         /// Determines the byte ordering of the FDI, and the associated functionality.
         /// </summary>
-        public ByteOrder FDIByteOrder { get; }
+        public ByteOrder FDIByteOrder { get { return m_byteOrder; } }
         
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool Validate(byte* byBuffer, uint nBufferLength)

@@ -1,6 +1,7 @@
 using System;
 
 using BELVEVEX.Utility;
+using Pritatro.Common.Communication.TetraUtility;
 
 namespace FDISystem
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using BELVEVEX.Utility;
+using Pritatro.Common.Communication.TetraUtility;
 
 namespace FDISystem
 {
@@ -87,7 +88,7 @@ namespace FDISystem
                 return rawStream;
             }
         }
-        public ByteOrder FDIByteOrder { get; }
+        public ByteOrder FDIByteOrder { get { return m_byteOrder; } }
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool Validate(byte* byBuffer, uint nBufferLength)
         {

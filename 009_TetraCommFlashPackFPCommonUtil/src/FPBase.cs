@@ -4,6 +4,8 @@ using System.Text;
 using Tetra.Comm.Utility;
 using Tetra.Comm.Interfaces;
 using BELVEVEX.Utility;
+using Pritatro.Common.Communication.TetraUtility;
+using Pritatro.Common.LogUtility;
 
 namespace Tetra.Comm.FlashPack.FPCommonUtil {
     /// <summary>

@@ -2,6 +2,7 @@ using System;
 using Tetra.Comm.Utility;
 using Tetra.Comm.Interfaces;
 using BELVEVEX.Utility;
+using Pritatro.Common.Communication.TetraUtility;
 
 namespace Tetra.Comm.FlashPack.FPCommonUtil {
     /// <summary>

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using BELVEVEX.Utility;
-using Tetra.Comm.Huffman;
+using Pritatro.Common.Communication.CommonUtil;
+using Pritatro.Common.Communication.TetraUtility;
+using Tetra.Comm.FlashPack.HuffmanStructures;
 using Tetra.Comm.Interfaces;
 using Tetra.Comm.Utility;
 

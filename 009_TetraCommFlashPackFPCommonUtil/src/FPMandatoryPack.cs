@@ -1,5 +1,6 @@
 using System;
 using BELVEVEX.Utility;
+using Pritatro.Common.Communication.TetraUtility;
 using Tetra.Comm.Interfaces;
 
 namespace Tetra.Comm.FlashPack.FPCommonUtil

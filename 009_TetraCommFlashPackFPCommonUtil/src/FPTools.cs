@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BELVEVEX.Utility;
+using Pritatro.Common.Communication.TetraUtility;
 using Tetra.Comm.Interfaces;
 using Tetra.Comm.Utility;
 

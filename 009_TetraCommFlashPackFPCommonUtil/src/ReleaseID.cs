@@ -1,5 +1,7 @@
 using System;
 using BELVEVEX.Utility;
+using Pritatro.Common.Communication.TetraUtility;
+using Pritatro.Common.LogUtility;
 using BELVEVEX.Tetra.PackManager;
 using Tetra.Comm.Interfaces;
 using Tetra.Comm.Utility;
@@ -22,7 +24,7 @@ namespace Tetra.Comm.FlashPack.FPCommonUtil
         }
         public ByteOrder ByteOrder
         {
-            get { return this._init ? this._byteOrder : BELVEVEX.Utility.ByteOrder.BigEndian; }
+            get { return this._init ? this._byteOrder : Pritatro.Common.Communication.TetraUtility.ByteOrder.BigEndian; }
         }
         public fp_info_t FPInfo
         {

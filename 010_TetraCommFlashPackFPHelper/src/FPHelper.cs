@@ -6,6 +6,7 @@ using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.TetraUtility;
 using Tetra.Comm.Interfaces;
 using Tetra.Comm.Utility;
+using Tetra.Comm.FlashPack.FPCommonUtil;
 
 namespace Tetra.Comm.FlashPack.FPHelper
 {
@@ -40,7 +41,7 @@ namespace Tetra.Comm.FlashPack.FPHelper
             }
             // Both sides are lower-cased and also compared ignoring case, so any casing of the
             // product line matches; a null ProductLine throws here rather than returning false.
-            if (String.Compare(radio.ModelInfo.ProductLine.ToLowerInvariant(), CommonUtil.ProductName.Frodo.ToString().ToLowerInvariant(), StringComparison.InvariantCultureIgnoreCase) == 0)
+            if (String.Compare(radio.ModelInfo.ProductLine.ToLowerInvariant(), ProductName.Frodo.ToString().ToLowerInvariant(), StringComparison.InvariantCultureIgnoreCase) == 0)
             {
                 if (IsRadioSupportFP(radio.CommonModelNumber, radio.CPVersion))
                 {
@@ -139,7 +140,7 @@ namespace Tetra.Comm.FlashPack.FPHelper
             {
                 filePath = GetSwPathViaSwName(swVer);
             }
-            z19File = FPTools.LoadSoftwareFile(filePath);
+            z19File = FPTools.LoadSoftwareFile(ref filePath, swVer);
             return z19File;
         }
 

@@ -5,6 +5,7 @@ using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.LogUtility;
 using Tetra.Comm.Interfaces;
 using Tetra.Comm.Utility;
+using Tetra.Comm.FlashPack.FPCommonUtil;
 using BELVEVEX.Tetra.PackManager;
 using System.Diagnostics.CodeAnalysis;
 
@@ -486,7 +487,7 @@ namespace Tetra.Comm.FlashPack.FPHelper
             {
                 resID = new ReleaseID();
                 CommRC ret = CommRC.FAILED;
-                if (!resID.Init(byteOrder, modelType, swFile.CPVer, resID_data, out ret))
+                if (!resID.Init(byteOrder, modelType, swFile.CPVer, resID_data))
                 {
                     throw new CCustomException(CommRC.RELEASE_ID_ERROR_NUMBER.ToString(), "Internal Error is: " + ret.ToString());
                 }
@@ -1089,7 +1090,7 @@ namespace Tetra.Comm.FlashPack.FPHelper
                 int totalCurrentPacks = 0;
 
 
-                ((IProgrammRadio)radio).ReadRadioInfo(ref pheaders, ref livearea);
+                ((IProgrammRadio)radio).ReadRadioInfo(out pheaders, out livearea);
                 SplitRadioPacks(pheaders, out rNotMandatoryPacks, out rMandatoryPacks);
 
                 CheckPacksWithRadio(seletedPacks, rNotMandatoryPacks, out needAddedPacks, out needDeletePacks, out noChangedPacks);

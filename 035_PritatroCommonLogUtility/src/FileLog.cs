@@ -40,7 +40,8 @@ namespace Pritatro.Common.LogUtility
 
         public void Performance(string tag, string format, params object[] args)
         {
-            Write("PERF", tag + " " + Format(format, args));
+            long elapsed = LoggerUtil.GetElapsedMilliseconds(tag);
+            Write("PERF", tag + " " + Format(format, args) + (elapsed >= 0 ? " (" + elapsed + " ms)" : string.Empty));
         }
 
         private static string Format(string format, object[] args)

@@ -1,0 +1,282 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using BELVEVEX.DL.Interface;
+using Pritatro.Common.LogUtility;
+
+namespace BELVEVEX.DL
+{
+    /// <summary>
+    /// Base of the fields. A field holds its editor value (Value) and its device value (CPValue, of the
+    /// .NET type of its storage); setting one runs the field's transform to give the other. A field with
+    /// get/set handlers in the definition is virtual: its value comes from, and goes to, those handlers.
+    /// </summary>
+    public abstract class DLField : DLNode, IField
+    {
+        #region Fields
+        protected static readonly ILog Log = LogManager.GetLogger("DLField");
+        private object editorValue;
+        private object cpValue;
+        private object defaultCPValue;
+        private bool inTransform;
+        private bool inVirtualGet;
+        private ITransform transform;
+        #endregion
+
+        protected DLField(DLDocument document, NodeDef def, DLNode parent, int index)
+            : base(document, def, parent, index)
+        {
+        }
+
+        #region Conversions the kinds provide
+        /// <summary>Converts any value to the kind's editor type (double, int, bool or string).</summary>
+        protected abstract object ToEditor(object v);
+        /// <summary>The device value of the current editor value without a named transform.</summary>
+        internal abstract object DefaultPack();
+        /// <summary>The editor value of the current device value without a named transform.</summary>
+        internal abstract object DefaultUnPack();
+        /// <summary>The editor value the field starts with (definition attribute "default" or the Default constraint).</summary>
+        internal abstract object InitialValue();
+        /// <summary>The editor value as text.</summary>
+        protected virtual string ToText(object v)
+        {
+            return Convert.ToString(v, CultureInfo.InvariantCulture);
+        }
+        /// <summary>The editor value of a text.</summary>
+        protected virtual object FromText(string text)
+        {
+            return ToEditor(text);
+        }
+        #endregion
+
+        #region Values
+        /// <summary>True when the value comes from get/set handlers.</summary>
+        public bool IsComputed { get { return Def.Attr("get") != null; } }
+
+        /// <summary>The editor value, untyped.</summary>
+        public object EditorValue
+        {
+            get
+            {
+                if (IsComputed && !inVirtualGet && Doc.IsReady)
+                {
+                    inVirtualGet = true;
+                    try
+                    {
+                        object v = Doc.CallHandler(this, "get", null);
+                        if (v != null)
+                        {
+                            editorValue = ToEditor(v);
+                        }
+                    }
+                    finally
+                    {
+                        inVirtualGet = false;
+                    }
+                }
+                return editorValue;
+            }
+            set
+            {
+                object v = ToEditor(value);
+                if (inTransform || inVirtualGet)
+                {
+                    editorValue = v;
+                    return;
+                }
+                object oldCp = cpValue, oldValue = editorValue;
+                editorValue = v;
+                if (IsComputed)
+                {
+                    if (Def.Attr("set") != null && Doc.IsReady)
+                    {
+                        Doc.CallHandler(this, "set", v);
+                    }
+                    cpValue = v;
+                }
+                else
+                {
+                    cpValue = ToStorage(RunTransform(true));
+                }
+                Doc.RecordChange(this, oldCp, oldValue);
+            }
+        }
+
+        public object CPValue
+        {
+            get { return IsComputed ? EditorValue : cpValue; }
+            set
+            {
+                if (inTransform)
+                {
+                    cpValue = ToStorage(value);
+                    return;
+                }
+                if (IsComputed)
+                {
+                    EditorValue = value;
+                    return;
+                }
+                object oldCp = cpValue, oldValue = editorValue;
+                cpValue = ToStorage(value);
+                editorValue = ToEditor(RunTransform(false));
+                Doc.RecordChange(this, oldCp, oldValue);
+            }
+        }
+
+        public object DefaultCPValue
+        {
+            get { return Clone(defaultCPValue); }
+            set { defaultCPValue = ToStorage(value); }
+        }
+
+        /// <summary>Sets both values without transform, validation or undo (loading and undo).</summary>
+        internal void SetRaw(object cp, object value)
+        {
+            cpValue = cp;
+            editorValue = value;
+        }
+
+        internal object RawCP { get { return cpValue; } }
+        internal object RawValue { get { return editorValue; } }
+
+        /// <summary>Starts the field at its initial value; the device value found becomes the default device value.</summary>
+        internal void Initialize()
+        {
+            editorValue = ToEditor(InitialValue());
+            if (!IsComputed)
+            {
+                // The editor value is taken back from the device value, so that it reads the same as
+                // after the image is saved and opened again.
+                cpValue = ToStorage(RunTransform(true));
+                editorValue = ToEditor(RunTransform(false));
+            }
+            else
+            {
+                cpValue = editorValue;
+            }
+            defaultCPValue = cpValue;
+        }
+
+        /// <summary>Takes a device value read from an image and unpacks it.</summary>
+        internal void Load(object cp)
+        {
+            cpValue = ToStorage(cp);
+            editorValue = ToEditor(RunTransform(false));
+        }
+
+        public byte[] BinCPValue
+        {
+            get { return Def.Storage == StorageType.None ? null : ImageCodec.Encode(Def, RawCP, Doc.BigEndian); }
+        }
+
+        public string StrValue
+        {
+            get { return ToText(EditorValue); }
+            set { EditorValue = FromText(value); }
+        }
+
+        public virtual string DeleteValueString
+        {
+            get { return ToText(ToEditor(InitialValue())); }
+        }
+
+        public ITransform Transform
+        {
+            get { return transform ?? (transform = Def.Attr("pack") != null || Def.Attr("unpack") != null ? (ITransform)new NamedTransform(Def.Attr("pack"), Def.Attr("unpack")) : new StockTransform()); }
+        }
+
+        /// <summary>Runs the pack (device value from editor value) or unpack of the field's transform.</summary>
+        private object RunTransform(bool pack)
+        {
+            inTransform = true;
+            try
+            {
+                return pack ? Transform.Pack(this) : Transform.UnPack(this);
+            }
+            catch (Exception ex)
+            {
+                Log.Error(ex, "Transform of {0} failed; the plain conversion is used", FullName);
+                return pack ? DefaultPack() : DefaultUnPack();
+            }
+            finally
+            {
+                inTransform = false;
+            }
+        }
+
+        /// <summary>Converts a value to the .NET type of the field's storage.</summary>
+        protected object ToStorage(object v)
+        {
+            return ImageCodec.ToStorage(Def, v);
+        }
+
+        private static object Clone(object v)
+        {
+            Array a = v as Array;
+            return a != null ? a.Clone() : v;
+        }
+        #endregion
+
+        #region Constraints
+        public ConstraintLogic<bool> ConApplicable { get { return Doc.Bind<bool>(this, "applicable"); } }
+        public ConstraintLogic<bool> ConEditable { get { return Doc.Bind<bool>(this, "editable"); } }
+        public ConstraintLogic<bool> ConValid { get { return Doc.Bind<bool>(this, "valid"); } }
+        public ConstraintLogic<bool> ConVisible { get { return Doc.Bind<bool>(this, "visible"); } }
+
+        public void AddConstraint(string kind, ConstraintLogic<bool> logic)
+        {
+            Doc.AddConstraint(this, kind, logic);
+        }
+        #endregion
+
+        #region Methods
+        public object GetFieldValue()
+        {
+            return EditorValue;
+        }
+
+        public void SetFieldValue(object value)
+        {
+            Doc.SetFieldValue(this, value);
+        }
+
+        public void SetFieldValueWithoutValidating(object value)
+        {
+            EditorValue = value;
+        }
+
+        public void Reset()
+        {
+            CPValue = DefaultCPValue;
+        }
+
+        public void RestoreLegacyValue()
+        {
+            Doc.RestoreLegacyValue(this);
+        }
+
+        public string[] GetOtherDependOnMeList()
+        {
+            return Dependents.Select(d => d.FullName).Distinct().OrderBy(s => s, StringComparer.Ordinal).ToArray();
+        }
+
+        public override INode[] Children { get { return new INode[0]; } }
+
+        public override void Accept(Visitor visitor)
+        {
+            visitor.VisitField(this);
+        }
+
+        public override void CopyValueFrom(INode source)
+        {
+            IField f = source as IField;
+            if (f != null)
+            {
+                CPValue = f.CPValue;
+            }
+        }
+        #endregion
+    }
+}

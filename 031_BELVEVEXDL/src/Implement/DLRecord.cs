@@ -1,0 +1,33 @@
+using BELVEVEX.DL.Interface;
+
+namespace BELVEVEX.DL
+{
+    /// <summary>One record of a record set; its fields are reached by name.</summary>
+    public class DLRecord : DLContainer, IRecord, INoneRecSet
+    {
+        public DLRecord(DLDocument document, NodeDef def, DLRecSet parent, int index)
+            : base(document, def, parent, index)
+        {
+        }
+
+        public int RecNum { get { return Index; } }
+
+        public IField this[string fieldName]
+        {
+            get { return this[(object)fieldName]; }
+        }
+
+        /// <summary>Sets every field of the record (and of its inner sets) to its default.</summary>
+        public void ResetValues()
+        {
+            foreach (DLNode n in Descendants())
+            {
+                DLField f = n as DLField;
+                if (f != null)
+                {
+                    f.Reset();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace BELVEVEX.DL.Interface
+{
+    /// <summary>Walks a document tree; <see cref="INode.Accept"/> calls the method for each node below.</summary>
+    public abstract class Visitor
+    {
+        /// <summary>Called for each field.</summary>
+        public virtual void VisitField(IField field)
+        {
+        }
+
+        /// <summary>Called for each field collection, before its items.</summary>
+        public virtual void VisitFieldCollection(IFieldCollection fieldCol)
+        {
+        }
+
+        /// <summary>Called for each set, record or other inner node, before its children.</summary>
+        public virtual void VisitNode(INode node)
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace BELVEVEX.CPCore
+{
+    /// <summary>The elements of a layout by path ("/cp_all_t/a/b").</summary>
+    public interface ICpElementTable
+    {
+        ICpElement GetRecord(string path);
+    }
+}

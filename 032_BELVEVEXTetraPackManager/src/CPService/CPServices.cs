@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BELVEVEX.CPService.Interface;
+using BELVEVEX.DL;
+using BELVEVEX.DL.Interface;
+using Pritatro.Common.LogUtility;
+
+namespace BELVEVEX.CPService
+{
+    /// <summary>The codeplug services of one definition and model, with the service extensions the definition names.</summary>
+    public sealed class CPServices : ICPServices
+    {
+        private static readonly ILog Log = LogManager.GetLogger("CPServices");
+        private readonly CodeplugDefinition definition;
+        private readonly string model;
+        private readonly List<ICpServiceExt> extensions;
+
+        public CPServices(CodeplugDefinition definition, string model)
+        {
+            this.definition = definition;
+            this.model = model;
+            extensions = CreateExtensions(definition.ServiceExtensions);
+        }
+
+        public void CreateDefaultData(byte[] defaultImage, IDLDocument doc)
+        {
+            DLDocument dl = AsDL(doc);
+            dl.Build(definition, model);
+            if (defaultImage != null)
+            {
+                dl.Unpack(defaultImage, true);
+            }
+            Run(doc, e => e.OnCreatedDefaultData(doc));
+            dl.SetDocumentClean();
+        }
+
+        public void PackData(ref byte[] image, IDLDocument doc)
+        {
+            Run(doc, e => e.OnPrePackData(doc));
+            image = AsDL(doc).Pack();
+        }
+
+        public void UnpackData(byte[] image, IDLDocument doc, bool enableDependencyCode = true)
+        {
+            DLDocument dl = AsDL(doc);
+            if (dl.Definition != definition || dl.Root == null)
+            {
+                dl.Build(definition, model);
+            }
+            dl.Unpack(image, enableDependencyCode);
+            Run(doc, e => e.OnUnpackedData(doc));
+            dl.SetDocumentClean();
+        }
+
+        public void Dispose()
+        {
+            extensions.Clear();
+        }
+
+        private void Run(IDLDocument doc, Action<ICpServiceExt> hook)
+        {
+            foreach (ICpServiceExt e in extensions)
+            {
+                try
+                {
+                    hook(e);
+                }
+                catch (Exception ex)
+                {
+                    Log.Error(ex, "Service extension {0} failed on {1}", e.GetType().Name, doc.ArchFilePath);
+                }
+            }
+        }
+
+        private static DLDocument AsDL(IDLDocument doc)
+        {
+            DLDocument dl = doc as DLDocument;
+            if (dl == null)
+            {
+                throw new ArgumentException("The codeplug services work on documents made by DLDocumentFactory", "doc");
+            }
+            return dl;
+        }
+
+        /// <summary>Creates the named ICpServiceExt classes (by class name, from the loaded assemblies).</summary>
+        private static List<ICpServiceExt> CreateExtensions(IEnumerable<string> names)
+        {
+            var result = new List<ICpServiceExt>();
+            List<string> wanted = names.ToList();
+            if (wanted.Count == 0)
+            {
+                return result;
+            }
+            foreach (Type t in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(SafeTypes)
+                .Where(t => typeof(ICpServiceExt).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null))
+            {
+                if (wanted.Contains(t.Name) || wanted.Contains(t.FullName))
+                {
+                    result.Add((ICpServiceExt)Activator.CreateInstance(t));
+                }
+            }
+            return result;
+        }
+
+        private static IEnumerable<Type> SafeTypes(System.Reflection.Assembly a)
+        {
+            try
+            {
+                return a.GetTypes();
+            }
+            catch (System.Reflection.ReflectionTypeLoadException ex)
+            {
+                return ex.Types.Where(t => t != null);
+            }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Windows.Forms;
+using BELVEVEX.Controller;
+using BELVEVEX.DL.Interface;
+
+namespace BELVEVEX.Base
+{
+    /// <summary>
+    /// The main window: it hosts the document windows (child windows) and the tool windows.
+    /// </summary>
+    public interface IWorkbench : IWin32Window
+    {
+        /// <summary>The document window that has the focus, or null when none is open.</summary>
+        IChildWindow ActiveChildWindow { get; }
+
+        /// <summary>The open document windows, in the order they were opened.</summary>
+        IChildWindow[] ChildWindows { get; }
+
+        /// <summary>Opens a document window for the document and activates it.</summary>
+        void ShowDocument(IDLDocument document);
+
+        /// <summary>Refreshes the state (menus, status bar) after a change outside the menus.</summary>
+        void Update(object sender, EventArgs e);
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using System.Windows.Forms;
+
+namespace BELVEVEX.Controller
+{
+    /// <summary>
+    /// Base of the panes (tab pages) of the bottom area of a document window: it keeps the window
+    /// and hands the window's events to <see cref="HandleEvent"/> when <see cref="IsApplicableEvent"/>.
+    /// </summary>
+    public class OutputView : TabPage, IOutputView
+    {
+        /// <summary>The document window of the pane.</summary>
+        public IChildWindow ParentView { get; private set; }
+
+        /// <summary>The document window of the pane (same as <see cref="ParentView"/>).</summary>
+        public IChildWindow CPSWindow
+        {
+            get { return ParentView; }
+        }
+
+        public virtual void Init(IChildWindow parent)
+        {
+            ParentView = parent;
+        }
+
+        public void OnViewEvent(object sender, EventArgs e)
+        {
+            if (IsApplicableEvent(sender, e))
+            {
+                HandleEvent(sender, e);
+            }
+        }
+
+        /// <summary>Tells the window that the pane changed its document.</summary>
+        public void NotifyContentChange()
+        {
+            if (ParentView != null)
+            {
+                ParentView.NotifyContentChange();
+            }
+        }
+
+        /// <summary>Whether the pane handles the event; no event by default.</summary>
+        protected virtual bool IsApplicableEvent(object sender, EventArgs e)
+        {
+            return false;
+        }
+
+        /// <summary>Handles an applicable event: by default the pane refreshes its content.</summary>
+        protected virtual void HandleEvent(object sender, EventArgs e)
+        {
+            Refresh();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace BELVEVEX.TaskManager
+{
+    /// <summary>
+    /// The state of a task changed.
+    /// </summary>
+    public delegate void StateChangedEventHandler(StateChangedEventArgs e);
+}

@@ -1,0 +1,201 @@
+// Stand-in for the out-of-process device service ("Common Communication Module") that talked
+// to radios over USB. It simulates the radios listed in a settings file (SimulatedRadios.xml)
+// and answers with real work on their memory. CPS reaches it through its DeviceServiceManager,
+// which adapts this plain API to the IDeviceOperations/IDeviceDiscovery contracts.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using System.Xml;
+
+namespace Stubs.DeviceService
+{
+    /// <summary>
+    /// The simulated device service: the radios of a settings file, their discovery events
+    /// (attach on discovery start and power on, detach and attach again around a mode switch,
+    /// detach on power off) and their sessions.
+    /// </summary>
+    public class SimulatedDeviceService
+    {
+        private readonly List<SimulatedRadio> _radios = new List<SimulatedRadio>();
+        private readonly Dictionary<string, ushort> _sessions = new Dictionary<string, ushort>();
+        private ushort _lastSession;
+        private bool _discovering;
+
+        /// <summary>A radio was attached, or is back after a reboot.</summary>
+        public event Action<RadioDescription> RadioAttached;
+
+        /// <summary>A radio was detached (power off, reboot).</summary>
+        public event Action<RadioDescription> RadioDetached;
+
+        /// <summary>Milliseconds a simulated radio takes to reboot into a new mode.</summary>
+        public int RebootDelayMs { get; set; }
+
+        /// <summary>Milliseconds after the reboot until the radio is identified (password state read).</summary>
+        public int IdentifyDelayMs { get; set; }
+
+        /// <summary>Reads the radios of the settings file (codeplug block files relative to it).</summary>
+        public static SimulatedDeviceService Load(string settingsFile)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(settingsFile);
+            SimulatedDeviceService service = new SimulatedDeviceService();
+            string delay = doc.DocumentElement.GetAttribute("rebootDelayMs");
+            service.RebootDelayMs = string.IsNullOrEmpty(delay) ? 300 : int.Parse(delay, CultureInfo.InvariantCulture);
+            delay = doc.DocumentElement.GetAttribute("identifyDelayMs");
+            service.IdentifyDelayMs = string.IsNullOrEmpty(delay) ? 1000 : int.Parse(delay, CultureInfo.InvariantCulture);
+            string baseDirectory = Path.GetDirectoryName(Path.GetFullPath(settingsFile));
+            foreach (XmlElement radio in doc.DocumentElement.GetElementsByTagName("Radio"))
+            {
+                service._radios.Add(new SimulatedRadio(radio, baseDirectory));
+            }
+            return service;
+        }
+
+        #region Discovery
+        /// <summary>Starts reporting; every powered-on radio is announced at once.</summary>
+        public void StartDiscovery()
+        {
+            _discovering = true;
+            foreach (RadioDescription radio in ListRadios())
+            {
+                Raise(RadioAttached, radio);
+            }
+        }
+
+        /// <summary>The powered-on radios.</summary>
+        public List<RadioDescription> ListRadios()
+        {
+            List<RadioDescription> list = new List<RadioDescription>();
+            lock (_radios)
+            {
+                foreach (SimulatedRadio radio in _radios)
+                {
+                    if (radio.PoweredOn)
+                    {
+                        list.Add(radio.Describe(true));
+                    }
+                }
+            }
+            return list;
+        }
+        #endregion
+
+        #region Radios and sessions
+        /// <summary>The powered-on radio with this id; fails with CommunicationError otherwise.</summary>
+        public SimulatedRadio GetRadio(string radioId)
+        {
+            lock (_radios)
+            {
+                SimulatedRadio radio = _radios.Find(r => r.RadioId == radioId || r.CpuId == radioId);
+                if (radio == null || !radio.PoweredOn)
+                {
+                    throw new SimulatedRadioException("CommunicationError", "No radio " + radioId + " is attached");
+                }
+                return radio;
+            }
+        }
+
+        public ushort OpenSession(string radioId)
+        {
+            SimulatedRadio radio = GetRadio(radioId);
+            lock (_sessions)
+            {
+                _lastSession = (ushort)(_lastSession % ushort.MaxValue + 1);
+                _sessions[radio.RadioId] = _lastSession;
+                return _lastSession;
+            }
+        }
+
+        public void CloseSession(string radioId)
+        {
+            lock (_sessions)
+            {
+                _sessions.Remove(radioId);
+            }
+        }
+
+        /// <summary>Fails with RC0008_ProxyNotOpenSession unless a session is open on the radio.</summary>
+        public SimulatedRadio GetSessionRadio(string radioId)
+        {
+            SimulatedRadio radio = GetRadio(radioId);
+            lock (_sessions)
+            {
+                if (!_sessions.ContainsKey(radio.RadioId))
+                {
+                    throw new SimulatedRadioException("RC0008_ProxyNotOpenSession", "No session is open on " + radioId);
+                }
+            }
+            return radio;
+        }
+        #endregion
+
+        #region Mode and power
+        /// <summary>
+        /// Reboots the radio into the mode: it is detached now and attached again in the new mode
+        /// after RebootDelayMs, first as enumerated (password state not read yet, "Unknown") and
+        /// IdentifyDelayMs later once identified; its session ends with the reboot.
+        /// </summary>
+        public void SwitchMode(string radioId, string mode)
+        {
+            SimulatedRadio radio = GetRadio(radioId);
+            CloseSession(radio.RadioId);
+            radio.Deauthenticate();
+            Raise(RadioDetached, radio.Describe(false));
+            Thread reboot = new Thread(() =>
+            {
+                Thread.Sleep(RebootDelayMs);
+                radio.Mode = mode;
+                if (radio.PoweredOn)
+                {
+                    RadioDescription enumerated = radio.Describe(true);
+                    enumerated.PasswordState = "Unknown";
+                    Raise(RadioAttached, enumerated);
+                }
+                Thread.Sleep(IdentifyDelayMs);
+                if (radio.PoweredOn && radio.Mode == mode)
+                {
+                    Raise(RadioAttached, radio.Describe(true));
+                }
+            });
+            reboot.IsBackground = true;
+            reboot.Start();
+        }
+
+        /// <summary>Powers the radio off: its session ends and it is detached.</summary>
+        public bool PowerOff(string radioId)
+        {
+            SimulatedRadio radio = GetRadio(radioId);
+            CloseSession(radio.RadioId);
+            radio.Deauthenticate();
+            radio.PoweredOn = false;
+            Raise(RadioDetached, radio.Describe(false));
+            return true;
+        }
+
+        /// <summary>Powers a radio of the settings on again; it is attached in its last mode.</summary>
+        public void PowerOn(string radioId)
+        {
+            SimulatedRadio radio;
+            lock (_radios)
+            {
+                radio = _radios.Find(r => r.RadioId == radioId || r.CpuId == radioId);
+            }
+            if (radio != null && !radio.PoweredOn)
+            {
+                radio.PoweredOn = true;
+                Raise(RadioAttached, radio.Describe(true));
+            }
+        }
+        #endregion
+
+        private void Raise(Action<RadioDescription> handler, RadioDescription radio)
+        {
+            if (_discovering && handler != null)
+            {
+                handler(radio);
+            }
+        }
+    }
+}

@@ -1,0 +1,346 @@
+// Stand-in for the device service (see SimulatedDeviceService.cs).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using System.Xml;
+
+namespace Stubs.DeviceService
+{
+    /// <summary>
+    /// One simulated radio: its identity from the settings file, a flash memory (erased = 0xFF)
+    /// whose codeplug region holds the codeplug as FDI blocks, keys, an FDT table, the mode, the
+    /// power state and the password. Every access works on that memory.
+    /// </summary>
+    public class SimulatedRadio
+    {
+        private readonly byte[] _flash;
+        private readonly Dictionary<uint, byte[]> _keys = new Dictionary<uint, byte[]>();
+        private readonly Dictionary<string, string[]> _fdt = new Dictionary<string, string[]>();
+        private byte[] _passwordHash;
+
+        #region Settings
+        public string RadioId { get; private set; }
+        public string CpuId { get; private set; }
+        public string CpuType { get; private set; }
+        public uint HwId { get; private set; }
+        public string Location { get; private set; }
+        public string Pid { get; private set; }
+        public string RadioType { get; private set; }
+        public string ModelNumber { get; private set; }
+        public int HomeMcc { get; private set; }
+        public int HomeMnc { get; private set; }
+        public string CodeplugVersion { get; private set; }
+        public string SoftwareVersion { get; private set; }
+        public string SerialNumber { get; private set; }
+        public string Tei { get; private set; }
+        public string Esn { get; private set; }
+        public uint Issi { get; private set; }
+        public uint FlashId { get; private set; }
+        /// <summary>Start and length of the codeplug region of the flash.</summary>
+        public uint CodeplugAddress { get; private set; }
+        public uint CodeplugSize { get; private set; }
+        /// <summary>Versions of the platform parts (BL2, BL3-1, BL3-2, UK-1, UK-2).</summary>
+        public Dictionary<string, string> PlatformInfo { get; private set; }
+        #endregion
+
+        #region State
+        public string Mode { get; set; }
+        public bool PoweredOn { get; set; }
+        public bool Authenticated { get; private set; }
+        public int FailedAuthentications { get; private set; }
+        /// <summary>Bit 0: codeplug partition corrupted.</summary>
+        public int PartitionHealth { get; set; }
+        public int BatteryLevel { get; set; }
+        /// <summary>The user-defined language pack, or null.</summary>
+        public byte[] Llp { get; set; }
+        /// <summary>The radio's file system (audio files, language packs, logs, DMS data), by name.</summary>
+        public Dictionary<string, byte[]> Files { get; private set; }
+
+        /// <summary>Access code of the DMS data.</summary>
+        public string DmsAccessCode { get; set; }
+
+        public bool InEmergency { get; set; }
+        #endregion
+
+        public SimulatedRadio(XmlElement radio, string baseDirectory)
+        {
+            RadioId = Attr(radio, "radioId", "SIM-" + Attr(radio, "cpuId", "0"));
+            CpuId = Attr(radio, "cpuId", RadioId);
+            CpuType = Attr(radio, "cpuType", string.Empty);
+            HwId = ParseUInt(Attr(radio, "hwId", "0"));
+            Location = Attr(radio, "location", RadioId);
+            Pid = Attr(radio, "pid", "9001");
+            RadioType = Attr(radio, "radioType", "Radio");
+            ModelNumber = Attr(radio, "model", string.Empty);
+            HomeMcc = (int)ParseUInt(Attr(radio, "homeMcc", "0"));
+            HomeMnc = (int)ParseUInt(Attr(radio, "homeMnc", "0"));
+            CodeplugVersion = Attr(radio, "codeplugVersion", string.Empty);
+            SoftwareVersion = Attr(radio, "softwareVersion", string.Empty);
+            SerialNumber = Attr(radio, "serialNumber", string.Empty);
+            Tei = Attr(radio, "tei", string.Empty);
+            Esn = Attr(radio, "esn", string.Empty);
+            Issi = ParseUInt(Attr(radio, "issi", "0"));
+            FlashId = ParseUInt(Attr(radio, "flashId", "0"));
+            Mode = Attr(radio, "mode", "Normal");
+            BatteryLevel = (int)ParseUInt(Attr(radio, "batteryLevel", "100"));
+            PoweredOn = Attr(radio, "poweredOn", "true") == "true";
+            SetPassword(Attr(radio, "password", string.Empty));
+            _flash = new byte[ParseUInt(Attr(radio, "flashSize", "0x100000"))];
+            for (int i = 0; i < _flash.Length; i++)
+            {
+                _flash[i] = 0xFF;
+            }
+            CodeplugAddress = ParseUInt(Attr(radio, "codeplugAddress", "0x80000"));
+            CodeplugSize = ParseUInt(Attr(radio, "codeplugSize", "0x40000"));
+            PlatformInfo = new Dictionary<string, string>();
+            foreach (string part in new[] { "BL2", "BL3-1", "BL3-2", "UK-1", "UK-2", "BL2B" })
+            {
+                string version = Attr(radio, part.Replace("-", "_"), null);
+                if (version != null)
+                {
+                    PlatformInfo[part] = version;
+                }
+            }
+            Files = new Dictionary<string, byte[]>();
+            DmsAccessCode = Attr(radio, "dmsAccessCode", "0000");
+            InEmergency = Attr(radio, "emergency", "false") == "true";
+            List<KeyValuePair<ushort, byte[]>> blocks = new List<KeyValuePair<ushort, byte[]>>();
+            foreach (XmlElement block in radio.GetElementsByTagName("CodeplugBlock"))
+            {
+                byte[] data = File.ReadAllBytes(Path.Combine(baseDirectory, block.GetAttribute("file")));
+                blocks.Add(new KeyValuePair<ushort, byte[]>((ushort)ParseUInt(block.GetAttribute("id")), data));
+            }
+            if (blocks.Count > 0)
+            {
+                WriteCodeplug(blocks);
+            }
+        }
+
+        #region Memory
+        public byte[] Read(uint address, uint size)
+        {
+            CheckRange(address, size);
+            byte[] data = new byte[size];
+            Array.Copy(_flash, address, data, 0, size);
+            return data;
+        }
+
+        public void Write(uint address, byte[] data)
+        {
+            CheckRange(address, (uint)data.Length);
+            Array.Copy(data, 0, _flash, address, data.Length);
+        }
+
+        public void Erase(uint address, uint size)
+        {
+            CheckRange(address, size);
+            for (uint i = 0; i < size; i++)
+            {
+                _flash[address + i] = 0xFF;
+            }
+        }
+
+        public uint FlashSize
+        {
+            get { return (uint)_flash.Length; }
+        }
+
+        private void CheckRange(uint address, uint size)
+        {
+            if ((ulong)address + size > (ulong)_flash.Length)
+            {
+                throw new SimulatedRadioException("INCONSISTENT_START_END_ADDRESS",
+                    string.Format(CultureInfo.InvariantCulture, "0x{0:X}+0x{1:X} is outside the flash (0x{2:X} bytes)", address, size, _flash.Length));
+            }
+        }
+        #endregion
+
+        #region Codeplug
+        /// <summary>
+        /// Stores the blocks in the codeplug region: a block count (2 bytes), then per block its id
+        /// (2 bytes), length (4 bytes) and data, little-endian; the rest stays erased.
+        /// </summary>
+        public void WriteCodeplug(List<KeyValuePair<ushort, byte[]>> blocks)
+        {
+            MemoryStream stream = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(stream);
+            writer.Write((ushort)blocks.Count);
+            foreach (KeyValuePair<ushort, byte[]> block in blocks)
+            {
+                writer.Write(block.Key);
+                writer.Write(block.Value.Length);
+                writer.Write(block.Value);
+            }
+            if (stream.Length > CodeplugSize)
+            {
+                throw new SimulatedRadioException("TOO_LARGE_FOR_FLAH", "The codeplug does not fit the codeplug region");
+            }
+            Erase(CodeplugAddress, CodeplugSize);
+            Write(CodeplugAddress, stream.ToArray());
+        }
+
+        /// <summary>The blocks of the codeplug region; none when the region is erased.</summary>
+        public List<KeyValuePair<ushort, byte[]>> ReadCodeplug()
+        {
+            List<KeyValuePair<ushort, byte[]>> blocks = new List<KeyValuePair<ushort, byte[]>>();
+            BinaryReader reader = new BinaryReader(new MemoryStream(Read(CodeplugAddress, CodeplugSize)));
+            ushort count = reader.ReadUInt16();
+            if (count == 0xFFFF)
+            {
+                return blocks;
+            }
+            for (int i = 0; i < count; i++)
+            {
+                ushort id = reader.ReadUInt16();
+                int length = reader.ReadInt32();
+                if (length < 0 || length > CodeplugSize)
+                {
+                    throw new SimulatedRadioException("CPLUGIN_BIN_INVALID", "The codeplug region is corrupted");
+                }
+                blocks.Add(new KeyValuePair<ushort, byte[]>(id, reader.ReadBytes(length)));
+            }
+            return blocks;
+        }
+
+        public void SetIdentity(string codeplugVersion, string modelNumber, string serialNumber)
+        {
+            if (!string.IsNullOrEmpty(codeplugVersion))
+            {
+                CodeplugVersion = codeplugVersion;
+            }
+            if (!string.IsNullOrEmpty(modelNumber))
+            {
+                ModelNumber = modelNumber;
+            }
+            if (!string.IsNullOrEmpty(serialNumber))
+            {
+                SerialNumber = serialNumber;
+            }
+        }
+        #endregion
+
+        #region Keys and FDT
+        public Dictionary<uint, byte[]> Keys
+        {
+            get { return _keys; }
+        }
+
+        /// <summary>
+        /// Entry of the flash descriptor table: version, model type, info and "1" when healthy
+        /// ("0" while an update is under way); null when absent.
+        /// </summary>
+        public string[] GetFdt(string type)
+        {
+            string[] entry;
+            return _fdt.TryGetValue(type, out entry) ? (string[])entry.Clone() : null;
+        }
+
+        public void SetFdt(string type, string version, ushort modelType, string info, bool healthy)
+        {
+            _fdt[type] = new[] { version, modelType.ToString(CultureInfo.InvariantCulture), info, healthy ? "1" : "0" };
+        }
+
+        public IEnumerable<string> FdtTypes
+        {
+            get { return new List<string>(_fdt.Keys); }
+        }
+        #endregion
+
+        #region Password
+        /// <summary>NOT_PROTECTED without a password, else Required until authenticated (AUTH_OK).</summary>
+        public string PasswordState
+        {
+            get { return _passwordHash == null ? "NOT_PROTECTED" : (Authenticated ? "AUTH_OK" : "Required"); }
+        }
+
+        /// <summary>Checks the SHA-256 hash (of the UTF-8 password) against the radio's password.</summary>
+        public void Authenticate(byte[] hash)
+        {
+            if (_passwordHash != null && !SameBytes(hash, _passwordHash))
+            {
+                FailedAuthentications++;
+                Authenticated = false;
+                throw new SimulatedRadioException("RadioPasswordInvalid", "The radio password is wrong");
+            }
+            FailedAuthentications = 0;
+            Authenticated = true;
+        }
+
+        public void Deauthenticate()
+        {
+            Authenticated = false;
+        }
+
+        /// <summary>Sets a new password hash (null removes it); the old one must match the current one.</summary>
+        public void ChangePassword(byte[] newHash, byte[] oldHash)
+        {
+            if (_passwordHash != null && !SameBytes(oldHash, _passwordHash))
+            {
+                throw new SimulatedRadioException("PWD_VERIFY_FAIL", "The old radio password is wrong");
+            }
+            _passwordHash = newHash == null ? null : (byte[])newHash.Clone();
+            Authenticated = _passwordHash != null;
+        }
+
+        private void SetPassword(string password)
+        {
+            _passwordHash = string.IsNullOrEmpty(password) ? null : HashPassword(password);
+        }
+
+        /// <summary>SHA-256 of the UTF-8 bytes of a password, as CPS sends it.</summary>
+        public static byte[] HashPassword(string password)
+        {
+            using (SHA256 sha = SHA256.Create())
+            {
+                return sha.ComputeHash(Encoding.UTF8.GetBytes(password));
+            }
+        }
+
+        private static bool SameBytes(byte[] a, byte[] b)
+        {
+            if (a == null || b == null || a.Length != b.Length)
+            {
+                return false;
+            }
+            for (int i = 0; i < a.Length; i++)
+            {
+                if (a[i] != b[i])
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+        #endregion
+
+        public RadioDescription Describe(bool attached)
+        {
+            return new RadioDescription
+            {
+                RadioId = RadioId, CpuId = CpuId, CpuType = CpuType, HwId = HwId, Location = Location, Pid = Pid, Vid = "0CAD",
+                RadioType = RadioType, Mode = Mode, ModelNumber = ModelNumber, HomeMcc = HomeMcc, HomeMnc = HomeMnc,
+                CodeplugVersion = CodeplugVersion, SoftwareVersion = SoftwareVersion, SerialNumber = SerialNumber, Tei = Tei,
+                Esn = Esn, Issi = Issi, BatteryLevel = BatteryLevel, PartitionHealth = PartitionHealth,
+                PasswordState = PasswordState, FlashId = FlashId, Attached = attached,
+            };
+        }
+
+        private static string Attr(XmlElement element, string name, string fallback)
+        {
+            return element.HasAttribute(name) ? element.GetAttribute(name) : fallback;
+        }
+
+        private static uint ParseUInt(string text)
+        {
+            text = text.Trim();
+            if (text.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
+            {
+                return uint.Parse(text.Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+            }
+            return uint.Parse(text, CultureInfo.InvariantCulture);
+        }
+    }
+}
