@@ -1669,6 +1669,7 @@ namespace Tetra.Packet.Transforms{
                    self.Tag = 0;
                    isDefalutZeroValue = 1;
                }
+               else
                 // This uses the default CP values of both the field and the frequency table, not
                 // the current ones.
                 dFreqValue = UnpackMainCarrier(sF) + UnpackBaseFreq(sF, freqTable.DefaultCPValue as byte[]) + UnpackOffset(sF);
@@ -1901,7 +1902,7 @@ namespace Tetra.Packet.Transforms{
         private static object PackTransform_OTB_index(BELVEVEX.DL.Interface.IField self)
         {
             BELVEVEX.DL.Interface.IListField functionID = self.GetField("../function_ID") as BELVEVEX.DL.Interface.IListField;
-            BELVEVEX.DL.Interface.IRecSet contactRecSet = self.GetSet("/cp_all_t/cp_contact_block/fixed_struct/virtual_contact_list");
+            BELVEVEX.DL.Interface.IRecSet contactRecSet = self.GetSet("/cp_all_t/cp_contact_block/fixed_struct/virtual_contact_list") as BELVEVEX.DL.Interface.IRecSet;
             int id = functionID.Value;
             switch (id)
             {
@@ -2742,7 +2743,7 @@ namespace Tetra.Packet.Transforms{
         public static object PackTransform_Edit_Second(BELVEVEX.DL.Interface.IField self)
         {
             double seconds = Convert.ToDouble((self as BELVEVEX.DL.Interface.IRangeField).Value);
-            if (Convert.ToUInt32(seconds) == 0xFFFFFFFFFFFFFFFF)
+            if (seconds == -1 || seconds == 0xFFFFFFFF)
             {
                 return -1;
             }
@@ -2755,7 +2756,7 @@ namespace Tetra.Packet.Transforms{
         public static object UnpackTransform_Edit_Second(BELVEVEX.DL.Interface.IField self)
         {
             double seconds = Convert.ToDouble(self.CPValue);
-            if (Convert.ToUInt32(seconds) == 0xFFFFFFFFFFFFFFFF)
+            if (seconds == -1 || seconds == 0xFFFFFFFF)
             {
                 return -1;
             }

@@ -1,7 +1,7 @@
 using System;
 using BELVEVEX.DL.Interface;
 using Tetra.Packet.Constants;
-using Tetra.Comm.Interface;
+using Tetra.Comm.Interfaces;
 using BELVEVEX.Utility;
 
 namespace Tetra.Packet.VirtualValues

@@ -884,12 +884,13 @@ namespace Tetra.Packet.VirtualValues
 
         private static void _Set_RCU_tg_index(IField self, object val, bool cond)
         {
-            if (Applicable_Constraint_RCU_index_dmo_tg(self))
+            // The inverse of __Get_OTB_tg_index: the 0-based selection is stored 1-based.
+            if (cond)
             {
-                int index = Convert.ToInt32(self.GetField("/cp_all_t/cp_ergo_block/ergo_data/rw/one_touch_table[0]/index").CPValue);
-                if (index > 0)
+                int index = Convert.ToInt32(val);
+                if (index >= 0)
                 {
-                    val = (index + 1);
+                    self.GetField("/cp_all_t/cp_ergo_block/ergo_data/rw/one_touch_table[0]/index").CPValue = (index + 1);
                 }
             }
         }

@@ -201,10 +201,8 @@ namespace Tetra.Packet.VirtualValues
                         // The default message is separated into text_table2 and text_table3. 
                         SetUserMessage(0, offset, addTrailingSpace, defaultMsgLength, msgInfo, textTable234, false);
 
-                        // The zero-already-written test always looks at the last byte of
-                        // text_table1, even for later table pairs.
                         SetUserMessage(textTable234.Length - offset, 0, addTrailingSpace, defaultMsgLength, msgInfo,
-                                       textTable345, textTable123[textTable123.Length - 1] == 0);
+                                       textTable345, textTable234[textTable234.Length - 1] == 0);
                     }
                     else
                     {
@@ -221,7 +219,7 @@ namespace Tetra.Packet.VirtualValues
                         SetUserMessage(0, offset, addTrailingSpace, defaultMsgLength, msgInfo, textTable345, false);
 
                         SetUserMessage(textTable345.Length - offset, 0, addTrailingSpace, defaultMsgLength, msgInfo,
-                                       textTable456, textTable123[textTable123.Length - 1] == 0);
+                                       textTable456, textTable345[textTable345.Length - 1] == 0);
                     }
                     else
                     {

@@ -1,7 +1,7 @@
 using System;
 using BELVEVEX.DL.Interface;
 using Tetra.Packet.Constants;
-using Tetra.Comm.Interface;
+using Tetra.Comm.Interfaces;
 
 namespace Tetra.Packet.VirtualValues
 {
@@ -135,7 +135,7 @@ namespace Tetra.Packet.VirtualValues
             uint mcc = 0;
 
            // A null val throws here through ToString.
-           Common_Util.GetITSIAddressPartsUint (val.ToString() , ref mcc, ref mnc, ref address);
+           Common_Util.GetITSIAddressPartsUint (val.ToString() , out mcc, out mnc, out address);
 
             ((IField)addressField).CPValue = address;
             ((IField)mccField).CPValue = mcc;

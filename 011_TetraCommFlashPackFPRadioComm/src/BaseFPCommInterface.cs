@@ -4,6 +4,8 @@ using System.ComponentModel;
 using Tetra.Comm.Interfaces;
 using BELVEVEX.Utility;
 using Tetra.Comm.FlashPack.FPCommonUtil;
+using Pritatro.Common.Communication.CommonUtil;
+using Pritatro.Common.Communication.TetraUtility;
 
 namespace Tetra.Comm.FlashPack.FPRadioComm
 {

@@ -4,6 +4,8 @@ using BELVEVEX.Utility;
 using System.ComponentModel;
 using Tetra.Comm.FlashPack.FPCommonUtil;
 using Tetra.Comm.Interfaces;
+using Pritatro.Common.Communication.TetraUtility;
+using Pritatro.Common.LogUtility;
 
 namespace Tetra.Comm.FlashPack.FPRadioComm
 {

@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using BELVEVEX.Utility;
 using Tetra.Comm.Interfaces;
+using Pritatro.Common.Communication.TetraUtility;
 using Tetra.Comm.Utility;
 using Tetra.Comm.FlashPack.FPCommonUtil;
 using System.ComponentModel;
+using Pritatro.Common.Communication.CommonUtil;
 
 namespace Tetra.Comm.FlashPack.FPRadioComm
 {
@@ -263,7 +265,7 @@ namespace Tetra.Comm.FlashPack.FPRadioComm
         protected static bool AnalizeHeader(IRadio radio, fp_header_t header, ReleaseID resID)
         {
             bool isFL = false;
-            if (header.pack_type == (byte)FPCommonDefinition.PackType.PACK_TYPE_LOCAL_LANGUAGE)
+            if (header.pack_type == (byte)PackType.PACK_TYPE_LOCAL_LANGUAGE)
             {
                 isFL = true;
             }
@@ -455,7 +457,7 @@ namespace Tetra.Comm.FlashPack.FPRadioComm
             // flag is never cleared, so this block always runs once the size check passes.
             if (flag)
             {
-                radio.BeginUpdateFDT(FDTType.FDT_FLASH_PACK, Convert.ToUInt16(radio.CPVersion, 16), radio.ModelType,
+                radio.BeginUpdateFDT(FDTType.FDT_FLASH_PACK, radio.CPVersion, radio.ModelType,
                     "", true);
 
                 // A full rewrite clears the whole area first, so packs that are no longer listed
@@ -495,7 +497,7 @@ namespace Tetra.Comm.FlashPack.FPRadioComm
 
                 // Not reached if WriteImage throws, so BeginUpdateFDT is then left without a
                 // matching end.
-                radio.EndUpdateFDT(FDTType.FDT_FLASH_PACK, Convert.ToUInt16(radio.CPVersion, 16), radio.ModelType, "");
+                radio.EndUpdateFDT(FDTType.FDT_FLASH_PACK, radio.CPVersion, radio.ModelType, "");
             }
             return flag;
         }
@@ -678,12 +680,12 @@ namespace Tetra.Comm.FlashPack.FPRadioComm
             try
             {
                 packs = new List<FPBase>();
-                if (swFile.FlashPacks == null)
+                if (swFile.FlashPacks(null) == null)
                 {
                     return;
                 }
 
-                foreach (KeyValuePair<string, SRecord> keyVal in swFile.FlashPacks)
+                foreach (KeyValuePair<string, SRecord> keyVal in swFile.FlashPacks(null))
                 {
                     // Any pack in the software file that fails the header check makes the whole
                     // file count as bad.

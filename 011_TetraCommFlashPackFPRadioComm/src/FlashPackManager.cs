@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Tetra.Comm.Interfaces;
 using BELVEVEX.Utility;
 using Tetra.Comm.FlashPack.FPCommonUtil;
+using Pritatro.Common.Communication.TetraUtility;
 
 namespace Tetra.Comm.FlashPack.FPRadioComm
 {

@@ -5,6 +5,8 @@ using BELVEVEX.Utility;
 
 using Tetra.Comm.Interfaces;
 using Tetra.Comm.FlashPack.FPCommonUtil;
+using Pritatro.Common.Communication.TetraUtility;
+using Pritatro.Common.LogUtility;
 
 namespace Tetra.Comm.FlashPack.FPRadioComm
 {

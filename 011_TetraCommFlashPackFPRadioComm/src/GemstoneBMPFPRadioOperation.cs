@@ -4,9 +4,11 @@ using System.Linq;
 using System.Text;
 using BELVEVEX.Utility;
 using Tetra.Comm.Interfaces;
+using Pritatro.Common.Communication.TetraUtility;
 using Tetra.Comm.FlashPack.FPCommonUtil;
 using BELVEVEX.Base;
 using System.ComponentModel;
+using Pritatro.Common.Communication.CommonUtil;
 
 namespace Tetra.Comm.FlashPack.FPRadioComm
 {
@@ -716,12 +718,12 @@ namespace Tetra.Comm.FlashPack.FPRadioComm
             try
             {
                 packs = new List<FPBase>();
-                if (swFile.FlashPacks == null)
+                if (swFile.FlashPacks(null) == null)
                 {
                     return;
                 }
                 FPBase pack;
-                foreach (KeyValuePair<string, SRecord> fpPair in swFile.FlashPacks)
+                foreach (KeyValuePair<string, SRecord> fpPair in swFile.FlashPacks(null))
                 {
                     pack = CreatePack(fpPair.Value.Image, radio,resID);
                     if (pack == null)

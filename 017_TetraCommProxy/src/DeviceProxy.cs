@@ -5,6 +5,7 @@ using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.Common.Communication.ServiceContract;
 using Tetra.Comm.CccProxy;
+using Tetra.Comm.Interfaces;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 

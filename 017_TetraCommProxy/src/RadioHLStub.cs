@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Pritatro.Common.Communication.CommonUtil;
+using Tetra.Comm.Interfaces;
 
 namespace Tetra.Comm.Proxy
 {

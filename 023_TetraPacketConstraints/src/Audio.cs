@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using BELVEVEX.DL;
 using BELVEVEX.DL.Interface;
-using BELVEVEX.DL.Implement;
 using BELVEVEX.ResourceManager;
 using Tetra.Packet.Constants;
 using BELVEVEX.Tetra.PackManager;

@@ -210,6 +210,8 @@ namespace Tetra.Packet.Constraints
             Folder_Selection = 5,
             ///<summary/>Timed_TG_Change
             Timed_TG_Change = 6,
+            ///<summary/>Select_Talk_Group
+            Select_Talk_Group = 7,
         }
 
         /// <summary/>

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.Base;
-using BELVEVEX.ResourceManagement;
 using System.Reflection;
-using BELVEVEX.Utility.AdvancedConsole;
 
 namespace Tetra.Packet.Constraints
 {

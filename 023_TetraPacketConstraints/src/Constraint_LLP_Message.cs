@@ -1,7 +1,5 @@
 using BELVEVEX.DL.Interface;
 using BELVEVEX.Base;
-using BELVEVEX.ResourceManagement;
-using BELVEVEX.Utility.AdvancedConsole;
 
 namespace Tetra.Packet.Constraints
 {

@@ -9,6 +9,27 @@ namespace Tetra.Packet.Constraints
     /// </summary>
     public static class Constraint_SIM
     {
+        private const string OPTA_DISPLAY_FILTER_PATH = "/cp_all_t/cp_ergo_block/ergo_data/rw/opta_display_filter";
+
+        /// <summary>
+        /// True when the radio has a BSI SIM (feature flag bsi_sim set).
+        /// </summary>
+        public static bool GetBSIEnabledSIM(INode node)
+        {
+            IBoolField field = node.GetField("/cp_all_t/cp_ergo_block/ergo_data/ro/feature_flags/bsi_sim") as IBoolField;
+            return field != null && field.Value;
+        }
+
+        /// <summary>
+        /// The 24-character OPTA display filter ('Y' keeps, 'N' hides a character), checked by
+        /// Valid_Constraint_OPTA_Display_Filter; null when the codeplug has none.
+        /// </summary>
+        public static string GetOPTAFilter(INode node)
+        {
+            IStrField field = node.GetField(OPTA_DISPLAY_FILTER_PATH) as IStrField;
+            return field == null ? null : field.Value;
+        }
+
         /// <summary>
         /// SIM settings are locked only when the bsi_sim flag exists and is off.
         /// </summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using BELVEVEX.Base;
 using BELVEVEX.DL.Interface;
-using BELVEVEX.Utility;
+using Pritatro.Common.Communication.TetraUtility;
 using BELVEVEX.ResourceManager;
 
 namespace Tetra.Packet.Constraints
@@ -232,6 +232,52 @@ namespace Tetra.Packet.Constraints
         #endregion
 
         #region Public Method
+
+        #region Phone pointer
+        /// <summary>
+        /// Phone index fields of a virtual contact, in the order of their phone pointer numbers.
+        /// </summary>
+        private static readonly string[] PHONE_INDEX_FIELD_NAMES =
+        {
+            "home_phone_index", "mobile_phone_index", "work_phone_index", "pabx_number_index", "other_phone_index"
+        };
+
+        /// <summary>
+        /// The phone pointer number (phone_number_list_contact_index) of one phone of a contact:
+        /// contact record index times the number of phone kinds, plus the kind, plus 1, so 0 means
+        /// no phone. An unknown field name gives 0.
+        /// </summary>
+        public static int GetPhonePointerNumByIdxAndTypeName(int contactIdx, string phoneIdxFieldName)
+        {
+            int kind = Array.IndexOf(PHONE_INDEX_FIELD_NAMES, phoneIdxFieldName);
+            if (kind < 0 || contactIdx < 0)
+            {
+                return 0;
+            }
+            return contactIdx * PHONE_INDEX_FIELD_NAMES.Length + kind + 1;
+        }
+
+        /// <summary>
+        /// The inverse of GetPhonePointerNumByIdxAndTypeName: the phone_number_list index held by
+        /// the phone that the pointer names in the virtual contact list. 0 when the pointer names no
+        /// record of the set.
+        /// </summary>
+        public static int GetPhoneNumIndexByPhonePointer(IRecSet virtualContactSet, int phonePointer)
+        {
+            if (virtualContactSet == null || phonePointer <= 0)
+            {
+                return 0;
+            }
+            int contactIdx = (phonePointer - 1) / PHONE_INDEX_FIELD_NAMES.Length;
+            int kind = (phonePointer - 1) % PHONE_INDEX_FIELD_NAMES.Length;
+            if (contactIdx >= virtualContactSet.TotalNum)
+            {
+                return 0;
+            }
+            IField phoneIndex = virtualContactSet[contactIdx, PHONE_INDEX_FIELD_NAMES[kind]];
+            return phoneIndex == null ? 0 : Convert.ToInt32(phoneIndex.CPValue);
+        }
+        #endregion
 
         #region Speed Dial Constraint
 

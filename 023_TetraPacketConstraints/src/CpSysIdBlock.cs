@@ -1,6 +1,5 @@
 using BELVEVEX.DL.Interface;
 using System;
-using BELVEVEX.DL.Utils;
 
 namespace Tetra.Packet.Constraints
 {

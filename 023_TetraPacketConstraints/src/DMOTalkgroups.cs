@@ -1142,6 +1142,15 @@ namespace Tetra.Packet.Constraints
             return value;
         }
 
+        /// <summary>
+        /// True for a programmed entry and for one in the individual-only (EA) status; in this
+        /// version IsProgrammedStatus already counts both, so only Not_Programmed gives false.
+        /// </summary>
+        public static bool IsProgrammedOrEAStatus(IField status)
+        {
+            return IsProgrammedStatus(GetProgrammedStatusValue(status));
+        }
+
         public static bool IsProgrammedStatus(IField status)
         {
             int value = GetProgrammedStatusValue(status);

@@ -1,7 +1,6 @@
 using System;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.Utility;
-using BELVEVEX.Utility.Classes.String;
 
 namespace Tetra.Packet.Constraints
 {

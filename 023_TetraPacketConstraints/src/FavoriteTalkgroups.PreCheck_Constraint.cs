@@ -1,6 +1,5 @@
 using BELVEVEX.DL.Interface;
 using BELVEVEX.ResourceManager;
-using BELVEVEX.Utility.Classes.String;
 
 namespace Tetra.Packet.Constraints
 {

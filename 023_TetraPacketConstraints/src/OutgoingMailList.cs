@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using BELVEVEX.DL.Interface;
-using BELVEVEX.Utility;
+using Pritatro.Common.Communication.TetraUtility;
 using BELVEVEX.DL;
 
 namespace Tetra.Packet.Constraints
@@ -16,7 +16,9 @@ namespace Tetra.Packet.Constraints
 		public enum Address
 		{
 			OLD_ADDRESS = 0,
-			NEW_ADDRESS = 1
+			NEW_ADDRESS = 1,
+			OldAddress = OLD_ADDRESS,
+			NewAddress = NEW_ADDRESS
 		};
 		#endregion
 
@@ -43,6 +45,8 @@ namespace Tetra.Packet.Constraints
 			cs_8bit_ISO_8859_7_Greek = 0x07, /**<ISO/IEC 8859-7_Greek*/
 			cs_8bit_ISO_8859_9_Latin_5 = 0x09, /**<ISO/IEC 8859-9 part 9 Latin/Cylillic Alphabet. Turkish supported.  Direction: left to right*/
 			cs_8bit_ISO_8859_10_Latin_6 = 0x0A, /**<ISO/IEC 8859-10 part 10 Latin/Cylillic Alphabet. Turkish supported.  Direction: left to right*/
+			Unicode_16_bit = 0x1A, /**< same as cs_ISO_10646_1_UCS2_16bit: the default scheme of the 1252 and 9999 code pages */
+			P25_Advanced = 0x1B, /**< the default scheme of models with code page 1201 */
 			cs_ISO_10646_1_UCS2_16bit = 0x1A /**<ISO/IEC ISO/IEC 10646 part 1, UCS-2, collection of the world's characters, including scripts read from left to right (e.g. Latin, Beginning with 00.. entries the Basic Multilingual Plane (BMP), which consisted of single code points with the form 0000One... versions of the Unicode and ISO/IEC 10646 standards, based upon the original specification ISO/IEC 10646-1:1993, the BMP included the basic framework of characters.*/
 		};
 		#endregion

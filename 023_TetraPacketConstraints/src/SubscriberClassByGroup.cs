@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BELVEVEX.DL.Utils;
 using BELVEVEX.DL.Interface;
 
 namespace Tetra.Packet.Constraints

@@ -82,6 +82,36 @@ namespace Tetra.Packet.Constraints
             return true;
         }
 
+        /// <summary>
+        /// The nam1_zone_list record at folderIndex: 256 is the DGNA folder and 257 the foreign
+        /// DGNA folder. Null when the list has no such record.
+        /// </summary>
+        public static IRecord Get_FOLDER_ENTRY(INode node, int folderIndex)
+        {
+            IRecSet tgZones = node.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_zone_list") as IRecSet;
+            if (tgZones == null || folderIndex < 0 || folderIndex >= tgZones.TotalNum)
+            {
+                return null;
+            }
+            return tgZones[folderIndex];
+        }
+
+        /// <summary>
+        /// The alias field of the DGNA folder record (256).
+        /// </summary>
+        public static IField Get_DGNA_Folder_AliasField(INode node)
+        {
+            return Get_FOLDER_ENTRY(node, 256)["alias"];
+        }
+
+        /// <summary>
+        /// The alias field of the foreign DGNA folder record (257).
+        /// </summary>
+        public static IField Get_Foreign_DGNA_Folder_AliasField(INode node)
+        {
+            return Get_FOLDER_ENTRY(node, 257)["alias"];
+        }
+
         private static IField GetDGNA_Folder_AliasField(INode node)
         {
             IRecSet tgZones = node.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_zone_list") as IRecSet;

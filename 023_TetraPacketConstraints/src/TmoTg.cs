@@ -40,6 +40,25 @@ namespace Tetra.Packet.Constraints
             return aliasName;
         }
 
+        /// <summary>
+        /// network_index values that name no entry of network_list (which is 1-based): no
+        /// network, and any other network.
+        /// </summary>
+        public enum Network_Index_Special_Value
+        {
+            NONE = 0,
+            OTHER = 255
+        }
+
+        /// <summary>
+        /// Number of records of nam1_tg_list, 0 when the codeplug has none.
+        /// </summary>
+        public static int GetTMOTGRecordsNumber(INode node)
+        {
+            IRecSet tgList = node.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_tg_list") as IRecSet;
+            return tgList == null ? 0 : tgList.TotalNum;
+        }
+
         public static void SetAlwaysScanTgEntryToDefault(INode node)
         {
             IRecord entry = GetEntry(node);
@@ -2022,7 +2041,14 @@ namespace Tetra.Packet.Constraints
         {
             Not_Programmed = 0,
             Programmed = 1,
-            Invisible = 2
+            Invisible = 2,
+            /// <summary>
+            /// States of a nam1_tg_in_zone_list entry (the newer structure): disabled, enabled
+            /// without always-scan, enabled and always scanned.
+            /// </summary>
+            DISABLE_NOT_SCAN_OR_ALARM = 0,
+            ENABLE_NOT_SCAN_OR_ALARM = 1,
+            ENABLE_ALWAYS_SCAN = 2
         }
     }
 }

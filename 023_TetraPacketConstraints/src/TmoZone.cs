@@ -898,6 +898,22 @@ namespace Tetra.Packet.Constraints
             return parEntryField.SelRecord;
         }
 
+        /// <summary>
+        /// Folder indexes 256 (DGNA folder) and 257 (foreign DGNA folder) of nam1_zone_list.
+        /// </summary>
+        public static bool IsDgnaFolderIndex(int folderIndex)
+        {
+            return folderIndex == DGNA_FOLDER_INDEX || folderIndex == DGNA_FOLDER_INDEX + 1;
+        }
+
+        /// <summary>
+        /// The last folder index before the DGNA folders.
+        /// </summary>
+        public static int GetMaxNonDgnaFolderIndex()
+        {
+            return DGNA_FOLDER_INDEX - 1;
+        }
+
         public static bool IsInDGNARecord(IRecord entry)
         {
             if (entry == null)

@@ -89,6 +89,210 @@ namespace Tetra.Packet.Constants
 			Direct,
 			Hook
 		}
+
+		#region Local language strings
+		/// <summary>
+		/// Message ids of the local language strings, indexed by the permanent_ID of a
+		/// local_language_header record; an id outside the list shows an empty message id.
+		/// </summary>
+		public static readonly string[] CPS_LLS_ID_LIST = BuildLlsIdList(256);
+
+		private static string[] BuildLlsIdList(int count)
+		{
+			string[] ids = new string[count];
+			for (int i = 0; i < count; i++)
+			{
+				ids[i] = string.Format("LLS_{0:D3}", i);
+			}
+			return ids;
+		}
+		#endregion
+
+		#region TAP/iTAP
+		/// <summary>
+		/// TAP and iTAP choices per entry of ro/language_enabled, in the form
+		/// "value^label;value^label" that Language.ParseListItems reads. The value of a language's
+		/// TAP is twice its index, the value of its iTAP one more.
+		/// </summary>
+		public static readonly string[] CP_TAP_ITAP = BuildTapItapList(new string[]
+		{
+			"English", "German", "French", "Chinese Traditional", "Chinese Simplified", "Spanish",
+			"Italian", "Portuguese", "Dutch", "Swedish", "Norwegian", "Danish", "Finnish", "Polish",
+			"Czech", "Hungarian", "Russian", "Greek", "Turkish", "Arabic", "Hebrew", "Korean",
+			"Japanese", "Thai", "Chinese Traditional (Hong Kong)"
+		});
+
+		/// <summary>
+		/// Traditional Chinese choices of a codeplug that has neither chinese_sorting_method nor
+		/// cjk_sorting_method: one input method, no sorting variants.
+		/// </summary>
+		public const string OLD_TAP_ITAP_STRING_CN_COMPLEX = "6^Chinese Traditional Stroke";
+
+		/// <summary>
+		/// Simplified Chinese choices of a codeplug that has neither chinese_sorting_method nor
+		/// cjk_sorting_method.
+		/// </summary>
+		public const string OLD_TAP_ITAP_STRING_CN_SIMPLE = "8^Chinese Simplified Pinyin";
+
+		private static string[] BuildTapItapList(string[] languages)
+		{
+			string[] list = new string[languages.Length];
+			for (int i = 0; i < languages.Length; i++)
+			{
+				list[i] = string.Format("{0}^{2} TAP;{1}^{2} iTAP", i * 2, i * 2 + 1, languages[i]);
+			}
+			return list;
+		}
+		#endregion
+
+		#region Audio
+		/// <summary>
+		/// Fields of hwconst audio_tones_volume_range_table that alert_tones_attenuated shifts by 16
+		/// steps.
+		/// </summary>
+		public static readonly string[] ALERT_TONES_ATTENUATED_ARRAY =
+		{
+			"alert_vol_max", "alert_vol_min", "click_vol_max", "click_vol_min", "ring_vol_max", "ring_vol_min"
+		};
+
+		/// <summary>
+		/// Names of the user imported tones inside the tone file tarball; entry 0 is "no tone" and
+		/// row n of the imported tones list uses entry n + 1.
+		/// </summary>
+		public static readonly string[] CP_AUDIO_USER_IMPORTED_TONES_NAMES =
+		{
+			"", "user_tone_1.wav", "user_tone_2.wav", "user_tone_3.wav", "user_tone_4.wav", "user_tone_5.wav"
+		};
+		#endregion
+
+		#region Colour palette
+		/// <summary>
+		/// Palette nodes whose color_hex_values are reset when colour display is switched off and
+		/// loaded from colorPalatteValue when it is switched on.
+		/// </summary>
+		public static readonly string[] CP_COLOR_PALATTE_INFO =
+		{
+			"/cp_all_t/cp_ergo_block/ergo_data/rw/color_palatte_info[0]",
+			"/cp_all_t/cp_ergo_block/ergo_data/rw/color_palatte_info[1]"
+		};
+
+		/// <summary>
+		/// Colours (0xRRGGBB) of each palette in CP_COLOR_PALATTE_INFO: row = palette (day,
+		/// night), column = entry of color_hex_values.
+		/// </summary>
+		public static readonly int[,] colorPalatteValue =
+		{
+			{ 0xFFFFFF, 0x000000, 0x0000FF, 0x00A000, 0xFF0000, 0xFFA500, 0xC0C0C0, 0x404040 },
+			{ 0x000000, 0xFFFFFF, 0x6080FF, 0x00FF00, 0xFF4040, 0xFFC000, 0x404040, 0xC0C0C0 }
+		};
+		#endregion
+
+		#region One touch buttons
+		/// <summary>
+		/// One touch button functions that only one button may hold at a time (toggles of a radio
+		/// wide state).
+		/// </summary>
+		public static readonly uint[] OTB_NON_MULTI_ASSIGN_FUNCTION =
+		{
+			TetraOTBFunctionID.OtbFunctionId_TMO_TG_SCAN,
+			TetraOTBFunctionID.OtbFunctionId_HOME_REVERT,
+			TetraOTBFunctionID.OtbFunctionId_TMO_DMO,
+			TetraOTBFunctionID.OtbFunctionId_COVERT_MODE,
+			TetraOTBFunctionID.OtbFunctionId_MAN_DOWN,
+			TetraOTBFunctionID.OtbFunctionId_BSI_ENCRYPTION,
+			TetraOTBFunctionID.OtbFunctionId_TOGGLE_RF_POWER,
+			TetraOTBFunctionID.OtbFunctionId_TOGGLE_REPEATER_MODE,
+			TetraOTBFunctionID.OtbFunctionId_TOGGLE_GATEWAY_MODE,
+			TetraOTBFunctionID.OtbFunctionId_ROTARY_SWITCHES_LOCK_UNLOCK
+		};
+		#endregion
+
+		#region Accessories
+		/// <summary>
+		/// Drop-down fields that hold a row of the ADD (accessory) table and are set to 255 when
+		/// that row is removed.
+		/// </summary>
+		public static readonly string[] RESET_FIELDS_BY_REMOVE_ADD =
+		{
+			"/cp_all_t/cp_ergo_block/ergo_data/rw/preferred_emergency_accry",
+			"/cp_all_t/cp_ergo_block/ergo_data/rw/preferred_audio_accry"
+		};
+		#endregion
+
+		#region GPS
+		private const string GPS_APP_DATA = "/cp_all_t/cp_gps_app_block/gps_app_data";
+
+		/// <summary>
+		/// LRRP trigger nodes; each holds a "/profile" with enable, timestamp_required,
+		/// velocity_type, max_data_age and the other profile fields.
+		/// </summary>
+		public static readonly string[] GPS_LRRP_TRIGGER_FIRST14NODES_ARRAY =
+		{
+			GPS_APP_DATA + "/trg_unsol_interval",
+			GPS_APP_DATA + "/trg_unsol_interval_emergency",
+			GPS_APP_DATA + "/trg_unsol_distance",
+			GPS_APP_DATA + "/trg_unsol_distance_emergency",
+			GPS_APP_DATA + "/trg_power_up",
+			GPS_APP_DATA + "/trg_power_down",
+			GPS_APP_DATA + "/trg_emergency",
+			GPS_APP_DATA + "/trg_tmo_mode",
+			GPS_APP_DATA + "/trg_dmo_mode",
+			GPS_APP_DATA + "/trg_status",
+			GPS_APP_DATA + "/trg_ptt",
+			GPS_APP_DATA + "/trg_coverage_enter",
+			GPS_APP_DATA + "/trg_coverage_leave",
+			GPS_APP_DATA + "/trg_requested"
+		};
+
+		/// <summary>
+		/// Every LRRP trigger profile node: the first 14 and the call triggers.
+		/// </summary>
+		public static readonly string[] GPS_LRRP_PROFILE_NODES_ARRAY = BuildLrrpProfileNodes();
+
+		/// <summary>
+		/// Profile fields (relative to a node of GPS_LRRP_PROFILE_NODES_ARRAY) reset to their
+		/// defaults when the profile is disabled.
+		/// </summary>
+		public static readonly string[] GPS_LRRP_PROFILE_UPGRADE_FOCUS =
+		{
+			"/profile/max_data_age", "/profile/timestamp_required", "/profile/velocity_type"
+		};
+
+		/// <summary>
+		/// LIP trigger items under lip_trigger_data/lip_trigger_status.
+		/// </summary>
+		public static readonly string[] GPS_LIP_TRIGGER_NODES_ARRAY =
+		{
+			GPS_APP_DATA + "/lip_trigger_data/lip_trigger_status/generic",
+			GPS_APP_DATA + "/lip_trigger_data/lip_trigger_status/emergency",
+			GPS_APP_DATA + "/lip_trigger_data/lip_trigger_status/tmo_mode",
+			GPS_APP_DATA + "/lip_trigger_data/lip_trigger_status/dmo_mode",
+			GPS_APP_DATA + "/lip_trigger_data/lip_trigger_status/power_up"
+		};
+
+		/// <summary>
+		/// Status field of a LIP trigger item (relative to a node of GPS_LIP_TRIGGER_NODES_ARRAY).
+		/// </summary>
+		public static readonly string[] GPS_LIP_TRIGGER_STATUS = { "/status" };
+
+		/// <summary>
+		/// Visible/sensitive fields of a LIP trigger item (relative to a node of
+		/// GPS_LIP_TRIGGER_NODES_ARRAY); their values are 7-bit codes.
+		/// </summary>
+		public static readonly string[] GPS_LIP_TRIGGER_VISIBLE =
+		{
+			"/location_distance", "/reporting_interval", "/max_age_since_position", "/response_timeout"
+		};
+
+		private static string[] BuildLrrpProfileNodes()
+		{
+			string[] nodes = new string[GPS_LRRP_TRIGGER_FIRST14NODES_ARRAY.Length + 2];
+			GPS_LRRP_TRIGGER_FIRST14NODES_ARRAY.CopyTo(nodes, 0);
+			nodes[nodes.Length - 2] = GPS_APP_DATA + "/trg_call_start";
+			nodes[nodes.Length - 1] = GPS_APP_DATA + "/trg_call_end";
+			return nodes;
+		}
+		#endregion
 	}
 }
 namespace Tetra.Packet.Constants
@@ -168,7 +372,16 @@ namespace Tetra.Packet.Constants
 		eVibeAndRing,
 		eVibeOnly,
 		eRingOnly,
-		eIndividuallySet
+		eIndividuallySet,
+		/// <summary>
+		/// Names of the vibrate mode list (vibe_type settings) that UnpackTransform_Vibrate_Mode
+		/// returns; VIBER_OFF (3) is the choice that PackTransform_Vibrate_Mode stores as
+		/// "vibrate disabled".
+		/// </summary>
+		RING_ONLY = 0,
+		CONTINUOUS_RING = 1,
+		SILENT = 2,
+		VIBER_OFF = 3
 	}
 }
 namespace Tetra.Packet.Constants

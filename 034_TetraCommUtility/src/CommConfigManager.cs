@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 using Pritatro.Common.Communication.CommonUtil;
@@ -7,7 +8,7 @@ namespace Tetra
 {
     /// <summary>
     /// The communication configuration (flash pack names, hardware ids, CPU types, memory maps,
-    /// the hardware ids of each model and flash chips), read once from
+    /// the hardware ids of each model, flash chips and product groups), read once from
     /// CommConfig.xml beside the program; a missing file gives empty tables.
     /// </summary>
     [Serializable]
@@ -27,6 +28,7 @@ namespace Tetra
             MemMapTable = new CommConfigTable<MemMapRecord>();
             ModelHwIDMapConfigTable = new CommConfigTable<ModelHwIDMapRecord>();
             FlashTypeConfigTable = new CommConfigTable<FlashTypeRecord>();
+            GroupInfoList = new List<TetraProductGroupInfo>();
         }
 
         public static CommConfigManager Instance
@@ -52,6 +54,9 @@ namespace Tetra
 
         /// <summary>The flash chips with their sizes.</summary>
         public CommConfigTable<FlashTypeRecord> FlashTypeConfigTable { get; set; }
+
+        /// <summary>The product groups and their model types.</summary>
+        public List<TetraProductGroupInfo> GroupInfoList { get; set; }
 
         private static CommConfigManager Load()
         {

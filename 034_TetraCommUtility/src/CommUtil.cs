@@ -15,7 +15,7 @@ namespace Tetra.Comm.Utility
     /// release ID layout and location, hardware id records, CPU types, memory maps, platform
     /// families and the identity of attached radios.
     /// </summary>
-    public static class CommUtil
+    public static partial class CommUtil
     {
         /// <summary>
         /// Address in a firmware image of the 4-byte pointer to the release ID (the word after

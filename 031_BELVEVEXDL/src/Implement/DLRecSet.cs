@@ -178,16 +178,24 @@ namespace BELVEVEX.DL
             {
                 return;
             }
-            List<DLRecord> before = records.ToList();
-            DLRecord rec = records[index];
-            records.RemoveAt(index);
-            if (!Def.Variable)
+            Doc.BeginModification();
+            try
             {
-                rec.ResetValues();
-                records.Add(rec);
+                List<DLRecord> before = records.ToList();
+                DLRecord rec = records[index];
+                records.RemoveAt(index);
+                if (!Def.Variable)
+                {
+                    rec.ResetValues();
+                    records.Add(rec);
+                }
+                Reindex();
+                Doc.RecordOrderChanged(this, before);
             }
-            Reindex();
-            Doc.RecordOrderChanged(this, before);
+            finally
+            {
+                Doc.EndModification();
+            }
         }
 
         /// <summary>Puts back an earlier order of records (undo and redo of moves, inserts and deletes).</summary>

@@ -71,5 +71,16 @@ namespace Tetra.Comm.Interfaces
         /// <summary>Seconds during which a radio just turned off is not offered again.</summary>
         public const int RadioTurnoffTimeSpan = 30;
         #endregion
+
+        #region Errors
+        /// <summary>Error codes of the radio layer; each has the value of its CommRC, whose name is the error ID.</summary>
+        public static class COMMError
+        {
+            public enum ErrorID
+            {
+                ByteOrderIncorrect = Pritatro.Common.Communication.CommonUtil.CommRC.UNKNOWN_ENDIEN,
+            }
+        }
+        #endregion
     }
 }

@@ -1,0 +1,64 @@
+using System.Collections.Generic;
+using BELVEVEX.DL;
+using BELVEVEX.DL.Interface;
+using BELVEVEX.Utility.SdsOtap;
+
+namespace Tetra.ProfileHandler
+{
+    /// <summary>
+    /// A group profile (.prl): a codeplug document of a model and version whose meaningful fields
+    /// are those under the destinations of its groups; the other fields keep their defaults.
+    /// </summary>
+    public class ProfileDocument : DLDocument, IProfileDocument, IDLDocument
+    {
+        private readonly List<string> groupList = new List<string>();
+
+        /// <summary>An empty profile; <see cref="DLDocument.Build"/> gives it its definition.</summary>
+        public ProfileDocument()
+        {
+        }
+
+        /// <summary>A profile of a model's definition holding the given groups, every field at its default.</summary>
+        public ProfileDocument(CodeplugDefinition definition, string model, IEnumerable<string> groups)
+            : base(definition, model)
+        {
+            if (groups != null)
+            {
+                groupList.AddRange(groups);
+            }
+        }
+
+        /// <summary>The ids of the profile's groups.</summary>
+        public IList<string> GroupList
+        {
+            get { return groupList; }
+        }
+
+        public virtual string Title
+        {
+            get { return "Profile"; }
+        }
+
+        /// <summary>A profile is not a codeplug of a radio.</summary>
+        public new bool IsPureCodeplugDocument
+        {
+            get { return false; }
+        }
+
+        /// <summary>Tracks the records sent over the air; only an SDS profile has one.</summary>
+        public new virtual IRecordsTracker RecordTracker
+        {
+            get { return null; }
+        }
+
+        bool IDLDocument.IsPureCodeplugDocument
+        {
+            get { return IsPureCodeplugDocument; }
+        }
+
+        IRecordsTracker IDLDocument.RecordTracker
+        {
+            get { return RecordTracker; }
+        }
+    }
+}

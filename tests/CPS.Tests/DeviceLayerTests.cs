@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using NUnit.Framework;
+using Pritatro.Common.Communication.CommonUtil;
+using Pritatro.Common.Communication.TetraUtility;
+using Tetra.Comm.CccProxy;
+using Tetra.Comm.FlashPack.FPCommonUtil;
+using Tetra.Comm.FlashPack.FPRadioComm;
+using Tetra.Comm.Interfaces;
+using Tetra.Comm.Utility;
+
+namespace CPS.Tests
+{
+    /// <summary>
+    /// 017's device manager and RadioHL over the stand-in device service (stubs/DeviceService),
+    /// one simulated radio per test so the tests do not share radio state.
+    /// </summary>
+    [TestFixture]
+    public class DeviceLayerTests
+    {
+        private const string ReadRadio = "DLT0000000000001";
+        private const string SwitchRadio = "DLT0000000000002";
+        private const string LockedRadio = "DLT0000000000003";
+        private const string PackRadio = "DLT0000000000004";
+
+        [TestFixtureSetUp]
+        public void StartDeviceService()
+        {
+            string settings = Path.Combine(Path.GetTempPath(), "DeviceLayerTests_radios.xml");
+            File.WriteAllText(settings,
+                "<SimulatedRadios rebootDelayMs='100'>" +
+                Radio(ReadRadio, "") + Radio(SwitchRadio, "") + Radio(LockedRadio, "secret") + Radio(PackRadio, "") +
+                "</SimulatedRadios>");
+            DeviceServiceManager.SettingsFile = settings;
+        }
+
+        private static string Radio(string cpuId, string password)
+        {
+            return string.Format("<Radio radioId='R{0}' cpuId='{0}' location='Port_{0}' mode='Normal' tei='{0}' " +
+                "softwareVersion='1.2.3' flashSize='0x10000' codeplugAddress='0x8000' codeplugSize='0x4000' password='{1}' " +
+                "hwId='{2}' flashId='0x00010001' model='7301' codeplugVersion='7500'/>", cpuId, password,
+                cpuId == ReadRadio ? 1316 : cpuId == PackRadio ? 1317 : 4242);
+        }
+
+        [Test]
+        public void DiscoveredRadioConnectsReadsMemoryAndIsFreedOnDisconnect()
+        {
+            Assert.IsNotNull(DeviceManagerSingleton.Instance.GetDeviceInfo(ReadRadio), "announced at discovery");
+
+            IRadio radio = DeviceManagerSingleton.Instance.ConnectRadio(ReadRadio, 1000);
+            Assert.IsNotNull(radio);
+            FlashMemoryUnit unit = new FlashMemoryUnit();
+            unit.ChargeUnit("4096", new byte[] { 1, 2, 3 });
+            MemoryImage image = new MemoryImage();
+            image.AddItem(unit);
+            radio.WriteImage(image);
+            MemoryImage read = radio.ReadImage("4095", 5);
+            CollectionAssert.AreEqual(new byte[] { 0xFF, 1, 2, 3, 0xFF }, read[0].Data);
+            DeviceManagerSingleton.Instance.DisconnectRadio(radio);
+
+            Assert.AreEqual(CpsRadioState.Available, DeviceManagerSingleton.Instance.GetDeviceInfo(ReadRadio).State);
+            IRadio again = DeviceManagerSingleton.Instance.ConnectRadio(ReadRadio, 1000);
+            Assert.IsNotNull(again, "a disconnected radio can be connected again");
+            DeviceManagerSingleton.Instance.DisconnectRadio(again);
+        }
+
+        [Test]
+        public void ModeSwitchAnnouncesTheRadioAgainInTheNewMode()
+        {
+            List<DeviceChangedEventArgs> events = new List<DeviceChangedEventArgs>();
+            EventHandler<DeviceChangedEventArgs> handler = (s, e) => { lock (events) events.Add(e); };
+            DeviceManagerSingleton.Instance.DeviceChangedEvent += handler;
+            IRadio radio = DeviceManagerSingleton.Instance.ConnectRadio(SwitchRadio, 1000);
+            try
+            {
+                radio.SwitchMode(DeviceMode.ProgMode, false, false);
+            }
+            finally
+            {
+                DeviceManagerSingleton.Instance.DisconnectRadio(radio);
+                DeviceManagerSingleton.Instance.DeviceChangedEvent -= handler;
+            }
+
+            Assert.AreEqual(DeviceMode.ProgMode, radio.Profile.DeviceMode);
+            lock (events)
+            {
+                Assert.IsTrue(events.Exists(e => e.AttachType == DeviceEventType.Detached && e.HwInfoList[0].Key == SwitchRadio));
+                Assert.IsTrue(events.Exists(e => e.AttachType == DeviceEventType.Attached && e.HwInfoList[0].Key == SwitchRadio
+                    && e.HwInfoList[0].Value.DeviceMode == DeviceMode.ProgMode));
+            }
+        }
+
+        [Test]
+        public void WrongPasswordIsRefusedAndCounted()
+        {
+            IRadio radio = DeviceManagerSingleton.Instance.ConnectRadio(LockedRadio, 1000);
+            try
+            {
+                CCustomException ex = Assert.Throws<CCustomException>(() => radio.Ar(Sha256("wrong"), true));
+                Assert.AreEqual(CommRC.RadioPasswordInvalid.ToString(), ex.ErrorID);
+                Assert.AreEqual(1, DeviceManagerSingleton.Instance.GetDeviceInfo(LockedRadio).AuthenticatedTimes);
+
+                ex = Assert.Throws<CCustomException>(() => radio.SetRadioPasswd(Sha256("new"), Sha256("wrong")));
+                Assert.AreEqual(CommRC.PWD_VERIFY_FAIL.ToString(), ex.ErrorID);
+
+                radio.Ar(Sha256("secret"), true);
+                Assert.AreEqual(RadioPwdAuthState.AUTH_OK, radio.PwdAuthState);
+            }
+            finally
+            {
+                DeviceManagerSingleton.Instance.DisconnectRadio(radio);
+            }
+        }
+
+        [Test]
+        public void HardwareFactsAndMemoryMapOfARadioComeFromTheCommConfig()
+        {
+            IRadio known = DeviceManagerSingleton.Instance.ConnectRadio(ReadRadio, 1000);
+            IRadio unknown = DeviceManagerSingleton.Instance.ConnectRadio(SwitchRadio, 1000);
+            try
+            {
+                Assert.AreEqual("Finland", known.CpuType);
+                Assert.AreEqual(ByteOrder.BigEndian, known.ByteOrder);
+                FlashAttribute flash;
+                Assert.IsTrue(CommUtil.GetFlashAttributes(known, out flash));
+                Assert.AreEqual(0u, flash.startAddr);
+                Assert.AreEqual(0xFFFFFu, flash.lastAddr);
+                Assert.AreEqual("7301", known.CommonModelNumber);
+                Assert.AreEqual(0x80000u, known.MemoryMap.MapDefinition[CommConstants.MEM_MAP_CP_SECTION][0].Address);
+
+                Assert.AreEqual(string.Empty, unknown.CpuType);
+                Assert.AreEqual(ByteOrder.Undefine, unknown.ByteOrder);
+                Assert.IsFalse(CommUtil.GetFlashAttributes(unknown, out flash));
+            }
+            finally
+            {
+                DeviceManagerSingleton.Instance.DisconnectRadio(known);
+                DeviceManagerSingleton.Instance.DisconnectRadio(unknown);
+            }
+        }
+
+        [Test]
+        public void FlashPackAccessReadsTheReleaseIdAndPackChainOfALittleEndianRadio()
+        {
+            byte[] releaseId = new byte[CommConstants.RELEASE_ID_SIZE_WITH_FP];
+            Encoding.ASCII.GetBytes(ReleaseIDData.PRITATRO_COPYRIGHT).CopyTo(releaseId, 0);
+            BitConverter.GetBytes(0x1000u).CopyTo(releaseId, 128);
+            BitConverter.GetBytes(0x2000u).CopyTo(releaseId, 132);
+            new byte[] { 1, 7, 1, 2, 0 }.CopyTo(releaseId, 136);
+            byte[] pack = new byte[64];
+            new byte[] { 1, 1, 7, 1, 2, 0 }.CopyTo(pack, 4);
+            BitConverter.GetBytes(64u).CopyTo(pack, 12);
+            pack[16] = 12;
+
+            IRadio radio = DeviceManagerSingleton.Instance.ConnectRadio(PackRadio, 1000);
+            try
+            {
+                MemoryImage image = new MemoryImage();
+                image.AddItem(Unit(0x40, new byte[] { 0, 0, 1, 0 }));
+                image.AddItem(Unit(0x100, releaseId));
+                image.AddItem(Unit(0x1000, pack));
+                radio.WriteImage(image);
+
+                List<PackHeader> headers;
+                new FPCommInterface(radio).ReadRadioLPHeader(out headers);
+                Assert.AreEqual(1, headers.Count, "the chain ends at the erased flash after the pack");
+                Assert.AreEqual("L12", headers[0].packid);
+            }
+            finally
+            {
+                DeviceManagerSingleton.Instance.DisconnectRadio(radio);
+            }
+        }
+
+        private static FlashMemoryUnit Unit(uint address, byte[] data)
+        {
+            FlashMemoryUnit unit = new FlashMemoryUnit();
+            unit.ChargeUnit(address.ToString(), data);
+            return unit;
+        }
+
+        private static byte[] Sha256(string password)
+        {
+            using (SHA256 sha = SHA256.Create())
+            {
+                return sha.ComputeHash(Encoding.UTF8.GetBytes(password));
+            }
+        }
+    }
+}
