@@ -10,6 +10,6 @@ namespace Tetra.ProfileHandler
         IList<string> GroupList { get; }
 
         /// <summary>The kind of profile, shown in the window title.</summary>
-        string Title { get; }
+        string Title { get; set; }
     }
 }

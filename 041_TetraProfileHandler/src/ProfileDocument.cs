@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using BELVEVEX.DL;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.Utility.SdsOtap;
@@ -34,9 +35,21 @@ namespace Tetra.ProfileHandler
             get { return groupList; }
         }
 
-        public virtual string Title
+        private string title = "Profile";
+
+        /// <summary>The kind of profile, shown in the window title.</summary>
+        public string Title
         {
-            get { return "Profile"; }
+            get { return title; }
+            set { title = value; }
+        }
+
+        /// <summary>Replaces the group list.</summary>
+        internal virtual void SetGroups(IList<string> groups)
+        {
+            List<string> copy = new List<string>(groups ?? new List<string>());
+            groupList.Clear();
+            groupList.AddRange(copy);
         }
 
         /// <summary>A profile is not a codeplug of a radio.</summary>

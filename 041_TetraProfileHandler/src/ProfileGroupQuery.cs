@@ -155,11 +155,13 @@ namespace Tetra.ProfileHandler
         /// <summary>
         /// The groups of <paramref name="groupList"/> that this version and model offer, in
         /// definition order; with <paramref name="withDependency"/> also the groups they need
-        /// (and those need), since copying a group copies them as well.
+        /// (and those need), since copying a group copies them as well. The field paths of a
+        /// custom profile are kept after the groups.
         /// </summary>
         public IList<string> FilterCloneGroups(IList<string> groupList, bool withDependency)
         {
-            HashSet<string> wanted = new HashSet<string>((groupList ?? new List<string>()).Where(groups.ContainsKey));
+            IList<string> given = groupList ?? new List<string>();
+            HashSet<string> wanted = new HashSet<string>(given.Where(groups.ContainsKey));
             if (withDependency)
             {
                 Queue<string> open = new Queue<string>(wanted);
@@ -174,7 +176,13 @@ namespace Tetra.ProfileHandler
                     }
                 }
             }
-            return groups.Keys.Where(wanted.Contains).ToList();
+            List<string> result = groups.Keys.Where(wanted.Contains).ToList();
+            if (profileType == ProfileType.CustomProfile)
+            {
+                // The field paths of a custom profile follow its groups.
+                result.AddRange(given.Where(id => !groups.ContainsKey(id) && id.StartsWith("/", StringComparison.Ordinal)).Distinct());
+            }
+            return result;
         }
         #endregion
     }

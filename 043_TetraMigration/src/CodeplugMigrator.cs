@@ -43,7 +43,7 @@ namespace Tetra.MigrationHandler
             }
             string model = string.IsNullOrEmpty(targetModel) ? srcDoc.RadioInfor.Model : targetModel;
             string srcVersion = srcDoc.RadioInfor.Version;
-            List<MigrationRule> rules = MigrationRule.Load(RulesFile).Where(r => r.Applies(srcVersion, targetVersion)).ToList();
+            List<MigrationRule> rules = MigrationRule.Load(RulesFile).Where(r => r.Applies(srcDoc, targetVersion, model)).ToList();
             Logger.Debug("Migrate codeplug {0}/{1} to {2}/{3}, {4} rules", srcDoc.RadioInfor.Model, srcVersion, model, targetVersion, rules.Count);
 
             IDLDocument destDoc = FileNewUtility.CreateDocument(targetVersion, model, false);
@@ -51,20 +51,16 @@ namespace Tetra.MigrationHandler
             destDoc.DisableUndoRedo();
             try
             {
-                Dictionary<string, MigrationRule> fieldRules = new Dictionary<string, MigrationRule>(StringComparer.Ordinal);
-                foreach (MigrationRule rule in rules.Where(r => MigrationActionFactory.GetMigrationType(r.ActionName) == MigrationType.Field))
-                {
-                    fieldRules[rule.Path] = rule;
-                }
+                ILookup<string, MigrationRule> fieldRules = rules.Where(r => TypeOf(r) == MigrationType.Field).ToLookup(r => r.Path, StringComparer.Ordinal);
                 HashSet<MigrationRule> used = new HashSet<MigrationRule>();
                 MigrateNode(srcDoc, destDoc.Root, fieldRules, used);
 
                 // Rules on nodes that only the source holds (removed in the target) see a null destination.
-                foreach (MigrationRule rule in fieldRules.Values.Where(r => !used.Contains(r)))
+                foreach (MigrationRule rule in fieldRules.SelectMany(g => g).Where(r => !used.Contains(r)))
                 {
                     RunAction(rule, srcDoc.Root.GetNode(rule.SourcePath ?? rule.Path), null);
                 }
-                foreach (MigrationRule rule in rules.Where(r => MigrationActionFactory.GetMigrationType(r.ActionName) == MigrationType.Step))
+                foreach (MigrationRule rule in rules.Where(r => TypeOf(r) == MigrationType.Step))
                 {
                     INode src = string.IsNullOrEmpty(rule.Path) ? srcDoc.Root : srcDoc.Root.GetNode(rule.SourcePath ?? rule.Path);
                     INode dest = string.IsNullOrEmpty(rule.Path) ? destDoc.Root : destDoc.Root.GetNode(rule.Path);
@@ -85,21 +81,24 @@ namespace Tetra.MigrationHandler
             return destDoc;
         }
 
-        private static void MigrateNode(IDLDocument srcDoc, INode dest, Dictionary<string, MigrationRule> fieldRules, HashSet<MigrationRule> used)
+        private static void MigrateNode(IDLDocument srcDoc, INode dest, ILookup<string, MigrationRule> fieldRules, HashSet<MigrationRule> used)
         {
             foreach (INode child in dest.Children)
             {
-                MigrationRule rule;
-                if (fieldRules.TryGetValue(MigrationRule.NormalizePath(child.FullName), out rule))
+                string path = MigrationRule.NormalizePath(child.FullName);
+                if (fieldRules.Contains(path))
                 {
-                    INode src = rule.SourcePath == null ? srcDoc.Root.GetNode(child.FullName) : srcDoc.Root.GetNode(rule.SourcePath);
                     if (child is IField)
                     {
                         // A field's action adjusts the copied value (or replaces it).
                         StandardActions.DoCopy(srcDoc.Root.GetNode(child.FullName), child);
                     }
-                    RunAction(rule, src, child);
-                    used.Add(rule);
+                    foreach (MigrationRule rule in fieldRules[path])
+                    {
+                        INode src = rule.SourcePath == null ? srcDoc.Root.GetNode(child.FullName) : srcDoc.Root.GetNode(rule.SourcePath);
+                        RunAction(rule, src, child);
+                        used.Add(rule);
+                    }
                 }
                 else if (child is IField)
                 {
@@ -110,6 +109,11 @@ namespace Tetra.MigrationHandler
                     MigrateNode(srcDoc, child, fieldRules, used);
                 }
             }
+        }
+
+        private static MigrationType TypeOf(MigrationRule rule)
+        {
+            return rule.Type ?? MigrationActionFactory.GetMigrationType(rule.ActionName);
         }
 
         private static void RunAction(MigrationRule rule, INode src, INode dest)

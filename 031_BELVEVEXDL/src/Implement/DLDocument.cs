@@ -160,6 +160,12 @@ namespace BELVEVEX.DL
                 undo.Enable();
             }
             modified = false;
+            OnLoaded();
+        }
+
+        /// <summary>Runs when the document was built or took the values of an image.</summary>
+        protected virtual void OnLoaded()
+        {
         }
 
         /// <summary>True while a record at its defaults.</summary>
@@ -187,8 +193,8 @@ namespace BELVEVEX.DL
         public INoneRecSet Root { get { return RootNode; } }
         public IRadioInfor RadioInfor { get; private set; }
         public string ArchFilePath { get; set; }
-        /// <summary>A plain codeplug document tracks no SDS OTAP records.</summary>
-        public IRecordsTracker RecordTracker { get { return null; } }
+        /// <summary>A plain codeplug document tracks no SDS OTAP records; a tracked (profile) document overrides this.</summary>
+        public virtual IRecordsTracker RecordTracker { get { return null; } }
         public bool IsInCopyMode { get; set; }
         public IList<INode> InvalidNodesListWhenLoading { get; private set; }
         /// <summary>Warnings (resource keys) raised without a handler to show them.</summary>
@@ -212,7 +218,7 @@ namespace BELVEVEX.DL
         #endregion
 
         #region State
-        public bool IsPureCodeplugDocument { get { return true; } }
+        public virtual bool IsPureCodeplugDocument { get { return true; } }
         public int ModifyFlag { get { return modifyCount; } }
         public bool IsLocked { get { return lockOwners.Count > 0; } }
         public void Lock() { Lock(this); }
@@ -277,6 +283,11 @@ namespace BELVEVEX.DL
                 modifyCount++;
             }
             undo.RecordField(field, oldCp, oldValue);
+            IRecordsTracker tracker = RecordTracker;
+            if (tracker != null && tracker.TrackingEnabled && !IsLoading)
+            {
+                tracker.AfterSetField(field.FullName, DateTime.Now.ToOADate(), field.RawValue, modificationDepth > 0);
+            }
             if (cascade != null)
             {
                 cascade.Enqueue(field);

@@ -69,9 +69,69 @@ namespace BELVEVEX.Tetra.PackManager
                 ScmVersion = root.GetAttribute("scmVersion"),
                 CpsVersion = root.GetAttribute("cpsVersion"),
                 IsBasic = root.GetAttribute("basic") == "true",
+                Description = root.GetAttribute("description"),
                 Metadata = metadata,
                 Files = files
             };
+        }
+
+        /// <summary>The text of the packet's description (attribute description), empty when none.</summary>
+        public string Description { get; private set; }
+
+        /// <summary>A new, empty packet.</summary>
+        public static ReleasePacketFile Create(string projectName, string scmVersion, bool isBasic, string description)
+        {
+            return new ReleasePacketFile
+            {
+                Guid = System.Guid.NewGuid().ToString(),
+                ProjectName = projectName ?? string.Empty,
+                ScmVersion = scmVersion ?? string.Empty,
+                CpsVersion = string.Empty,
+                IsBasic = isBasic,
+                Description = description ?? string.Empty,
+                Metadata = new List<XmlElement>(),
+                Files = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase)
+            };
+        }
+
+        /// <summary>Adds a data file (its Metadata entry: type, file, cpVersion, product) or replaces the file of that name.</summary>
+        public void AddFile(string type, string fileName, string cpVersion, string product, byte[] content)
+        {
+            var doc = Metadata.Count > 0 ? Metadata[0].OwnerDocument : new XmlDocument();
+            Metadata.RemoveAll(m => string.Equals(m.GetAttribute("file"), fileName, StringComparison.OrdinalIgnoreCase));
+            XmlElement meta = doc.CreateElement("Metadata");
+            meta.SetAttribute("type", type);
+            meta.SetAttribute("file", fileName);
+            meta.SetAttribute("cpVersion", cpVersion ?? string.Empty);
+            meta.SetAttribute("product", product ?? string.Empty);
+            Metadata.Add(meta);
+            Files[fileName] = content;
+        }
+
+        /// <summary>Writes the packet as a plain .rpk file.</summary>
+        public void Save(string path)
+        {
+            var xml = new XmlDocument();
+            XmlElement root = xml.CreateElement("ReleasePacket");
+            xml.AppendChild(root);
+            root.SetAttribute("guid", Guid);
+            root.SetAttribute("projectName", ProjectName);
+            root.SetAttribute("scmVersion", ScmVersion);
+            root.SetAttribute("cpsVersion", CpsVersion);
+            root.SetAttribute("basic", IsBasic ? "true" : "false");
+            root.SetAttribute("description", Description);
+            foreach (XmlElement m in Metadata)
+            {
+                root.AppendChild(xml.ImportNode(m, true));
+            }
+            foreach (KeyValuePair<string, byte[]> f in Files)
+            {
+                XmlElement file = xml.CreateElement("File");
+                file.SetAttribute("name", f.Key);
+                file.InnerText = Convert.ToBase64String(f.Value);
+                root.AppendChild(file);
+            }
+            xml.Save(path);
         }
 
         /// <summary>Writes the packet's files and a pack.xml into <paramref name="folder"/>.</summary>

@@ -27,8 +27,8 @@ namespace BELVEVEX.Controller
         /// <summary>The field view.</summary>
         IRightView RightView { get; }
 
-        /// <summary>The view that has the focus.</summary>
-        ISubView ActiveView { get; }
+        /// <summary>The view that has the focus; a view sets itself when it gets the focus.</summary>
+        ISubView ActiveView { get; set; }
 
         /// <summary>The panes of the bottom area.</summary>
         IList<IOutputView> OutputWindowList { get; }
@@ -65,7 +65,7 @@ namespace BELVEVEX.Controller
 
         void Activate();
 
-        bool Select();
+        void Select();
 
         void Close();
 

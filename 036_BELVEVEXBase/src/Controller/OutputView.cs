@@ -12,10 +12,10 @@ namespace BELVEVEX.Controller
         /// <summary>The document window of the pane.</summary>
         public IChildWindow ParentView { get; private set; }
 
-        /// <summary>The document window of the pane (same as <see cref="ParentView"/>).</summary>
-        public IChildWindow CPSWindow
+        /// <summary>The document window of the pane as the workbench's window class (null for another kind).</summary>
+        public BELVEVEX.Gui.ChildFrame CPSWindow
         {
-            get { return ParentView; }
+            get { return ParentView as BELVEVEX.Gui.ChildFrame; }
         }
 
         public virtual void Init(IChildWindow parent)

@@ -12,6 +12,7 @@ using BELVEVEX.ResourceManager;
 using BELVEVEX.Utility;
 using Pritatro.Common.Communication.TetraUtility;
 using Pritatro.Common.LogUtility;
+using Pritatro.Common.Manager;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace BELVEVEX.Gui
@@ -76,6 +77,8 @@ namespace BELVEVEX.Gui
             BuildStatusBar();
             mainMenu.MenuActivate += (sender, e) => UpdateMenuStatus();
             MdiChildActivate += (sender, e) => Update(sender, e);
+            DragEnter += (sender, e) => e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None;
+            DragDrop += (sender, e) => WorkbenchAssociation.OpenFiles(e.Data.GetData(DataFormats.FileDrop) as string[]);
             SingleInstance.ArgumentsReceived += OnArgumentsReceived;
         }
 

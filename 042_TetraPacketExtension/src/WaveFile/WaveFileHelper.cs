@@ -7,17 +7,20 @@ namespace Tetra.Packet.Extension.WaveFile
     /// <summary>
     /// Reads the format of a RIFF/WAVE file: sample format, sample rate, bits per sample and the
     /// file size. <see cref="IsFileLoadOK"/> is false for a file that is missing or not a wave file.
+    /// The file stays open (and so unchanged) until the helper is disposed.
     /// </summary>
     public class WaveFileHelper : IDisposable
     {
         /// <summary>WAVE_FORMAT_PCM, the only format tag named here; other tags show as their number.</summary>
         private const int WAVE_FORMAT_PCM = 1;
 
+        private BinaryReader reader;
+
         public WaveFileHelper(string filePath)
         {
             try
             {
-                using (BinaryReader reader = new BinaryReader(File.OpenRead(filePath)))
+                reader = new BinaryReader(File.OpenRead(filePath));
                 {
                     FileSize = reader.BaseStream.Length;
                     if (ReadTag(reader) != "RIFF")
@@ -38,7 +41,7 @@ namespace Tetra.Packet.Extension.WaveFile
                         {
                             int tag = reader.ReadInt16();
                             FormatTag = tag == WAVE_FORMAT_PCM ? "PCM" : tag.ToString();
-                            Channels = reader.ReadInt16();
+                            reader.ReadInt16();
                             SamlesPerSecVal = reader.ReadInt32();
                             reader.ReadInt32();
                             reader.ReadInt16();
@@ -66,7 +69,6 @@ namespace Tetra.Packet.Extension.WaveFile
         public long FileSize { get; private set; }
         /// <summary>"PCM", or the number of another format tag.</summary>
         public string FormatTag { get; private set; }
-        public int Channels { get; private set; }
         /// <summary>Samples per second.</summary>
         public int SamlesPerSecVal { get; private set; }
         public int BitsPerSample { get; private set; }
@@ -74,7 +76,11 @@ namespace Tetra.Packet.Extension.WaveFile
 
         public void Dispose()
         {
-            // The file is closed as soon as its header is read; nothing stays open.
+            if (reader != null)
+            {
+                reader.Close();
+                reader = null;
+            }
         }
 
         private static string ReadTag(BinaryReader reader)

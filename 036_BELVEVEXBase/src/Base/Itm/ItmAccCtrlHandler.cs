@@ -55,6 +55,20 @@ namespace BELVEVEX.Base.Itm
             reader.Start();
         }
 
+        /// <summary>The restricted nodes (key-id chains) received so far, sorted.</summary>
+        public IList<string> RestrictedNodes
+        {
+            get
+            {
+                lock (restrictedNodes)
+                {
+                    List<string> nodes = new List<string>(restrictedNodes);
+                    nodes.Sort(StringComparer.Ordinal);
+                    return nodes;
+                }
+            }
+        }
+
         /// <summary>True when iTM restricts the node of the key-ID chain.</summary>
         public bool IsNodeRestricted(string keyIdChain)
         {

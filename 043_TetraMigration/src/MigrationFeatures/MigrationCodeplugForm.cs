@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BELVEVEX.Base;
+using BELVEVEX.DL.Interface;
+using BELVEVEX.ResourceManager;
+using BELVEVEX.Tetra.PackManager;
+using Pritatro.Common.LogUtility;
+using Tetra.Functional.Util;
+using Tetra.MigrationHandler;
+
+namespace Tetra.MigrationFeatures
+{
+    /// <summary>
+    /// Upgrade codeplug: lists the codeplug files, offers the codeplug versions newer than all of
+    /// them, and migrates each file to the chosen version in place (the original is kept as
+    /// "&lt;file&gt;.bak"). Called by the Upgrade codeplug menu command and the batch client (-itm -u);
+    /// an alert-parameter file given by the batch client (when it exists) is imported into each upgraded codeplug.
+    /// </summary>
+    public class MigrationCodeplugForm : Form
+    {
+        #region Fields
+        private const string AlertImporterType = "Tetra.Packet.Extension.AlertParameters.Json.AlertParametersImporter";
+        private static readonly ILog Logger = LogManager.GetLogger("Feature_Logger");
+        private readonly string[] files;
+        private readonly string alertParamsFile;
+        private readonly ListView fileList = new ListView();
+        private readonly ComboBox versionBox = new ComboBox();
+        private readonly Button upgradeButton = new Button();
+        #endregion
+
+        #region Constructor
+        /// <param name="files">the codeplug files (.cpe) to upgrade</param>
+        /// <param name="alertParamsFile">an alert-parameter file to import into each upgraded codeplug; null or empty for none</param>
+        public MigrationCodeplugForm(string[] files, string alertParamsFile)
+        {
+            this.files = files ?? new string[0];
+            this.alertParamsFile = alertParamsFile;
+            InitializeComponent();
+            FillLists();
+        }
+        #endregion
+
+        #region Public Methods
+        /// <summary>
+        /// Migrates the codeplug file <paramref name="file"/> to <paramref name="targetVersion"/> and
+        /// writes it back, keeping the original as "&lt;file&gt;.bak"; imports <paramref name="alertParamsFile"/>
+        /// when it exists.
+        /// </summary>
+        public static void UpgradeCodeplugFile(string file, string targetVersion, string alertParamsFile)
+        {
+            IDLDocument srcDoc;
+            FileOpenUtility.OpenDoc(file, out srcDoc);
+            using (srcDoc)
+            using (IDLDocument newDoc = CodeplugMigrator.MigrateCodeplug(srcDoc, targetVersion, null))
+            {
+                newDoc.SetAppImage(srcDoc.GetAppImage());
+                if (!string.IsNullOrEmpty(alertParamsFile) && File.Exists(alertParamsFile))
+                {
+                    ImportAlertParameters(newDoc, alertParamsFile);
+                }
+                File.Copy(file, file + ".bak", true);
+                if (!FileSaveUtility.Run(newDoc, file, true, true))
+                {
+                    throw new IOException("Cannot write " + file);
+                }
+            }
+            Logger.UserOperation("Codeplug {0} upgraded to {1}", file, targetVersion);
+        }
+        #endregion
+
+        #region Private Methods
+        private void InitializeComponent()
+        {
+            Text = ResourceServiceSingleton.LanguageResource().GetString("__migrationCodeplugForm_Title");
+            Width = 560;
+            Height = 360;
+            StartPosition = FormStartPosition.CenterParent;
+            MinimizeBox = false;
+            MaximizeBox = false;
+
+            fileList.View = View.Details;
+            fileList.FullRowSelect = true;
+            fileList.Dock = DockStyle.Fill;
+            fileList.Columns.Add(ResourceServiceSingleton.LanguageResource().GetString("__migrationCodeplugForm_File"), 330);
+            fileList.Columns.Add(ResourceServiceSingleton.LanguageResource().GetString("__migrationCodeplugForm_Model"), 80);
+            fileList.Columns.Add(ResourceServiceSingleton.LanguageResource().GetString("__migrationCodeplugForm_Version"), 80);
+
+            FlowLayoutPanel bottom = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
+            Button cancelButton = new Button { Text = ResourceServiceSingleton.LanguageResource().GetString("__Cancel"), DialogResult = DialogResult.Cancel };
+            upgradeButton.Text = ResourceServiceSingleton.LanguageResource().GetString("__migrationCodeplugForm_Upgrade");
+            upgradeButton.Click += UpgradeButton_Click;
+            versionBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            bottom.Controls.Add(cancelButton);
+            bottom.Controls.Add(upgradeButton);
+            bottom.Controls.Add(versionBox);
+            bottom.Controls.Add(new Label { Text = ResourceServiceSingleton.LanguageResource().GetString("__migrationCodeplugForm_TargetVersion"), AutoSize = true, Padding = new Padding(0, 6, 0, 0) });
+
+            Controls.Add(fileList);
+            Controls.Add(bottom);
+            AcceptButton = upgradeButton;
+            CancelButton = cancelButton;
+        }
+
+        /// <summary>Lists the files and offers the versions that are newer than every file and supported by every file's model.</summary>
+        private void FillLists()
+        {
+            IEnumerable<string> targets = null;
+            foreach (string file in files)
+            {
+                string version, model, password;
+                FileOpenUtility.GetFileModelVersion(file, out version, out model, out password);
+                fileList.Items.Add(new ListViewItem(new[] { file, model, version }));
+                IEnumerable<string> newer = ModelHandlerFactorySingleton.GetInstance().GetSupportedCpVersions(model)
+                    .Where(v => CPVersion.Compare(v, version) > 0);
+                targets = targets == null ? newer.ToList() : targets.Intersect(newer).ToList();
+            }
+            versionBox.Items.AddRange((targets ?? new string[0]).Cast<object>().ToArray());
+            if (versionBox.Items.Count > 0)
+            {
+                versionBox.SelectedIndex = 0;
+            }
+            upgradeButton.Enabled = versionBox.Items.Count > 0;
+        }
+
+        private void UpgradeButton_Click(object sender, EventArgs e)
+        {
+            string target = versionBox.SelectedItem as string;
+            List<string> failed = new List<string>();
+            Cursor = Cursors.WaitCursor;
+            try
+            {
+                foreach (string file in files)
+                {
+                    try
+                    {
+                        UpgradeCodeplugFile(file, target, alertParamsFile);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.Error(ex, "Upgrade of codeplug {0} to {1} failed", file, target);
+                        failed.Add(file);
+                    }
+                }
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
+            if (failed.Count > 0)
+            {
+                new CMsgDialog("__migrationCodeplugForm_Failed", string.Join(Environment.NewLine, failed.ToArray()))
+                    .Show(this, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                DialogResult = DialogResult.Abort;
+                return;
+            }
+            DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>Imports an alert-parameter file through the packet extension's importer.</summary>
+        private static void ImportAlertParameters(IDLDocument doc, string file)
+        {
+            Type importer = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(AlertImporterType, false)).FirstOrDefault(t => t != null);
+            if (importer == null)
+            {
+                throw new InvalidOperationException("No alert parameter importer: " + AlertImporterType);
+            }
+            object instance = Activator.CreateInstance(importer, doc);
+            importer.GetMethod("Import", new[] { typeof(string) }).Invoke(instance, new object[] { file });
+        }
+        #endregion
+    }
+}
