@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using BELVEVEX.DL;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.Utility.SdsOtap;
@@ -14,19 +13,9 @@ namespace Tetra.ProfileHandler
     {
         private readonly List<string> groupList = new List<string>();
 
-        /// <summary>An empty profile; <see cref="DLDocument.Build"/> gives it its definition.</summary>
+        /// <summary>An empty profile; a CP service (CreateDefaultData, UnpackData) gives it its definition and values.</summary>
         public ProfileDocument()
         {
-        }
-
-        /// <summary>A profile of a model's definition holding the given groups, every field at its default.</summary>
-        public ProfileDocument(CodeplugDefinition definition, string model, IEnumerable<string> groups)
-            : base(definition, model)
-        {
-            if (groups != null)
-            {
-                groupList.AddRange(groups);
-            }
         }
 
         /// <summary>The ids of the profile's groups.</summary>
@@ -58,7 +47,7 @@ namespace Tetra.ProfileHandler
             get { return false; }
         }
 
-        /// <summary>Tracks the records sent over the air; only an SDS profile has one.</summary>
+        /// <summary>Tracks the fields added one by one; only SDS and custom profiles have one.</summary>
         public new virtual IRecordsTracker RecordTracker
         {
             get { return null; }

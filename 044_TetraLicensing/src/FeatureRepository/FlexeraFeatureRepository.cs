@@ -28,6 +28,7 @@ namespace Tetra.FeatureRepository
 
         private readonly List<SellFeatureItem> items = new List<SellFeatureItem>();
         private readonly Dictionary<string, int> iTMFeatureIds = new Dictionary<string, int>();
+        private readonly Dictionary<string, XmlElement> featureInfos = new Dictionary<string, XmlElement>();
 
         #endregion
 
@@ -47,6 +48,7 @@ namespace Tetra.FeatureRepository
                 string name = feature.GetAttribute("Name");
                 items.Add(new SellFeatureItem { ID = id, Name = string.IsNullOrEmpty(name) ? id : name });
                 iTMFeatureIds[id] = int.Parse(feature.GetAttribute("iTMFeatureID"), CultureInfo.InvariantCulture);
+                featureInfos[id] = feature;
             }
         }
 
@@ -118,6 +120,16 @@ namespace Tetra.FeatureRepository
                 LoadedEntitlementList.RemoveAll(id => !available.Contains(id));
             }
             IsNeedFrefershEntitlement = false;
+        }
+
+        /// <summary>
+        /// An attribute of a feature's metadata (e.g. CodeplugPath, DependsOn, Mutex,
+        /// HardwareDependsOn); empty when the feature or attribute is absent.
+        /// </summary>
+        public string GetFeatureAttribute(string featureId, string attributeName)
+        {
+            XmlElement feature;
+            return featureId != null && featureInfos.TryGetValue(featureId, out feature) ? feature.GetAttribute(attributeName) : string.Empty;
         }
 
         /// <summary>The CPS feature id of a licence server feature id; null when unknown.</summary>

@@ -94,6 +94,29 @@ namespace PELRAVEL
             public AcquireLicenseResponse* featureList;
         }
 
+        /// <summary>One line of an entitlement: a product (feature) with its counts.</summary>
+        [StructLayout(LayoutKind.Sequential)]
+        public struct LineItem
+        {
+            public std.NativeString activationId;
+            public std.NativeString expirationDate;
+            public byte isPermanent;
+            public byte isTrustedType;
+            public int availableCount;
+            public int totalCount;
+            public std.NativeString productName;
+            public std.NativeString productVersion;
+        }
+
+        /// <summary>An entitlement with its lines.</summary>
+        [StructLayout(LayoutKind.Sequential)]
+        public unsafe struct GetEntitlementResponse
+        {
+            public std.NativeString entitlementId;
+            public int lineItemCount;
+            public LineItem* lineItemList;
+        }
+
         [StructLayout(LayoutKind.Sequential)]
         public struct ConfigInfo
         {

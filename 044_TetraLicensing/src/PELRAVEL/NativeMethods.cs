@@ -193,6 +193,20 @@ namespace PELRAVEL
             return response;
         }
 
+        /// <summary>The lines (features and counts) an entitlement still has on the back office.</summary>
+        internal static CLL.GetEntitlementResponse* GetEntitlement(CLL.CommonClientLicensingInterface* licensing, std.NativeString* entitlementId)
+        {
+            CLL.GetEntitlementResponse* response = (CLL.GetEntitlementResponse*)BeginCall(licensing, sizeof(CLL.GetEntitlementResponse));
+            string id = ReadString(entitlementId);
+            AssignString(&response->entitlementId, id, &licensing->facade.lastResponse);
+            LicenceServerStandIn server = Connect(licensing, true);
+            if (server != null)
+            {
+                SetRefusal(licensing, server.QueryEntitlement(id));
+            }
+            return response;
+        }
+
         /// <summary>Gives back a checked-out licence; the status is whether the server took it.</summary>
         internal static CLL.StatusResponse* ReleaseLicense(CLL.CommonClientLicensingInterface* licensing, CLL.AcquireLicenseResponse* license)
         {

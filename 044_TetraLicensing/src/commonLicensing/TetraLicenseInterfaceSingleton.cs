@@ -80,6 +80,16 @@ namespace commonLicensing
             throw Refused(server.QueryFeature(GetHostId(), featureName), "query " + featureName);
         }
 
+        /// <summary>
+        /// The features an entitlement still has, by feature name, with their available counts.
+        /// Throws when the server does not know it or cannot be reached.
+        /// </summary>
+        public static Dictionary<string, int> GetEntitlementFeatures(string entitlementId)
+        {
+            LicenceServerStandIn server = ConnectServer();
+            throw Refused(server.QueryEntitlement(entitlementId), "query entitlement " + entitlementId);
+        }
+
         /// <summary>Activates this host (the CPS) against an entitlement; throws when refused.</summary>
         public static void ActivateHost(string entitlementId)
         {

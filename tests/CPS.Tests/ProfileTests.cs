@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using BELVEVEX.DL.Interface;
+using NUnit.Framework;
+using Tetra.Functional.Util;
+using Tetra.ProfileHandler;
+
+namespace CPS.Tests
+{
+    /// <summary>
+    /// Profiles (027 over Tetra.ProfileHandler) on the shipped definition (7500, model 7301) and
+    /// the shipped group definition ProfileGroups.xml: export/open, apply and copy of groups,
+    /// conversion checks, custom and SDS profiles.
+    /// </summary>
+    [TestFixture]
+    public class ProfileTests
+    {
+        private const string Version = "7500";
+        private const string Model = "7301";
+        private const string ForceLogo = "/cp_all_t/cp_ergo_block/ergo_data/bitmaps/force_logo";       // group 54
+        private const string LipMaxAge = "/cp_all_t/cp_gps_app_block/gps_app_data/lip_max_data_age";    // group 97
+        private const string TgId = "/cp_all_t/cp_call_block/fixed_struct/nam1_tg_list[2]/id";          // group 6
+        private const string NetworkExt = "/cp_all_t/cp_call_block/fixed_struct/network_list[1]/mni_alias_entry/extension"; // group 129, needed by 6
+        private string file;
+
+        [SetUp]
+        public void NewFile()
+        {
+            file = Path.Combine(Path.GetTempPath(), "prl_test_" + Guid.NewGuid().ToString("N"));
+        }
+
+        [TearDown]
+        public void DeleteFile()
+        {
+            File.Delete(file);
+        }
+
+        private static IDLDocument NewDoc(params KeyValuePair<string, int>[] values)
+        {
+            IDLDocument doc = FileNewUtility.CreateDocument(Version, Model);
+            foreach (KeyValuePair<string, int> v in values)
+            {
+                ((IRangeField)doc.Root.GetField(v.Key)).Value = v.Value;
+            }
+            return doc;
+        }
+
+        private static int Value(IDLDocument doc, string path)
+        {
+            return Convert.ToInt32(((IRangeField)doc.Root.GetField(path)).Value);
+        }
+
+        private static KeyValuePair<string, int> Set(string path, int value)
+        {
+            return new KeyValuePair<string, int>(path, value);
+        }
+
+        [Test]
+        public void ExportedProfileOpensWithItsGroupsOnly()
+        {
+            IProfileHandler handler = ProfileHandlerFactory.CreateHandler(ProfileType.Profile);
+            handler.GenProfile(NewDoc(Set(ForceLogo, 3), Set(LipMaxAge, 77)), new List<string> { "54" }, file);
+
+            string model, version;
+            handler.GetModelVersionOfProfileFile(file, out model, out version);
+            IProfileDocument profile = handler.LoadProfileFile(file);
+
+            Assert.AreEqual(new[] { Model, Version }, new[] { model, version });
+            CollectionAssert.AreEqual(new[] { "54" }, profile.GroupList);
+            Assert.AreEqual(3, Value(profile, ForceLogo));
+            Assert.AreEqual(0, Value(profile, LipMaxAge));
+        }
+
+        [Test]
+        public void AppliedProfileChangesOnlyItsGroups()
+        {
+            IProfileHandler handler = ProfileHandlerFactory.CreateHandler(ProfileType.BFNProfile);
+            handler.GenProfile(NewDoc(Set(ForceLogo, 3), Set(LipMaxAge, 77)), new List<string> { "54" }, file);
+            IDLDocument target = NewDoc(Set(LipMaxAge, 5));
+
+            handler.CopyCodeplug(handler.LoadProfileFile(file), target);
+
+            Assert.AreEqual(3, Value(target, ForceLogo));
+            Assert.AreEqual(5, Value(target, LipMaxAge));
+            Assert.IsTrue(target.IsDocumentDirty());
+        }
+
+        [Test]
+        public void CopiedGroupBringsTheGroupsItNeeds()
+        {
+            IDLDocument source = NewDoc(Set(TgId, 4711), Set(NetworkExt, 9), Set(ForceLogo, 3));
+            IDLDocument target = NewDoc();
+
+            ProfileHandlerFactory.CreateHandler(ProfileType.DL).CopyCodeplug(source, target, new List<string> { "6" });
+
+            Assert.AreEqual(new[] { 4711, 9, 0 }, new[] { Value(target, TgId), Value(target, NetworkExt), Value(target, ForceLogo) });
+        }
+
+        [Test]
+        public void ConversionNeverGoesToALowerVersion()
+        {
+            IGroupQuery query = ProfileHandlerFactory.CreateHandler(ProfileType.CPProfile).GetGroupQuery(Version, Model, false);
+
+            Assert.IsTrue(query.CouldCovertTo("7302", Version));
+            Assert.IsFalse(query.CouldCovertTo("7302", "7400"));
+            Assert.IsTrue(query.CouldCopyTo("7302"));
+        }
+
+        [Test]
+        public void FieldAddedToCustomProfileIsTrackedAndKept()
+        {
+            IProfileHandler handler = ProfileHandlerFactory.CreateHandler(ProfileType.CustomProfile);
+            handler.GenProfile(NewDoc(Set(LipMaxAge, 77)), null, file);
+            CustomProfileDocument custom = (CustomProfileDocument)handler.LoadProfileFile(file);
+
+            custom.FindGuiFieldDependencies(custom.Root.GetField(LipMaxAge));
+            ((IRangeField)custom.Root.GetField(LipMaxAge)).Value = 78;
+            CollectionAssert.AreEqual(new[] { LipMaxAge }, custom.GetCpValueDiffs());
+            handler.SaveProfile(custom, file);
+            CustomProfileDocument reopened = (CustomProfileDocument)handler.LoadProfileFile(file);
+
+            Assert.IsTrue(reopened.IsAnyDependencyBlockAdded());
+            CollectionAssert.AreEqual(new[] { LipMaxAge }, reopened.GroupList);
+            Assert.AreEqual(78, Value(reopened, LipMaxAge));
+        }
+
+        [Test]
+        public void SdsPayloadHoldsTheChangesSinceTheBaseline()
+        {
+            IProfileHandler handler = ProfileHandlerFactory.CreateHandler(ProfileType.Sds);
+            handler.GenProfile(NewDoc(), new List<string> { "166" }, file);
+            SdsProfileDocument sds = (SdsProfileDocument)handler.LoadProfileFile(file);
+            sds.FindGuiFieldDependencies(sds.Root.GetField(LipMaxAge));
+            ((IRangeField)sds.Root.GetField(LipMaxAge)).Value = 12;
+
+            StringAssert.Contains(LipMaxAge + "=12", sds.Payload);
+            sds.RecordTracker.CreateNewBaseline();
+            Assert.AreEqual(0, sds.PayloadSize);
+        }
+    }
+}
