@@ -73,6 +73,12 @@ namespace Stubs.LicenceServer
             return LicenceServerRefusal.NoActivatedLicense;
         }
 
+        /// <summary>Asks for the features and counts an entitlement still has: it is not found.</summary>
+        public LicenceServerRefusal QueryEntitlement(string entitlementId)
+        {
+            return LicenceServerRefusal.NoEntitlementFound;
+        }
+
         /// <summary>Asks to activate features of a device against entitlements: none is found.</summary>
         public LicenceServerRefusal ActivateDevice(string deviceId, string entitlementId)
         {
