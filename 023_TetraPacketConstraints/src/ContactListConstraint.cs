@@ -8,7 +8,7 @@ using BELVEVEX.ResourceManager;
 
 namespace Tetra.Packet.Constraints
 {
-    public static class ContactListConstraint
+    public static partial class ContactListConstraint
     {
         #region Internal Class
         internal static class ContactListUtil

@@ -947,9 +947,8 @@ namespace Tetra.Packet.Extension
                     {
                         if (isMbcTableOverflow)
                         {
-                            // The filter result is discarded here, so ListADD_All is not narrowed
-                            // in this path.
-                            ListADD_All.Where(element => element.MBCTableIndex != -1).ToList();
+                            // As in the dialog path, only accessories without MBC are offered.
+                            ListADD_All = ListADD_All.Where(element => element.MBCTableIndex == -1).ToList();
                         }
 
                         var spaceNeeded = lstADDForImport.Count - numberOfADDInCodeplug - codeplugEmptyIndex.Count;

@@ -62,9 +62,9 @@ namespace Tetra.Packet.Extension
                     {
                         //Each time just do update in contrainer.
                         IField fld_TarBall = strFld_File.GetField("/cp_all_t/cp_hwconst_block/hwconst_data/audio_tones/tonefile_tarball");
-                        // The cursor value is the row index; the names table is offset by one, so
+                        // The record number is the row index; the names table is offset by one, so
                         // row 0 uses entry 1.
-                        int nToneIndex = Convert.ToInt32(strFld_File.Cursor.GetValue());
+                        int nToneIndex = record.RecNum;
                         byte[] tarbin = null;
 
                         Dictionary<string, string> dicKeyAndFilePath = new Dictionary<string, string>();

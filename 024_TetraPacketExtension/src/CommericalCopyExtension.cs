@@ -11,13 +11,10 @@ namespace Tetra.Packet.Extension
     /// </summary>
     public class CommericalCopyExtension : ICopyExtension
     {
-        /// <summary>
-        /// The second path has no leading slash, unlike the others.
-        /// </summary>
         private static readonly string[] Commerical_APAC_LIMTION_FIELDS =
         {
             "/cp_all_t/cp_ergo_block/ergo_data/ro/feature_flags/packet_data",
-            "cp_all_t/cp_ergo_block/ergo_data/ro/menu_cfg/packet_data",
+            "/cp_all_t/cp_ergo_block/ergo_data/ro/menu_cfg/packet_data",
             "/cp_all_t/cp_pei_block/pei_data/tnp1_enabled",
             "/cp_all_t/cp_ergo_block/ergo_data/ro/menu_cfg/setup_data_setup"
         };

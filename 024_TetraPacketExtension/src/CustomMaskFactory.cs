@@ -7,8 +7,6 @@ using Tetra.Packet.Extension.Mask;
 using Tetra.Packet.Extension.Mask.ContactList;
 using Tetra.Packet.Extension.Mask.OutgoingMailShortcuts;
 using Pritatro.Common.LogUtility;
-using Pritatro.Common.Utility;
-using BELVEVEX.Utility.Interface;
 
 namespace Tetra.Packet.Extension
 {

@@ -2,7 +2,6 @@ using BELVEVEX.DL.Interface;
 using Tetra.ProfileHandler;
 using System.Windows.Forms;
 using Tetra.Packet.Constraints;
-using BELVEVEX.DL.LogField;
 using System.Collections.Generic;
 
 namespace Tetra.Packet.Extension

@@ -3,7 +3,6 @@ using BELVEVEX.Base;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.Gui;
 using BELVEVEX.ResourceManager;
-using BELVEVEX.Utility.Interface;
 using Tetra.Functional.Util;
 
 #endregion
@@ -23,7 +22,7 @@ namespace Tetra.Packet.Extension
             IDLDocument dlDocument = e.Document;
             // The record number of the bound field's parent is the index of the LLP entry to
             // reset.
-            int nLLPIndex = e.BindingFields[0].Parent.RecNum;
+            int nLLPIndex = ((IRecord)e.BindingFields[0].Parent).RecNum;
             IRecSet llp_entries = dlDocument.Root.GetNode("/cp_all_t/ll_pack/entry") as IRecSet;
             // An index past the end, or a missing entry set, leaves the document untouched and
             // unflagged.

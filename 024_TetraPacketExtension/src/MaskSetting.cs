@@ -3,13 +3,11 @@ using BELVEVEX.DL;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.Gui;
 using BELVEVEX.Utility;
-using BELVEVEX.Utility.Interface;
 using Tetra.Packet.Extension.Mask;
 using Tetra.Packet.Extension.Mask.ContactList;
 using Tetra.Packet.Extension.Mask.OutgoingMailShortcuts;
 using System.Windows.Forms;
 using BELVEVEX.ResourceManager;
-using Pritatro.Common.Utility;
 
 namespace Tetra.Packet.Extension
 {

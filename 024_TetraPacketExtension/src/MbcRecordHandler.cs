@@ -1,8 +1,9 @@
 using System.Collections.Generic;
-using DL = BELVEVEX.DL;
 
 namespace Tetra.Packet.Extension
 {
+    using DL = BELVEVEX.DL;
+
     /// <summary>
     /// Tracks which rows of the accessory audio-parameter table are free, meaning their "id" field
     /// is 0. The list is built once in the constructor and is not refreshed when the document

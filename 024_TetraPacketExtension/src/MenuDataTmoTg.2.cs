@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using Tetra.ProfileHandler;
 using Tetra.UserData;
-using Tetra.Packet.TetraConstants;
+using Tetra.Packet.Constants;
 using BELVEVEX.Base;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.Gui;

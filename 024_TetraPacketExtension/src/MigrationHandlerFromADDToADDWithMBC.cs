@@ -1,9 +1,10 @@
 using System;
 using System.Globalization;
-using DL = BELVEVEX.DL;
 
 namespace Tetra.Packet.Extension
 {
+    using DL = BELVEVEX.DL;
+
     /// <summary>
     /// Clears an accessory entry when it moves to the kind that needs a table row. Only the
     /// identifying fields are reset, and only when the stored model number still matches.

@@ -1,7 +1,8 @@
-using DL = BELVEVEX.DL;
 
 namespace Tetra.Packet.Extension
 {
+    using DL = BELVEVEX.DL;
+
     public class MigrationHandlerFromADDWithMBCToADD : IADDTypeMigrationHandler
     {
         AccessoryDeviceDescriptorWithMbc _previousADDWithMbc;

@@ -1,5 +1,4 @@
 using BELVEVEX.DL.Interface;
-using BELVEVEX.DL.LogField;
 using System.Collections.Generic;
 using System;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using BELVEVEX.DL.Interface;
-using BELVEVEX.DL.LogField;
 using Tetra.ProfileHandler;
 
 namespace Tetra.Packet.Extension

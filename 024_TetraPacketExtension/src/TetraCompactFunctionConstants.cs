@@ -2,16 +2,11 @@ using System.Windows.Forms;
 using BELVEVEX.Controller;
 using BELVEVEX.DL;
 using BELVEVEX.DL.Base;
-using BELVEVEX.DL.Helper;
 using BELVEVEX.DL.Interface;
-using BELVEVEX.Image.OperationManager;
 using Tetra.Packet.Constraints;
-using BELVEVEX.FileRW.Interface;
 using Pritatro.Common.LogUtility;
-using Tetra.Tools;
 using Tetra.Packet.Extension;
 using BELVEVEX.Utility;
-using BELVEVEX.DL.Constants;
 
 namespace Tetra.Packet.Extension
 {

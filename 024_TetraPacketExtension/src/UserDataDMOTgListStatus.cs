@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using BELVEVEX.CPService;
 using BELVEVEX.DL.Interface;
+using BELVEVEX.Controller;
 using BELVEVEX.Gui;
 using BELVEVEX.ResourceManager;
 using BELVEVEX.Tetra.PackManager;

@@ -44,6 +44,11 @@ namespace Pritatro.Common.LogUtility
             Write("PERF", tag + " " + Format(format, args) + (elapsed >= 0 ? " (" + elapsed + " ms)" : string.Empty));
         }
 
+        public void Performance(string tag)
+        {
+            Performance(tag, string.Empty);
+        }
+
         private static string Format(string format, object[] args)
         {
             if (format == null)

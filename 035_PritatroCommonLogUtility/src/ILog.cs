@@ -20,5 +20,8 @@ namespace Pritatro.Common.LogUtility
 
         /// <summary>Logs a performance mark under a tag.</summary>
         void Performance(string tag, string format, params object[] args);
+
+        /// <summary>Logs a performance mark: the tag alone.</summary>
+        void Performance(string tag);
     }
 }

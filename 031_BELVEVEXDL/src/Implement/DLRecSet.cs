@@ -56,13 +56,19 @@ namespace BELVEVEX.DL
             get
             {
                 DLRecord rec = ItemAt(index) as DLRecord;
-                return rec == null ? null : rec[fieldName];
+                return rec == null ? null : FieldOf(rec, fieldName);
             }
+        }
+
+        /// <summary>The field of a record by name, or by a path relative to the record ("sort_data/next_alias").</summary>
+        private static IField FieldOf(DLRecord rec, string fieldName)
+        {
+            return fieldName.IndexOf('/') < 0 ? rec[fieldName] : rec.GetField(fieldName);
         }
 
         public IList<IField> this[string fieldName]
         {
-            get { return records.Select(r => r[fieldName]).ToList(); }
+            get { return records.Select(r => FieldOf(r, fieldName)).ToList(); }
         }
 
         public override DLNode ItemAt(int i)

@@ -9,7 +9,9 @@ namespace BELVEVEX.DL.Interface
         int TotalNum { get; }
         int MaxNum { get; }
         IRecord this[int index] { get; }
+        /// <summary>A field of a record by name, or by a path relative to the record.</summary>
         IField this[int index, string fieldName] { get; }
+        /// <summary>The field of each record by name, or by a path relative to the record ("sort_data/next_alias").</summary>
         IList<IField> this[string fieldName] { get; }
         /// <summary>Moves <paramref name="count"/> records from <paramref name="start"/> by <paramref name="step"/> places.</summary>
         void MoveRecord(int start, int count, int step);

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using BELVEVEX.Controller;
 using BELVEVEX.DL.Interface;
+using Tetra.Functional.Util;
 
 namespace BELVEVEX.Base
 {
@@ -18,6 +19,12 @@ namespace BELVEVEX.Base
 
         /// <summary>Opens a document window for the document and activates it.</summary>
         void ShowDocument(IDLDocument document);
+
+        /// <summary>
+        /// Opens the restriction editor's document for the model group (its first model, newest
+        /// codeplug version), titled with the group and the agency.
+        /// </summary>
+        void ShowRestrictionEditor(ModelGroupInfo modelGroup, string agency);
 
         /// <summary>Refreshes the state (menus, status bar) after a change outside the menus.</summary>
         void Update(object sender, EventArgs e);

@@ -18,8 +18,8 @@ namespace BELVEVEX.Controller
         /// <summary>The workbench hosting the window.</summary>
         IWorkbench WorkBench { get; }
 
-        /// <summary>True when the window shows the Lab (raw) view of its document.</summary>
-        bool IsLabView { get; }
+        /// <summary>True when the window shows (or, set before Initialize with refresh, is to show) the Lab (raw) view of its document.</summary>
+        bool IsLabView { get; set; }
 
         /// <summary>The tree view.</summary>
         ILeftView LeftView { get; }
@@ -42,8 +42,8 @@ namespace BELVEVEX.Controller
         /// <summary>Builds the window's title from its document; set by the window's association.</summary>
         Func<IChildWindow, string> DeleageTitleGenerator { get; set; }
 
-        /// <summary>Builds the window's views for the document (the Lab view when <paramref name="isLabView"/>).</summary>
-        void Initialize(IDLDocument document, bool isLabView);
+        /// <summary>Builds the window's views for the document; <paramref name="refresh"/> builds them again for a window already showing it.</summary>
+        void Initialize(IDLDocument document, bool refresh);
 
         /// <summary>The document shown in the window.</summary>
         IDLDocument GetDocument();

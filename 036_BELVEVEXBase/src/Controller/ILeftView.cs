@@ -22,6 +22,8 @@ namespace BELVEVEX.Controller
 
         /// <summary>The nodes of the language-string IDs.</summary>
         IList<ICPSTreeNode> FindNodeById(IList<string> stringIdList);
+        /// <summary>The first node of the string ID, or null.</summary>
+        ICPSTreeNode FindNodeById(string stringId);
 
         /// <summary>GUI path of the node.</summary>
         string GetGuiPath(IGuiNode uiNode);

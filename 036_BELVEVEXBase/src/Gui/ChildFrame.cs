@@ -100,7 +100,8 @@ namespace BELVEVEX.Gui
             get { return (MdiParent as IWorkbench) ?? WorkbenchSingleton.Workbench; }
         }
 
-        public bool IsLabView { get; private set; }
+        /// <summary>True while the window shows the Lab views; <see cref="Initialize"/> with refresh builds the views of the new kind.</summary>
+        public bool IsLabView { get; set; }
 
         public ILeftView LeftView
         {
@@ -142,27 +143,31 @@ namespace BELVEVEX.Gui
         #region Methods
 
         /// <summary>
-        /// Builds the views for the document: the tree from the GUI layout of its model and version
-        /// (the Lab views of the plug-in tree for <paramref name="isLabView"/>), the output views, the title.
+        /// Builds the views for the document: the tree from the GUI layout of its model and version,
+        /// or the Lab views of the plug-in tree while <see cref="IsLabView"/>. With
+        /// <paramref name="refresh"/> the window already shows the document and its views are built
+        /// again (after the view kind changed).
         /// </summary>
-        public void Initialize(IDLDocument document, bool isLabView)
+        public void Initialize(IDLDocument document, bool refresh)
         {
             this.document = document;
-            IsLabView = isLabView;
-            IPlugInTreeNode accNode = PlugInTreeSingleton.PlugInTree.GetTreeNode(AccCtrlPath);
-            ArrayList accItems = accNode == null ? null : accNode.BuildChildItems(this);
-            AccCtrl = accItems != null && accItems.Count > 0 ? accItems[0] as IAccCtrl : null;
-            if (AccCtrl != null)
+            if (!refresh || AccCtrl == null)
             {
-                AccCtrl.Init(this);
+                IPlugInTreeNode accNode = PlugInTreeSingleton.PlugInTree.GetTreeNode(AccCtrlPath);
+                ArrayList accItems = accNode == null ? null : accNode.BuildChildItems(this);
+                AccCtrl = accItems != null && accItems.Count > 0 ? accItems[0] as IAccCtrl : null;
+                if (AccCtrl != null)
+                {
+                    AccCtrl.Init(this);
+                }
             }
-
-            CreateViews(isLabView);
+            RemoveViews();
+            CreateViews(IsLabView);
             leftView.Init(this);
             rightView.Init(this);
             leftView.NodeSelectedEventHandler += LeftView_NodeSelected;
-            rightView.DocumentContentChangedEventHandler += (sender, e) => NotifyContentChange();
-            rightView.FieldSelEventHandler += (sender, e) => NotifyOutputViews(sender, e);
+            rightView.DocumentContentChangedEventHandler += RightView_DocumentContentChanged;
+            rightView.FieldSelEventHandler += RightView_FieldSelected;
             viewSplit.Panel1.Controls.Add(leftView.View);
             viewSplit.Panel2.Controls.Add(rightView.View);
             leftView.View.Dock = DockStyle.Fill;
@@ -179,7 +184,10 @@ namespace BELVEVEX.Gui
                 LayoutRoot = layout.LayoutXml.DocumentElement;
                 defaultLeft.CreateLeftViewLayout(LayoutRoot);
             }
-            CreateOutputViews();
+            if (!refresh || outputViews.Count == 0)
+            {
+                CreateOutputViews();
+            }
             UpdateTitle();
         }
 
@@ -333,6 +341,41 @@ namespace BELVEVEX.Gui
         {
             base.OnActivated(e);
             NotifyOutputViews(this, e);
+        }
+
+        /// <summary>Takes the current views out of the window (before they are built again).</summary>
+        private void RemoveViews()
+        {
+            if (leftView == null)
+            {
+                return;
+            }
+            leftView.NodeSelectedEventHandler -= LeftView_NodeSelected;
+            rightView.DocumentContentChangedEventHandler -= RightView_DocumentContentChanged;
+            rightView.FieldSelEventHandler -= RightView_FieldSelected;
+            viewSplit.Panel1.Controls.Clear();
+            viewSplit.Panel2.Controls.Clear();
+            foreach (object view in new object[] { leftView, rightView })
+            {
+                IDisposable disposable = view as IDisposable;
+                if (disposable != null)
+                {
+                    disposable.Dispose();
+                }
+            }
+            leftView = null;
+            rightView = null;
+            activeView = null;
+        }
+
+        private void RightView_DocumentContentChanged(object sender, DocumentContentEventArgs e)
+        {
+            NotifyContentChange();
+        }
+
+        private void RightView_FieldSelected(object sender, FieldSelEventArgs e)
+        {
+            NotifyOutputViews(sender, e);
         }
 
         private void CreateViews(bool isLabView)

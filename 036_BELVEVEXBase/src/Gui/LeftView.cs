@@ -187,6 +187,12 @@ namespace BELVEVEX.Gui
             return found;
         }
 
+        public ICPSTreeNode FindNodeById(string stringId)
+        {
+            IList<ICPSTreeNode> found = FindNodeById(new List<string> { stringId });
+            return found.Count > 0 ? found[0] : null;
+        }
+
         public IList<ICPSTreeNode> FindNodeById(IList<string> stringIdList)
         {
             List<ICPSTreeNode> found = new List<ICPSTreeNode>();

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using BELVEVEX.Base;
 using BELVEVEX.ConfigManager;
@@ -13,6 +14,8 @@ using BELVEVEX.Utility;
 using Pritatro.Common.Communication.TetraUtility;
 using Pritatro.Common.LogUtility;
 using Pritatro.Common.Manager;
+using BELVEVEX.Tetra.PackManager;
+using Tetra.Functional.Util;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace BELVEVEX.Gui
@@ -143,6 +146,22 @@ namespace BELVEVEX.Gui
             form.Show();
             form.Activate();
             Update(this, EventArgs.Empty);
+        }
+
+        public void ShowRestrictionEditor(ModelGroupInfo modelGroup, string agency)
+        {
+            IModel model = modelGroup.Models == null || modelGroup.Models.Count == 0 ? null : modelGroup.Models[0];
+            string modelType = model == null ? null : model.ModelType.ToString(CultureInfo.InvariantCulture);
+            string[] versions = modelType == null ? new string[0] : ModelHandlerFactorySingleton.GetInstance().GetSupportedCpVersions(modelType);
+            if (versions.Length == 0)
+            {
+                throw new CCustomException("ST0000_UnAssigned", "No codeplug version for model group " + modelGroup.Name);
+            }
+            IDLDocument document = FileNewUtility.CreateDocument(versions[0], modelType, false);
+            ShowDocument(document);
+            IChildWindow window = ActiveChildWindow;
+            window.DeleageTitleGenerator = w => string.Format(CultureInfo.InvariantCulture, "{0} [{1}]", modelGroup.Name, agency);
+            window.NotifyContentChange();
         }
 
         /// <summary>Refreshes the menu states and the status bar after a change.</summary>

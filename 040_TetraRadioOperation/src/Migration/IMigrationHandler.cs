@@ -1,3 +1,6 @@
+using BELVEVEX.DL.Interface;
+using Tetra.Comm.Interfaces;
+
 namespace Tetra.MigrationHandler
 {
     /// <summary>
@@ -16,5 +19,14 @@ namespace Tetra.MigrationHandler
 
         /// <summary>Whether a downgrade may not change the carrier (model group) from one model type to the other.</summary>
         bool IsDownForbidCarrier(string fromModelType, string toModelType);
+
+        /// <summary>Whether the firmware (name or file) can run on the radio as the model type.</summary>
+        bool IsSwSupported(IRadio radio, int modelType, string firmware);
+
+        /// <summary>The codeplug migrated to the codeplug version, same model.</summary>
+        IDLDocument MigrationCodeplug(IDLDocument doc, string toCpVersion);
+
+        /// <summary>The codeplug migrated to the codeplug version and model type.</summary>
+        IDLDocument MigrationCodeplug(IDLDocument doc, string toCpVersion, string toModelType);
     }
 }

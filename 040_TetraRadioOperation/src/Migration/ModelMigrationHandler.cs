@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using BELVEVEX.DL.Interface;
 using BELVEVEX.Tetra.PackManager;
+using Pritatro.Common.Communication.TetraUtility;
+using Tetra.Comm.Interfaces;
 
 namespace Tetra.MigrationHandler
 {
@@ -45,6 +48,28 @@ namespace Tetra.MigrationHandler
         public bool IsDownForbidCarrier(string fromModelType, string toModelType)
         {
             return CarrierChanges(fromModelType, toModelType);
+        }
+
+        /// <summary>The firmware's platform must be one of the model's platforms.</summary>
+        public bool IsSwSupported(IRadio radio, int modelType, string firmware)
+        {
+            SoftWareName sw = SoftWareName.ValidateSoftWareName(firmware);
+            IModel model = ModelHandlerFactorySingleton.GetInstance().GetModel(modelType);
+            if (sw == null || model == null || string.IsNullOrEmpty(model.PlatformIDList))
+            {
+                return false;
+            }
+            return Array.Exists(model.PlatformIDList.Split(','), id => string.Equals(id.Trim(), sw.PlatformID, StringComparison.OrdinalIgnoreCase));
+        }
+
+        public IDLDocument MigrationCodeplug(IDLDocument doc, string toCpVersion)
+        {
+            return CodeplugMigrator.MigrateCodeplug(doc, toCpVersion, null);
+        }
+
+        public IDLDocument MigrationCodeplug(IDLDocument doc, string toCpVersion, string toModelType)
+        {
+            return CodeplugMigrator.MigrateCodeplug(doc, toCpVersion, toModelType);
         }
 
         private static bool CarrierChanges(string fromModelType, string toModelType)

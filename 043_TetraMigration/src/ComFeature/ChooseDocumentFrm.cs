@@ -51,7 +51,7 @@ namespace BELVEVEX.ComFeature.Basic
 
             FlowLayoutPanel bottom = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
             Button cancelButton = new Button { Text = rs.GetString("__Cancel"), DialogResult = DialogResult.Cancel };
-            okButton.Text = rs.GetString("__OK");
+            okButton.Text = rs.GetString("__Common_Button_OK");
             okButton.DialogResult = DialogResult.OK;
             okButton.Enabled = false;
             ignoreCheckSumBox.Text = rs.GetString("__chooseDocumentFrm_IgnoreCheckSum");

@@ -76,7 +76,7 @@ namespace Tetra.MigrationFeatures
         #region Private Methods
         private void InitializeComponent()
         {
-            Text = ResourceServiceSingleton.LanguageResource().GetString("__migrationCodeplugForm_Title");
+            Text = ResourceServiceSingleton.LanguageResource().GetString("__Functional_MigrationCPFrm_Title");
             Width = 560;
             Height = 360;
             StartPosition = FormStartPosition.CenterParent;
@@ -86,19 +86,19 @@ namespace Tetra.MigrationFeatures
             fileList.View = View.Details;
             fileList.FullRowSelect = true;
             fileList.Dock = DockStyle.Fill;
-            fileList.Columns.Add(ResourceServiceSingleton.LanguageResource().GetString("__migrationCodeplugForm_File"), 330);
-            fileList.Columns.Add(ResourceServiceSingleton.LanguageResource().GetString("__migrationCodeplugForm_Model"), 80);
-            fileList.Columns.Add(ResourceServiceSingleton.LanguageResource().GetString("__migrationCodeplugForm_Version"), 80);
+            fileList.Columns.Add(ResourceServiceSingleton.LanguageResource().GetString("__Functional_MigrationCPFrm_ColFile"), 330);
+            fileList.Columns.Add(ResourceServiceSingleton.LanguageResource().GetString("__Functional_MigrationCPFrm_ColModel"), 80);
+            fileList.Columns.Add(ResourceServiceSingleton.LanguageResource().GetString("__Functional_MigrationCPFrm_ColVersion"), 80);
 
             FlowLayoutPanel bottom = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
-            Button cancelButton = new Button { Text = ResourceServiceSingleton.LanguageResource().GetString("__Cancel"), DialogResult = DialogResult.Cancel };
-            upgradeButton.Text = ResourceServiceSingleton.LanguageResource().GetString("__migrationCodeplugForm_Upgrade");
+            Button cancelButton = new Button { Text = ResourceServiceSingleton.LanguageResource().GetString("__Functional_MigrationCPFrm_BtnCancel_Text"), DialogResult = DialogResult.Cancel };
+            upgradeButton.Text = ResourceServiceSingleton.LanguageResource().GetString("__Functional_MigrationCPFrm_BtnUpgrade_Text");
             upgradeButton.Click += UpgradeButton_Click;
             versionBox.DropDownStyle = ComboBoxStyle.DropDownList;
             bottom.Controls.Add(cancelButton);
             bottom.Controls.Add(upgradeButton);
             bottom.Controls.Add(versionBox);
-            bottom.Controls.Add(new Label { Text = ResourceServiceSingleton.LanguageResource().GetString("__migrationCodeplugForm_TargetVersion"), AutoSize = true, Padding = new Padding(0, 6, 0, 0) });
+            bottom.Controls.Add(new Label { Text = ResourceServiceSingleton.LanguageResource().GetString("__Functional_MigrationCPFrm_TargetVersion"), AutoSize = true, Padding = new Padding(0, 6, 0, 0) });
 
             Controls.Add(fileList);
             Controls.Add(bottom);
@@ -153,7 +153,7 @@ namespace Tetra.MigrationFeatures
             }
             if (failed.Count > 0)
             {
-                new CMsgDialog("__migrationCodeplugForm_Failed", string.Join(Environment.NewLine, failed.ToArray()))
+                new CMsgDialog("__Functional_MigrationCPFrm_Failed", string.Join(Environment.NewLine, failed.ToArray()))
                     .Show(this, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 DialogResult = DialogResult.Abort;
                 return;

@@ -15,7 +15,7 @@ namespace Tetra.MigrationFeatures
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
                 dialog.Multiselect = true;
-                dialog.Filter = ResourceServiceSingleton.LanguageResource().GetString("__migrationCodeplugForm_FileFilter");
+                dialog.Filter = ResourceServiceSingleton.LanguageResource().GetString("__Functional_MigrationCPFrm_FileFilter");
                 if (dialog.ShowDialog(WorkbenchSingleton.Workbench as IWin32Window) != DialogResult.OK)
                 {
                     return;

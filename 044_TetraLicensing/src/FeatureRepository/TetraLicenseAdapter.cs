@@ -41,7 +41,7 @@ namespace Tetra.FeatureRepository
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger("Feature_Logger").Error(ex, "The CPS is not activated");
+                LogManager.GetLogger("Feature_Logger").Error("The CPS is not activated: {0}", ex.Message);
                 return false;
             }
         }

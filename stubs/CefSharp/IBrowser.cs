@@ -1,0 +1,9 @@
+// Stand-in for the CefSharp browser engine (Chromium Embedded Framework for .NET), which the help pane
+// (019 HelpPane, EmptyContextMenu) embeds and which is not served here: see WinForms/ChromiumWebBrowser.cs.
+namespace CefSharp
+{
+    /// <summary>The browser instance behind a browser control (handed to the handlers).</summary>
+    public interface IBrowser
+    {
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the CefSharp browser engine (Chromium Embedded Framework for .NET), which the help pane
+// (019 HelpPane, EmptyContextMenu) embeds and which is not served here: see WinForms/ChromiumWebBrowser.cs.
+namespace CefSharp
+{
+    /// <summary>Where a context menu was asked for.</summary>
+    public interface IContextMenuParams
+    {
+        /// <summary>X of the click, in the control's coordinates.</summary>
+        int XCoord { get; }
+
+        /// <summary>Y of the click, in the control's coordinates.</summary>
+        int YCoord { get; }
+    }
+}
