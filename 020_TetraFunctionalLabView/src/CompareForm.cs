@@ -236,6 +236,27 @@ namespace Tetra.Functional.LabView
             }
         }
         /// <summary>
+        /// Rebuilds both lab trees from the root; with <paramref name="filter"/> they hold only the
+        /// nodes on the path of a differing field.
+        /// </summary>
+        private void ReInitLeftView(bool filter)
+        {
+            foreach (var child in _chWindList)
+            {
+                LabLeftView leftView = (LabLeftView)child.LeftView;
+                leftView.GuiNodeFilter = filter ? new GuiNodeFilter(FilterField) : null;
+                leftView.Clear();
+                leftView.Init(child);
+            }
+        }
+        /// <summary>
+        /// Shows only the differing fields: the trees are filtered and the list keeps its rows.
+        /// </summary>
+        private void ViewDiffFieldOnly()
+        {
+            ReInitLeftView(true);
+        }
+        /// <summary>
         /// Returns false, meaning keep the node, when any differing path starts with fieldPath. The
         /// match is an ordinal prefix, so "/A/B" also keeps "/A/BC".
         /// </summary>

@@ -9,13 +9,10 @@ using BELVEVEX.Base;
 using BELVEVEX.ConfigManager;
 using BELVEVEX.Constant;
 using BELVEVEX.Controller;
-using BELVEVEX.Controller.Utility;
 using BELVEVEX.CPCore;
-using BELVEVEX.CPCore.Exception;
 using BELVEVEX.CPService;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.Gui;
-using BELVEVEX.Model;
 using BELVEVEX.ResourceManager;
 using BELVEVEX.Tetra.CP;
 using BELVEVEX.Tetra.CP.Utility;
@@ -733,7 +730,7 @@ namespace Tetra.Functional.LabView
             column.SortMode = DataGridViewColumnSortMode.NotSortable;
             this.dataGridView1.Columns.Add(column);
 
-            IList<IGuiNode> childNodes = curTreeNode.ChildNodes;
+            IList<ICPSTreeNode> childNodes = curTreeNode.ChildNodes;
 
             if (childNodes.Count > 0)
             {

@@ -37,7 +37,7 @@ namespace Tetra.Functional.LabView
         /// Starts at uint.MaxValue, not ulong.MaxValue, so the first Update call sees a differing
         /// flag unless the document flag happens to hold that exact value.
         /// </summary>
-        ulong lastModifyFlag = uint.MaxValue;
+        long lastModifyFlag = uint.MaxValue;
 
         public LabLeftView()
         {

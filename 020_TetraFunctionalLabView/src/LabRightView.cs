@@ -175,7 +175,7 @@ namespace Tetra.Functional.LabView
                 {
                     // The list holds at most one entry, the full name of the grid's current field,
                     // and it is empty when no field is selected.
-                    guiFuillName.Add((this.rightViewControl.CurrGuiField as VGuiField).FieldFullName);
+                    guiFuillName.Add(this.rightViewControl.CurrGuiField.FieldFullName);
                 }
 
                 return guiFuillName;

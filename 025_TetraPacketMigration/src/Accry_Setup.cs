@@ -20,7 +20,7 @@ namespace Tetra.Packet.Migration
                 {
                     IDLDocument destDoc = destNode.Document;
                     IField destField = destDoc.Root.GetField("/cp_all_t/cp_ergo_block/ergo_data/ro/menu_cfg/setup_accry_setup_core_earpiece");
-                    Tetra.MigrationHandler.StandardActions.DoCopy(destField, srcField);
+                    Tetra.MigrationHandler.StandardActions.DoCopy(srcField, destField);
                 }
             }
         }

@@ -18,7 +18,7 @@ namespace Tetra.Packet.Migration
                 if (value == 1)
                 {
                     IDLDocument destDoc = destNode.Document;
-                    IBoolField destField = destDoc.Root.GetField("cp_all_t/cp_ergo_block/ergo_data/ro/menu_cfg/packet_data") as IBoolField;
+                    IBoolField destField = destDoc.Root.GetField("/cp_all_t/cp_ergo_block/ergo_data/ro/menu_cfg/packet_data") as IBoolField;
 
                     Tetra.MigrationHandler.StandardActions.DoCopy(srcField, destField);
                 }

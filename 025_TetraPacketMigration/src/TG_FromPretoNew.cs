@@ -230,7 +230,7 @@ namespace Tetra.Packet.Migration
                 // Only associated indexes that match a dropped index are rewritten. Since the keys
                 // are zero-based record indexes, the stored value is compared with them as it is.
                 int actualIndex = GetNewFromOldIndex(Convert.ToInt32(assoTgId.CPValue), tgIndexList);
-                if (actualIndex > 0)
+                if (actualIndex >= 0)
                 {
                     assoTgId.CPValue = actualIndex;
                 }

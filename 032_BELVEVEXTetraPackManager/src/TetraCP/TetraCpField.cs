@@ -15,8 +15,19 @@ namespace BELVEVEX.Tetra.CP
         /// <summary>Bits of the whole field (all items of an array field).</summary>
         public int BitLength { get { return Def.Size * 8; } }
 
-        /// <summary>Number of items (1 for a single field).</summary>
-        public int Dim_Higher { get { return System.Math.Max(1, Def.Count); } }
+        /// <summary>
+        /// The higher dimension of a two-dimensional field (the number of items of an array of texts
+        /// or byte strings), as text; null for a single value or a one-dimensional array, whose item
+        /// count is BitLength over the bits of its type.
+        /// </summary>
+        public string Dim_Higher
+        {
+            get
+            {
+                bool multiUnitItem = Def.Storage == StorageType.Chars || Def.Storage == StorageType.Bytes;
+                return multiUnitItem && Def.Count > 1 ? Def.Count.ToString(System.Globalization.CultureInfo.InvariantCulture) : null;
+            }
+        }
 
         /// <summary>The bits of a value that are used (all of them: fields are byte aligned).</summary>
         public uint Mask { get { return BitLength >= 32 ? uint.MaxValue : (1u << BitLength) - 1; } }

@@ -12,7 +12,7 @@ namespace BELVEVEX.Base
     public interface IWorkbench : IWin32Window
     {
         /// <summary>The document window that has the focus, or null when none is open.</summary>
-        IChildWindow ActiveChildWindow { get; }
+        IChildWindow ActiveChildWindow { get; set; }
 
         /// <summary>The open document windows, in the order they were opened.</summary>
         IChildWindow[] ChildWindows { get; }

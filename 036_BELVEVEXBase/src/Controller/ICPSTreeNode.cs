@@ -24,6 +24,9 @@ namespace BELVEVEX.Controller
         /// <summary>GUI path of the node (its IDs from the top, separated by "/").</summary>
         string GetGuiFullPath();
 
+        /// <summary>The StringIDs from the root down to this node, joined by <paramref name="separator"/>.</summary>
+        string GetGuiFullPath(string separator);
+
         /// <summary>Lets the visitor visit the node and, when it asks to, its children.</summary>
         void Accept(GuiVisitor visitor, object parameter);
     }

@@ -71,10 +71,15 @@ namespace BELVEVEX.Gui
 
         public string GetGuiFullPath()
         {
+            return GetGuiFullPath("/");
+        }
+
+        public string GetGuiFullPath(string separator)
+        {
             StringBuilder path = new StringBuilder(StringID);
             for (CPSTreeNode node = Parent as CPSTreeNode; node != null; node = node.Parent as CPSTreeNode)
             {
-                path.Insert(0, node.StringID + "/");
+                path.Insert(0, node.StringID + separator);
             }
             return path.ToString();
         }

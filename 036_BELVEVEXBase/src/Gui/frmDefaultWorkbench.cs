@@ -98,6 +98,14 @@ namespace BELVEVEX.Gui
         public IChildWindow ActiveChildWindow
         {
             get { return ActiveMdiChild as IChildWindow; }
+            set
+            {
+                Form form = value as Form;
+                if (form != null)
+                {
+                    form.Activate();
+                }
+            }
         }
 
         public IChildWindow[] ChildWindows
