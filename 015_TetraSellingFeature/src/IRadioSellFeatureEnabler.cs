@@ -12,7 +12,7 @@ namespace Tetra.SellingFeature
         /// Returns one state per requested feature ID, keyed by that ID, in the form
         /// GenerateResultMessage expects.
         /// </summary>
-        Dictionary<string, FeatureEnableState> EnableFeatures(string[] featureIDs, IDLDocument document, Dictionary<int, byte[]> hwConfigRawData, bool force); 
+        Dictionary<string, FeatureEnableState> EnableFeatures(string[] featureIDs, IDLDocument document, Dictionary<int, byte[]> hwConfigRawData, bool force = false); 
         FeatureEnableState EnableFeature(string featureID, IDLDocument document, Dictionary<int, byte[]> hwConfigRawData, bool force);
     }
 }

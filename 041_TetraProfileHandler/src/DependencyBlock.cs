@@ -13,6 +13,6 @@ namespace Tetra.ProfileHandler
         }
 
         public string RootFieldPath { get; private set; }
-        public IEnumerable<string> TrackedFieldPaths { get; private set; }
+        public IList<string> TrackedFieldPaths { get; private set; }
     }
 }

@@ -42,25 +42,15 @@ namespace Tetra.ProfileHandler
         }
 
         /// <summary>A profile is not a codeplug of a radio.</summary>
-        public new bool IsPureCodeplugDocument
+        public override bool IsPureCodeplugDocument
         {
             get { return false; }
         }
 
         /// <summary>Tracks the fields added one by one; only SDS and custom profiles have one.</summary>
-        public new virtual IRecordsTracker RecordTracker
+        public override IRecordsTracker RecordTracker
         {
             get { return null; }
-        }
-
-        bool IDLDocument.IsPureCodeplugDocument
-        {
-            get { return IsPureCodeplugDocument; }
-        }
-
-        IRecordsTracker IDLDocument.RecordTracker
-        {
-            get { return RecordTracker; }
         }
     }
 }

@@ -6,6 +6,6 @@ namespace BELVEVEX.Utility.TrackedDocument
     public interface IDependencyBlock
     {
         string RootFieldPath { get; }
-        IEnumerable<string> TrackedFieldPaths { get; }
+        IList<string> TrackedFieldPaths { get; }
     }
 }

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using BELVEVEX.Base;
+using BELVEVEX.ConfigManager;
+using BELVEVEX.Constant;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.Utility;
 using Pritatro.Common.Communication.TetraUtility;
@@ -49,7 +51,10 @@ namespace Pritatro.Common.Manager
             }
         }
 
-        /// <summary>Shows the codeplug archive in a document window; returns its document.</summary>
+        /// <summary>
+        /// Shows the codeplug archive in a document window after the open checks of the plug-in tree
+        /// (ChildFrameOpenExt) pass; returns its document, or null when a check refused it.
+        /// </summary>
         public static IDLDocument OpenFile(string path)
         {
             IDLDocument document;
@@ -69,6 +74,19 @@ namespace Pritatro.Common.Manager
                 throw new CCustomException("FILE_NOT_FOUND", "File not found: " + path);
             }
             FileOpenUtility.OpenDocForGuiThread(Path.GetFullPath(path), out document);
+            IPlugInTreeNode checks = PlugInTreeSingleton.PlugInTree.GetTreeNode(PlugInPath.ChildFrameOpenExt);
+            if (checks != null)
+            {
+                foreach (object item in checks.BuildChildItems(null))
+                {
+                    // A check that refuses (e.g. a wrong codeplug password) keeps the document closed.
+                    IPreCheck check = item as IPreCheck;
+                    if (check != null && !check.RunCheck(document, WorkbenchSingleton.Workbench))
+                    {
+                        return null;
+                    }
+                }
+            }
             Logger.UserOperation("Opened {0}", path);
             RecentOpenSingleton.RecentOpen.AddLastFile(Path.GetFullPath(path));
             WorkbenchSingleton.Workbench.ShowDocument(document);

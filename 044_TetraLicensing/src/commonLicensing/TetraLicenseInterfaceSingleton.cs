@@ -1,18 +1,19 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Net.NetworkInformation;
+using PELRAVEL;
 using Pritatro.Common.Communication.TetraUtility;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LogUtility;
-using Stubs.LicenceServer;
 
 namespace commonLicensing
 {
     /// <summary>
-    /// The CPS's one connection to the licence server, whose address is the option
-    /// LicenseOptions/LicenseServerURL. Every refusal of the server comes back as a
+    /// The CPS's requests to the licence server, whose address is the option
+    /// LicenseOptions/LicenseServerURL, through the client-licensing library (PELRAVEL). Each
+    /// request opens the library's interface and disposes it; every refusal comes back as a
     /// <see cref="CommonException"/> carrying its licensing error code.
     /// </summary>
     public static class TetraLicenseInterfaceSingleton
@@ -27,6 +28,9 @@ namespace commonLicensing
 
         /// <summary>Address used when the option is not set: the licence server on this machine.</summary>
         public const string DefaultLicenseServerURL = "http://localhost:7070/request";
+
+        /// <summary>Version of the CPS features asked for.</summary>
+        public const string FeatureVersion = "1.0";
 
         #endregion
 
@@ -49,35 +53,37 @@ namespace commonLicensing
 
         #region Methods
 
-        /// <summary>
-        /// Host ID of this machine: the physical address of its first working network adapter,
-        /// as hex digits.
-        /// </summary>
+        /// <summary>Host ID of this machine, as the licensing library names it.</summary>
         public static string GetHostId()
         {
-            foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
+            using (CommonClientLicensingInterface licensing = Open())
             {
-                if (adapter.NetworkInterfaceType == NetworkInterfaceType.Loopback)
+                string hostId = licensing.getDeviceInfo().deviceId;
+                if (string.IsNullOrEmpty(hostId))
                 {
-                    continue;
+                    throw new InvalidOperationException("No network adapter gives a host ID");
                 }
-                byte[] address = adapter.GetPhysicalAddress().GetAddressBytes();
-                if (address.Length > 0 && address.Any(b => b != 0))
-                {
-                    return string.Concat(address.Select(b => b.ToString("X2")));
-                }
+                return hostId;
             }
-            throw new InvalidOperationException("No network adapter gives a host ID");
         }
 
         /// <summary>
-        /// Asks the licence server for the licence of a feature on this host: (permanent, expiry)
-        /// of the activated licence. Throws when it holds none or cannot be reached.
+        /// (permanent, expiry) of this host's licence of a feature. Throws when there is none or
+        /// the server cannot be reached.
         /// </summary>
         public static Tuple<bool, DateTime> QueryFeature(string featureName)
         {
-            LicenceServerStandIn server = ConnectServer();
-            throw Refused(server.QueryFeature(GetHostId(), featureName), "query " + featureName);
+            using (CommonClientLicensingInterface licensing = Open())
+            {
+                QueryFeatureResponse response = licensing.queryFeaturesFromFNEServer(new FeatureInfo(featureName, FeatureVersion));
+                Check(licensing, "query " + featureName);
+                FeatureProperties license = response.featurePropertiesList.FirstOrDefault();
+                if (license == null)
+                {
+                    throw new CommonException(CommonErrorCode.NoneActivatedLicense);
+                }
+                return Tuple.Create(license.isPermanent, license.isPermanent ? DateTime.MaxValue : DateTime.Parse(license.expirationDate, CultureInfo.InvariantCulture));
+            }
         }
 
         /// <summary>
@@ -86,15 +92,33 @@ namespace commonLicensing
         /// </summary>
         public static Dictionary<string, int> GetEntitlementFeatures(string entitlementId)
         {
-            LicenceServerStandIn server = ConnectServer();
-            throw Refused(server.QueryEntitlement(entitlementId), "query entitlement " + entitlementId);
+            using (CommonClientLicensingInterface licensing = Open())
+            {
+                GetEntitlementResponse response = licensing.getEntitlement(entitlementId);
+                Check(licensing, "query entitlement " + entitlementId);
+                Dictionary<string, int> features = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+                foreach (LineItem line in response.entitlementResponseList.SelectMany(entitlement => entitlement.lineItemList))
+                {
+                    foreach (ProductInfo product in line.productInfoList)
+                    {
+                        int count;
+                        features.TryGetValue(product.productName, out count);
+                        features[product.productName] = count + line.availableCount;
+                    }
+                }
+                return features;
+            }
         }
 
         /// <summary>Activates this host (the CPS) against an entitlement; throws when refused.</summary>
         public static void ActivateHost(string entitlementId)
         {
-            LicenceServerStandIn server = ConnectServer();
-            throw Refused(server.ActivateDevice(GetHostId(), entitlementId), "activate this host");
+            using (CommonClientLicensingInterface licensing = Open())
+            {
+                DeviceRequest request = new DeviceRequest(licensing.getDeviceInfo(), new List<ActivationInfo> { new ActivationInfo(entitlementId, 1) }, null, null);
+                licensing.activateDevice(request, 0);
+                Check(licensing, "activate this host");
+            }
         }
 
         /// <summary>
@@ -103,40 +127,62 @@ namespace commonLicensing
         /// </summary>
         public static byte[] ActivateDevice(string deviceId, string entitlementId, int featureId)
         {
-            LicenceServerStandIn server = ConnectServer();
-            throw Refused(server.ActivateDevice(deviceId, entitlementId), string.Format("activate feature {0} of {1}", featureId, deviceId));
+            using (CommonClientLicensingInterface licensing = Open())
+            {
+                DeviceRequest request = new DeviceRequest(new DeviceInfo(deviceId, "RADIO", deviceId),
+                    new List<ActivationInfo> { new ActivationInfo(entitlementId, 1) },
+                    new List<FeatureInfoCount> { new FeatureInfoCount(featureId.ToString(CultureInfo.InvariantCulture), FeatureVersion, 1) }, null);
+                DeviceCapabilityResponse response = licensing.sendRequestToFNOServer(request);
+                Check(licensing, string.Format("activate feature {0} of {1}", featureId, deviceId));
+                return response.binaryResponse;
+            }
         }
 
-        /// <summary>Hands a licence file to the licence server; throws when it is refused.</summary>
+        /// <summary>Hands a licence file to the licensing library; throws when it gives no licence.</summary>
         public static void ProcessLicenseFile(string path)
         {
-            byte[] content = File.ReadAllBytes(path);
-            LicenceServerStandIn server = ConnectServer();
-            throw Refused(server.ProcessLicenseFile(content), "import " + path);
-        }
-
-        private static LicenceServerStandIn ConnectServer()
-        {
-            LicenceServerStandIn server = LicenceServerStandIn.Connect(LicenseServerURL);
-            if (server == null)
+            if (!File.Exists(path))
             {
-                LogManager.GetLogger("License_Logger").Error("Licence server {0} cannot be reached", LicenseServerURL);
-                throw new CommonException(CommonErrorCode.CanNotConnectToFlexeraServer);
+                throw new FileNotFoundException("No licence file", path);
             }
-            return server;
+            using (CommonClientLicensingInterface licensing = Open())
+            {
+                QueryFeatureResponse response = licensing.queryFeaturesFromFile(path, new FeatureInfo(), true);
+                Check(licensing, "import " + path);
+                if (response.featurePropertiesList.Count == 0)
+                {
+                    throw new CommonException(CommonErrorCode.NoneActivatedLicense);
+                }
+            }
         }
 
-        private static CommonException Refused(LicenceServerRefusal refusal, string request)
+        private static CommonClientLicensingInterface Open()
         {
-            LogManager.GetLogger("License_Logger").Error("Licence server refused to {0}: {1}", request, refusal);
-            switch (refusal)
+            ConfigInfo config = new ConfigInfo();
+            config.fneServerURL = LicenseServerURL;
+            config.fnoServerURL = LicenseServerURL;
+            return new CommonClientLicensingInterface(config);
+        }
+
+        /// <summary>Throws the licensing error of the library's last call, if any.</summary>
+        private static void Check(CommonClientLicensingInterface licensing, string request)
+        {
+            CllCode code = licensing.Error();
+            if (code == CllCode.CLL_SUCCESS)
             {
-                case LicenceServerRefusal.Unreachable:
-                    return new CommonException(CommonErrorCode.CanNotConnectToFlexeraServer);
-                case LicenceServerRefusal.NoEntitlementFound:
-                    return new CommonException(CommonErrorCode.NoEntitlementFound);
+                return;
+            }
+            LogManager.GetLogger("License_Logger").Error("Licence server refused to {0}: {1} (server answer {2})", request, code, licensing.ExtendedFlxError());
+            switch (code)
+            {
+                case CllCode.CLL_COMMUNICATION_ERROR:
+                    throw new CommonException(CommonErrorCode.CanNotConnectToFlexeraServer);
+                case CllCode.CLL_NO_ENTITLEMENT:
+                    throw new CommonException(CommonErrorCode.NoEntitlementFound);
+                case CllCode.CLL_ENTITLEMENT_EXHAUSTED:
+                    throw new CommonException(CommonErrorCode.EntitlementHasBeenExhausted);
                 default:
-                    return new CommonException(CommonErrorCode.NoneActivatedLicense);
+                    throw new CommonException(CommonErrorCode.NoneActivatedLicense);
             }
         }
 
