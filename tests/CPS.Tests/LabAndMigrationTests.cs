@@ -46,8 +46,7 @@ namespace CPS.Tests
             string shipped = Path.Combine(repo.FullName, "032_BELVEVEXTetraPackManager", "data", "Packs", "TetraBase");
             File.Copy(Path.Combine(shipped, "Models.xml"), Path.Combine(pack, "Models.xml"));
             string definition = File.ReadAllText(Path.Combine(shipped, "Codeplug_7500.xml"))
-                .Replace("<List name=\"language_choice\"", "<Range name=\"keypad_autolock_time\" type=\"U32\"/><List name=\"language_choice\"")
-                .Replace("<RecSet name=\"lls\" max=\"16\">", "<RecSet name=\"lls\" max=\"16\"><Str name=\"message_id\" length=\"8\"/>");
+                .Replace("<List name=\"language_choice\"", "<Range name=\"keypad_autolock_time\" type=\"U32\"/><List name=\"language_choice\"");
             File.WriteAllText(Path.Combine(pack, "Codeplug_7600.xml"), definition.Replace("version=\"7500\"", "version=\"7600\""));
             File.WriteAllText(Path.Combine(pack, "Codeplug_7400.xml"), definition.Replace("version=\"7500\"", "version=\"7400\"")
                 .Replace("<List name=\"target_type\" choiceRange=\"0-255\"/>", string.Empty));
