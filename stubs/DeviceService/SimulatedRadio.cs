@@ -117,6 +117,32 @@ namespace Stubs.DeviceService
             {
                 WriteCodeplug(blocks);
             }
+            string firmware = Attr(radio, "firmware", null);
+            if (firmware != null)
+            {
+                LoadFirmware(Path.Combine(Path.Combine(baseDirectory, "Firmware"), firmware), ParseUInt(Attr(radio, "packAddress", "0")));
+            }
+        }
+
+        /// <summary>
+        /// Puts a firmware file into the flash as the factory does: the firmware records at their
+        /// addresses (its release ID names the flash pack area) and its packs one after another
+        /// from packAddress (none when it is 0).
+        /// </summary>
+        private void LoadFirmware(string path, uint packAddress)
+        {
+            List<KeyValuePair<uint, byte[]>> records;
+            List<byte[]> packs;
+            FirmwareFile.Read(path, out records, out packs);
+            foreach (KeyValuePair<uint, byte[]> record in records)
+            {
+                Write(record.Key, record.Value);
+            }
+            for (int i = 0; packAddress != 0 && i < packs.Count; i++)
+            {
+                Write(packAddress, packs[i]);
+                packAddress += (uint)packs[i].Length;
+            }
         }
 
         #region Memory

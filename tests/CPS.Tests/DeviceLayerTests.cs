@@ -4,6 +4,7 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using System.Xml;
 using NUnit.Framework;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.TetraUtility;
@@ -17,7 +18,8 @@ namespace CPS.Tests
 {
     /// <summary>
     /// 017's device manager and RadioHL over the stand-in device service (stubs/DeviceService),
-    /// one simulated radio per test so the tests do not share radio state.
+    /// one simulated radio per test so the tests do not share radio state; the flash pack radio is
+    /// the shipped one whose flash holds the shipped firmware file.
     /// </summary>
     [TestFixture]
     public class DeviceLayerTests
@@ -25,15 +27,20 @@ namespace CPS.Tests
         private const string ReadRadio = "DLT0000000000001";
         private const string SwitchRadio = "DLT0000000000002";
         private const string LockedRadio = "DLT0000000000003";
-        private const string PackRadio = "DLT0000000000004";
+        private string _packRadio;
 
         [TestFixtureSetUp]
         public void StartDeviceService()
         {
-            string settings = Path.Combine(Path.GetTempPath(), "DeviceLayerTests_radios.xml");
+            XmlDocument shipped = new XmlDocument();
+            shipped.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SimulatedRadios.xml"));
+            XmlElement packRadio = (XmlElement)shipped.SelectSingleNode("//Radio[@model='7302']");
+            _packRadio = packRadio.GetAttribute("cpuId");
+            // Beside the shipped settings, so the radio finds its firmware file in Firmware/.
+            string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceLayerTests_radios.xml");
             File.WriteAllText(settings,
                 "<SimulatedRadios rebootDelayMs='100'>" +
-                Radio(ReadRadio, "") + Radio(SwitchRadio, "") + Radio(LockedRadio, "secret") + Radio(PackRadio, "") +
+                Radio(ReadRadio, "") + Radio(SwitchRadio, "") + Radio(LockedRadio, "secret") + packRadio.OuterXml +
                 "</SimulatedRadios>");
             DeviceServiceManager.SettingsFile = settings;
         }
@@ -43,7 +50,7 @@ namespace CPS.Tests
             return string.Format("<Radio radioId='R{0}' cpuId='{0}' location='Port_{0}' mode='Normal' tei='{0}' " +
                 "softwareVersion='1.2.3' flashSize='0x10000' codeplugAddress='0x8000' codeplugSize='0x4000' password='{1}' " +
                 "hwId='{2}' flashId='0x00010001' model='7301' codeplugVersion='7500'/>", cpuId, password,
-                cpuId == ReadRadio ? 1316 : cpuId == PackRadio ? 1317 : 4242);
+                cpuId == ReadRadio ? 1316 : 4242);
         }
 
         [Test]
@@ -144,43 +151,26 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void FlashPackAccessReadsTheReleaseIdAndPackChainOfALittleEndianRadio()
+        public void FlashPackAccessReadsTheReleaseIdAndPackChainOfTheShippedLittleEndianRadio()
         {
-            byte[] releaseId = new byte[CommConstants.RELEASE_ID_SIZE_WITH_FP];
-            Encoding.ASCII.GetBytes(ReleaseIDData.PRITATRO_COPYRIGHT).CopyTo(releaseId, 0);
-            BitConverter.GetBytes(0x1000u).CopyTo(releaseId, 128);
-            BitConverter.GetBytes(0x2000u).CopyTo(releaseId, 132);
-            new byte[] { 1, 7, 1, 2, 0 }.CopyTo(releaseId, 136);
-            byte[] pack = new byte[64];
-            new byte[] { 1, 1, 7, 1, 2, 0 }.CopyTo(pack, 4);
-            BitConverter.GetBytes(64u).CopyTo(pack, 12);
-            pack[16] = 12;
-
-            IRadio radio = DeviceManagerSingleton.Instance.ConnectRadio(PackRadio, 1000);
+            IRadio radio = DeviceManagerSingleton.Instance.ConnectRadio(_packRadio, 1000);
             try
             {
-                MemoryImage image = new MemoryImage();
-                image.AddItem(Unit(0x40, new byte[] { 0, 0, 1, 0 }));
-                image.AddItem(Unit(0x100, releaseId));
-                image.AddItem(Unit(0x1000, pack));
-                radio.WriteImage(image);
+                Assert.AreEqual(ByteOrder.LittleEndian, radio.ByteOrder);
+                FPCommInterface packs = new FPCommInterface(radio);
+                fp_version_t[] versions;
+                packs.GetFPVersion(out versions);
+                Assert.IsNotNull(versions, "the release ID has a flash pack area");
 
                 List<PackHeader> headers;
-                new FPCommInterface(radio).ReadRadioLPHeader(out headers);
-                Assert.AreEqual(1, headers.Count, "the chain ends at the erased flash after the pack");
-                Assert.AreEqual("L12", headers[0].packid);
+                packs.ReadRadioLPHeader(out headers);
+                Assert.AreEqual(4, headers.Count, "the packs of the firmware file, the chain ending at the erased flash");
+                Assert.AreEqual(new[] { "L1", "L12" }, new[] { headers[1].packid, headers[2].packid });
             }
             finally
             {
                 DeviceManagerSingleton.Instance.DisconnectRadio(radio);
             }
-        }
-
-        private static FlashMemoryUnit Unit(uint address, byte[] data)
-        {
-            FlashMemoryUnit unit = new FlashMemoryUnit();
-            unit.ChargeUnit(address.ToString(), data);
-            return unit;
         }
 
         private static byte[] Sha256(string password)
