@@ -49,6 +49,11 @@ namespace Pritatro.Common.LogUtility
             Performance(tag, string.Empty);
         }
 
+        public void WriteEventEntry(Exception exception)
+        {
+            Error(exception, "Event: {0}: {1}", exception.GetType().Name, exception.Message);
+        }
+
         private static string Format(string format, object[] args)
         {
             if (format == null)

@@ -21,6 +21,9 @@ namespace Pritatro.Common.LogUtility
         /// <summary>Logs a performance mark under a tag.</summary>
         void Performance(string tag, string format, params object[] args);
 
+        /// <summary>Writes an exception as an event entry: an error with its type and message.</summary>
+        void WriteEventEntry(Exception exception);
+
         /// <summary>Logs a performance mark: the tag alone.</summary>
         void Performance(string tag);
     }
