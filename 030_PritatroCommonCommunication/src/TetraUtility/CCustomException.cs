@@ -28,6 +28,13 @@ namespace Pritatro.Common.Communication.TetraUtility
             ErrorID = errorID;
         }
 
+        /// <summary>An error whose message names the value it is about.</summary>
+        public CCustomException(string errorID, string message, string detail)
+            : base(string.IsNullOrEmpty(detail) ? message : message + " [" + detail + "]")
+        {
+            ErrorID = errorID;
+        }
+
         public CCustomException(string errorID, Exception innerException)
             : base(innerException == null ? errorID : innerException.Message, innerException)
         {
