@@ -10,5 +10,8 @@ namespace Tetra
         public CPUType CPUType { get; set; }
         public ByteOrder ByteOrder { get; set; }
         public uint StartAddress { get; set; }
+
+        /// <summary>Platform numbers of the firmware built for the CPU, separated by ",".</summary>
+        public string PlatformList { get; set; }
     }
 }

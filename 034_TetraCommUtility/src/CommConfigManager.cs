@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
+using BELVEVEX.Tetra.PackManager.Repo.Model;
 using Pritatro.Common.Communication.CommonUtil;
 
 namespace Tetra
@@ -29,6 +30,7 @@ namespace Tetra
             ModelHwIDMapConfigTable = new CommConfigTable<ModelHwIDMapRecord>();
             FlashTypeConfigTable = new CommConfigTable<FlashTypeRecord>();
             GroupInfoList = new List<TetraProductGroupInfo>();
+            ModelInfoList = new List<TetraRadioModelInfo>();
         }
 
         public static CommConfigManager Instance
@@ -57,6 +59,9 @@ namespace Tetra
 
         /// <summary>The product groups and their model types.</summary>
         public List<TetraProductGroupInfo> GroupInfoList { get; set; }
+
+        /// <summary>The product lines with the platform ids of their firmware.</summary>
+        public List<TetraRadioModelInfo> ModelInfoList { get; set; }
 
         private static CommConfigManager Load()
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using BELVEVEX.Tetra.PackManager;
@@ -131,6 +132,45 @@ namespace Tetra.Comm.Utility
                 record = records.Find(r => r.ContainsHwID(hwIDRecord.BaseHwID));
             }
             return record;
+        }
+
+        /// <summary>
+        /// Sets <paramref name="cpuType"/> to the CPU type whose PlatformList holds the platform
+        /// number (compared as numbers, so "07" matches "7"); false, leaving it unchanged, when none does.
+        /// </summary>
+        public static bool GetCpuTypeByPlatformNumber(string platformNumber, ref CPUType cpuType)
+        {
+            int number;
+            if (!int.TryParse(platformNumber, NumberStyles.Integer, CultureInfo.InvariantCulture, out number))
+            {
+                return false;
+            }
+            foreach (CPUTypeConfigRecord record in CommConfigManager.Instance.CpuTypeConfigTable.RecordsList)
+            {
+                foreach (string item in (record.PlatformList ?? string.Empty).Split(','))
+                {
+                    int platform;
+                    if (int.TryParse(item.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out platform) && platform == number)
+                    {
+                        cpuType = record.CPUType;
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+
+        /// <summary>The first hardware id built on a CPU type, 0 when none is configured.</summary>
+        public static uint GetOneHwIDByCPUType(CPUType cpuType)
+        {
+            CPUTypeConfigRecord record = CommConfigManager.Instance.CpuTypeConfigTable.RecordsList.Find(r => r.CPUType == cpuType);
+            uint hwID = 0;
+            string first = record == null ? null : (record.HwIDList ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault();
+            if (first != null)
+            {
+                uint.TryParse(first.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out hwID);
+            }
+            return hwID;
         }
 
         /// <summary>The byte order of a CPU type given by name; an unknown type throws UNKNOWN_ENDIEN.</summary>

@@ -32,6 +32,9 @@ namespace BELVEVEX.TaskManager
             { "stress_test_task_write_cp", "Tetra.RadioOperation.StressTestTasks.StressTestWriteTask" },
             { "stress_test_task_read_write_cp", "Tetra.RadioOperation.StressTestTasks.StressTestReadWriteTask" },
             { "stress_test_task_switch_mode", "Tetra.RadioOperation.StressTestTasks.StressTestSwitchModeTask" },
+            { "turn_off_radio_task", "Tetra.RadioOperation.TurnOffRadioTask" },
+            { "erase_task", "Tetra.RadioOperation.EraseRadioTask" },
+            { "write_flash_task", "Tetra.RadioOperation.WriteFlashImageTask" },
         };
 
         /// <summary>Registers (or replaces) the class of a task name.</summary>

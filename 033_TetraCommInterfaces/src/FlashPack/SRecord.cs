@@ -23,9 +23,11 @@ namespace Tetra.Comm.Interfaces
 
         public MemoryImage Image { get; private set; }
 
-        public void LoadFromFile(string path)
+        /// <summary>Loads the S-record file; true when it held data.</summary>
+        public bool LoadFromFile(string path)
         {
             LoadFromText(File.ReadAllText(path));
+            return Image != null && Image.Count > 0;
         }
 
         /// <summary>Parses S-record text; a record with a bad checksum throws InvalidDataException.</summary>

@@ -91,7 +91,8 @@ namespace BELVEVEX.Gui
             visitor.VisitUiNode(this, ref visitChild, ref needVisitField);
             if (needVisitField && NodeXml != null)
             {
-                foreach (XmlNode field in NodeXml.SelectNodes("Field"))
+                // The fields: "Field" elements of a GUI layout, or the field elements (with a dl_path) of a Lab node.
+                foreach (XmlNode field in NodeXml.SelectNodes("Field|*[@dl_path]"))
                 {
                     visitor.VisitUiField(this, field);
                 }

@@ -6,7 +6,7 @@ namespace Tetra.Functional.Util
     /// The local language pack (LLP) of a codeplug: the records of /cp_all_t/ll_pack/entry, each a
     /// user text (message, abbreviation) with its default (def_message, def_abbreviation).
     /// </summary>
-    public static class LLPHandler
+    public static partial class LLPHandler
     {
         private const string EntryPath = "/cp_all_t/ll_pack/entry";
 

@@ -22,6 +22,16 @@ namespace Tetra.Functional.Util
         public string GroupId { get; set; }
 
         /// <summary>
+        /// Name of the group in the model database ("AllModels" for the group of all supported models).
+        /// </summary>
+        public string GroupName { get; set; }
+
+        /// <summary>
+        /// Model database groups the group gathers; the group of all supported models holds "AllModels".
+        /// </summary>
+        public List<string> SubGroupList { get; set; }
+
+        /// <summary>
         /// Models of the group; starts empty.
         /// </summary>
         public List<IModel> Models { get; set; }
@@ -39,6 +49,8 @@ namespace Tetra.Functional.Util
         {
             Name = string.Empty;
             GroupId = string.Empty;
+            GroupName = string.Empty;
+            SubGroupList = new List<string>();
             Models = new List<IModel>();
             Icon = string.Empty;
             Description = string.Empty;

@@ -8,7 +8,8 @@ namespace BELVEVEX.Base.Gui
 {
     /// <summary>
     /// Collects the tree nodes of a document window whose fields show any of the given data-layer
-    /// paths. A layout path with "[]" matches the path with any record index there.
+    /// paths (a layout field's "fullName", a Lab field's "dl_path"). A layout path with "[]" matches
+    /// the path with any record index there.
     /// </summary>
     public class FindByDLPathVisitor : GuiVisitor
     {
@@ -57,7 +58,9 @@ namespace BELVEVEX.Base.Gui
 
         public override void VisitUiField(ICPSTreeNode uiNode, XmlNode fieldXml)
         {
-            if (!uiNodeList.Contains(uiNode) && fullNames.Contains(LayOutCons.GetFullName(fieldXml)))
+            XmlAttribute dlPath = fieldXml.Attributes == null ? null : fieldXml.Attributes["dl_path"];
+            string fullName = dlPath != null ? dlPath.Value : LayOutCons.GetFullName(fieldXml);
+            if (!uiNodeList.Contains(uiNode) && fullNames.Contains(fullName))
             {
                 uiNodeList.Add(uiNode);
             }
