@@ -19,5 +19,22 @@ namespace Pritatro.Common.LogUtility
             }
             return true;
         }
+
+        /// <summary>
+        /// True when the password hash the radio accepted in this session (DUP) is the radio's
+        /// password: the hash that follows the protection scope byte in its password record (ARP).
+        /// </summary>
+        public static bool Vr(byte[] arp, byte[] dup)
+        {
+            if (arp == null || dup == null || arp.Length < rppByteLen + 1 || dup.Length != rppByteLen)
+            {
+                return false;
+            }
+            for (int i = 0; i < rppByteLen; i++)
+            {
+                if (arp[i + 1] != dup[i]) return false;
+            }
+            return true;
+        }
     }
 }
