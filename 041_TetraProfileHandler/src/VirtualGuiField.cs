@@ -19,9 +19,13 @@ namespace Tetra.ProfileHandler
         public string FieldFullName { get; set; }
         public bool GuiVisible { get; private set; }
 
+        private string shownText;
+
+        /// <summary>The title of the layout field, unless another text was set.</summary>
         public string Text
         {
-            get { return LayOutCons.GetTitle(fieldXml); }
+            get { return shownText ?? LayOutCons.GetTitle(fieldXml); }
+            set { shownText = value; }
         }
 
         public string StringID

@@ -48,6 +48,12 @@ namespace Pritatro.Common.Communication.TetraUtility
         /// <summary>The error ID given when the exception was raised.</summary>
         public string ErrorID { get; private set; }
 
+        /// <summary>The error ID, under the name some callers read.</summary>
+        public string ErrorCode
+        {
+            get { return ErrorID; }
+        }
+
         #endregion
     }
 }

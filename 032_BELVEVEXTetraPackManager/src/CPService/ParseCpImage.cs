@@ -23,10 +23,14 @@ namespace BELVEVEX.CPService
         private const int ModelNumberOffset = 14, ModelNumberLength = 16;
         #endregion
 
-        /// <summary>The data of the root block among FDI blocks (ID, data); null when it is missing.</summary>
+        /// <summary>
+        /// The data of the root block among FDI blocks (ID, data); null when it is missing. 028's
+        /// FDIAdapter keys the blocks by their header ID read in host (little-endian) order, so
+        /// the root block of a big-endian image has the key 0x0100.
+        /// </summary>
         public static byte[] GetCpRootBlock(List<KeyValuePair<ushort, byte[]>> fdiBlockList)
         {
-            return fdiBlockList == null ? null : fdiBlockList.Where(b => b.Key == RootBlockId).Select(b => b.Value).FirstOrDefault();
+            return fdiBlockList == null ? null : fdiBlockList.Where(b => b.Key == RootBlockId || b.Key == (ushort)(RootBlockId << 8)).Select(b => b.Value).FirstOrDefault();
         }
 
         public static string GetCodeplugVersion(byte[] rootBlock, int offset, bool isBigEndian)

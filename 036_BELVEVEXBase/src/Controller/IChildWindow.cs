@@ -10,7 +10,7 @@ namespace BELVEVEX.Controller
     /// A document window of the workbench. A Form implementing it gets Text, Activate, Select,
     /// Close and the events from Form.
     /// </summary>
-    public interface IChildWindow
+    public interface IChildWindow : IWin32Window
     {
         /// <summary>Caption of the window.</summary>
         string Text { get; set; }

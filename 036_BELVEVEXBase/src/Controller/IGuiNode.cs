@@ -6,7 +6,7 @@ namespace BELVEVEX.Controller
     public interface IGuiNode
     {
         /// <summary>Text shown for the node.</summary>
-        string Text { get; }
+        string Text { get; set; }
 
         /// <summary>Language-string key (ID) of the node.</summary>
         string StringID { get; }

@@ -19,10 +19,32 @@ namespace Tetra.MemoryManagement.ManagedMemory
                 throw new ArgumentOutOfRangeException("sizeInMegabytes");
             }
             MemoryFailPoint old = _failPoint;
-            _failPoint = new MemoryFailPoint(sizeInMegabytes);
+            try
+            {
+                _failPoint = new MemoryFailPoint(sizeInMegabytes);
+            }
+            catch (NotImplementedException)
+            {
+                // Runtimes without MemoryFailPoint (Mono): a trial allocation of the size checks it.
+                _failPoint = null;
+                TrialAllocation(sizeInMegabytes);
+            }
             if (old != null)
             {
                 old.Dispose();
+            }
+        }
+
+        private static void TrialAllocation(int sizeInMegabytes)
+        {
+            try
+            {
+                byte[] trial = new byte[(long)sizeInMegabytes << 20];
+                GC.KeepAlive(trial);
+            }
+            catch (OutOfMemoryException ex)
+            {
+                throw new InsufficientMemoryException(sizeInMegabytes + " MB cannot be allocated.", ex);
             }
         }
 
