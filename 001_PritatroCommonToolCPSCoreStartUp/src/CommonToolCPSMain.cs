@@ -18,6 +18,8 @@ using BELVEVEX.ResourceManager;
 using BELVEVEX.Tetra.PackManager;
 using BELVEVEX.Tetra.PackManager.Helper;
 using BELVEVEX.Utility;
+using Pritatro.Common.Communication.TetraUtility;
+using Pritatro.Common.LogUtility;
 using Tetra.Comm.DeviceController.UsbPnpMonitor;
 using Tetra.Functional.Basic;
 using Tetra.iTMInterface;
@@ -90,7 +92,7 @@ namespace Pritatro.CommonTool.CPSCore.StartUp
             // The culture is reset first so that the client's language, applied next, is not
             // overwritten.
             ResourceServiceSingleton.ResetCurrentThreadCulture();
-            ITMClientInfo clientInfo = ITMClient.GenerateITMClientInfo(args);
+            ITMClientInfo clientInfo = ITMClientCmd.GenerateITMClientInfo(args);
 
             if (clientInfo != null)
             {
@@ -338,7 +340,7 @@ namespace Pritatro.CommonTool.CPSCore.StartUp
                 {
                     // Batch mode runs one command, writes its result to a file and sets the
                     // process exit code from result_code. No window is opened.
-                    ITMClientResult result = ITMClient.RunCMD(clientInfo);
+                    ITMClientResult result = ITMClientCmd.RunCMD(clientInfo);
                     result.WriteToFile();
                     System.Environment.ExitCode = (int)result.result_code;
                 }
@@ -383,7 +385,7 @@ namespace Pritatro.CommonTool.CPSCore.StartUp
             {
                 PackHelper.Init();
                 AccountManagerSingleton.AccountManager.Login();
-                AllocConsole();
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT) AllocConsole(); // kernel32 exists on Windows only
                 Dictionary<string, string> options = new Dictionary<string, string>();
                 List<string> aCmdList = new List<string>(args);
                 // Remove drops only the first exact lower-case "-service". Main matched it
@@ -420,7 +422,7 @@ namespace Pritatro.CommonTool.CPSCore.StartUp
                 // Keeps the allocated console open until a line of input is entered.
                 Console.WriteLine("Please press any key to exit....");
                 Console.ReadLine();
-                FreeConsole();
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT) FreeConsole();
             }
         }
 

@@ -14,6 +14,8 @@ using BELVEVEX.ResourceManager;
 using BELVEVEX.Tetra.PackManager;
 using BELVEVEX.Tetra.PackManager.Helper;
 using BELVEVEX.Utility;
+using Pritatro.Common.Communication.TetraUtility;
+using Pritatro.Common.LogUtility;
 using Tetra.Functional.Basic;
 using Tetra.iTMInterface.Service;
 using Microsoft.Win32;
@@ -50,7 +52,7 @@ namespace Pritatro.CommonTool.CPSCore.StartUp
         {
             try
             {
-                LogManager logger = LogManager.GetLogger("Service_Logger");
+                ILog logger = LogManager.GetLogger("Service_Logger");
                 logger.Error("Get Metadata version");
                 RegistryKey cpsRegKey = Registry.LocalMachine.OpenSubKey(PandaCPSService.regProxyConfig);
                 if (cpsRegKey == null)
@@ -104,7 +106,7 @@ namespace Pritatro.CommonTool.CPSCore.StartUp
             }
             catch (Exception e)
             {
-                LogManager logger = LogManager.GetLogger("Service_Logger");
+                ILog logger = LogManager.GetLogger("Service_Logger");
                 logger.Error(e, "Eexception occured in GetMetadataVersion()");
             }
         }

@@ -8,6 +8,8 @@ using System.Runtime.InteropServices;
 using System.ServiceProcess;
 using BELVEVEX.Utility;
 using Microsoft.Win32;
+using Pritatro.Common.Communication.TetraUtility;
+using Pritatro.Common.LogUtility;
 using Tetra.iTMInterface;
 using IntPtr = System.IntPtr;
 #endregion

@@ -16,7 +16,6 @@ using System.IO;
 using Microsoft.Win32;
 using Tetra.Functional.Basic;
 using Pritatro.Common.Manager;
-using Pritatro.Common.Util;
 using System.Text.RegularExpressions;
 
 namespace Tetra.Functional.Basic

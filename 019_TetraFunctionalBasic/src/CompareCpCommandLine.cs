@@ -33,9 +33,9 @@ namespace Tetra.Functional.Basic
             // opened and yielded a document.
             if (!File.Exists(Options[0])
                 || !File.Exists(Options[1])
-                || !FileOpenUtility.OpenDocForGuiThread(Options[0], ref sourceRadio)
+                || !FileOpenUtility.OpenDocForGuiThread(Options[0], out sourceRadio)
                 || null == (object)sourceRadio
-                || !FileOpenUtility.OpenDocForGuiThread(Options[1], ref targetRadio)
+                || !FileOpenUtility.OpenDocForGuiThread(Options[1], out targetRadio)
                 || null == (object)targetRadio)
             {
                 CMsgDialog msg = new CMsgDialog("__Commandline_CompareCP_CpFileInvalid", new string[0]);
@@ -62,7 +62,7 @@ namespace Tetra.Functional.Basic
             WorkbenchSingleton.Workbench.ShowDocument(sourceRadio);
             WorkbenchSingleton.Workbench.ShowDocument(targetRadio);
 
-            CompareForm comparer = new CompareForm(WorkbenchSingleton.Workbench as System.Windows.Forms.Form, sourceRadio, targetRadio);
+            Tetra.Functional.LabView.CompareForm comparer = new Tetra.Functional.LabView.CompareForm(WorkbenchSingleton.Workbench as System.Windows.Forms.Form, sourceRadio, targetRadio, false);
             comparer.ShowDialog();
 
         }

@@ -6,10 +6,8 @@ namespace Tetra.Functional.Basic
     using BELVEVEX.DL.Interface;
     using BELVEVEX.ResourceManager;
     using Pritatro.Common.Communication.TetraUtility;
-    using Tetra.Comm.FT;
     using Tetra.Comm.Interfaces;
     using Tetra.Functional.Constants;
-    using Tetra.Functional.FirmwareManagement;
     using Tetra.Functional.Util;
     using Tetra.ProfileFeatures;
     using Tetra.RadioOperation;

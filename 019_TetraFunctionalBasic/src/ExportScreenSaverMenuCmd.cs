@@ -46,7 +46,7 @@ namespace Tetra.Functional.Basic
                     string destFilePath = saveFileDlg.FileName;
                     using (MemoryStream ms = new MemoryStream())
                     {
-                        ms.Write(savedField.CPValue, 0, savedField.CPValue.Length);
+                        ms.Write((byte[])savedField.CPValue, 0, ((byte[])savedField.CPValue).Length);
                         // Image.FromStream needs the stream open for as long as the image is used,
                         // so saving happens inside the using block. Any readable image format is
                         // re-encoded as GIF.

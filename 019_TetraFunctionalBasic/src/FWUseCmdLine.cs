@@ -195,11 +195,10 @@ namespace Tetra.Functional.Basic
         {
             try
             {
-                string migrationFeatureDll = Path.Combine(Application.StartupPath, "Tetra.MigrationFeatures.dll");
-                // The migration assembly is loaded at run time from the application folder and its
+                // The migration form's type is looked up in the running assembly and its
                 // static UpgradeS19Codeplug is called by reflection, so the argument order here
                 // must match that method's parameters.
-                Assembly migrationFeatureAssembly = Assembly.LoadFrom(migrationFeatureDll);
+                Assembly migrationFeatureAssembly = Assembly.GetExecutingAssembly();
                 Type commandType = migrationFeatureAssembly.GetType("Tetra.MigrationFeatures.MigrationCodeplugForm");
                 commandType.InvokeMember(
                     "UpgradeS19Codeplug",

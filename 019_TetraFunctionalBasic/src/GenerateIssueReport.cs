@@ -21,7 +21,7 @@ namespace Tetra.Functional.Basic
     /// Builds an issue report zip from the reporter's text, optional system and runtime details,
     /// daily log folders and the open configurations, then saves it or mails it.
     /// </summary>
-    public class GenerateIssueReport
+    public partial class GenerateIssueReport
     {
         IResourceService rs = ResourceServiceSingleton.LanguageResource();
         private const string OPTIONS_GENERAL_SECTION = "OPTIONS_GENERAL_SECTION";

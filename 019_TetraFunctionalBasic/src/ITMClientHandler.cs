@@ -529,7 +529,7 @@ namespace Tetra.Functional.Basic
             // other windows already open, no comparison appears.
             if (WorkbenchSingleton.Workbench.ChildWindows.Length == 2)
             {
-                using (CompareForm frm = new CompareForm(WorkbenchSingleton.Workbench as Form, doc1, doc2))
+                using (Tetra.Functional.LabView.CompareForm frm = new Tetra.Functional.LabView.CompareForm(WorkbenchSingleton.Workbench as Form, doc1, doc2, false))
                 {
                     frm.ShowDialog();
                 }
@@ -564,10 +564,10 @@ namespace Tetra.Functional.Basic
 
             try
             {
-                // The migration form is created by reflection from an assembly in the start-up
-                // folder. It expects a constructor taking (string[], string) and a parameterless
-                // ShowDialog, and any mismatch ends in UNKNOWN_CPS_ERROR.
-                Assembly assembly = Assembly.LoadFrom(Path.Combine(Application.StartupPath, "Tetra.MigrationFeatures.dll"));
+                // The migration form is created by reflection from the running assembly (the
+                // program is one assembly). It expects a constructor taking (string[], string) and
+                // a parameterless ShowDialog, and any mismatch ends in UNKNOWN_CPS_ERROR.
+                Assembly assembly = Assembly.GetExecutingAssembly();
                 Type type = assembly.GetType("Tetra.MigrationFeatures.MigrationCodeplugForm");
                 object frm = type.GetConstructor(new Type[] { typeof(string[]), typeof(string) })
                     .Invoke(new object[] { new string[] {info.File}, info.AlertParamsFile});

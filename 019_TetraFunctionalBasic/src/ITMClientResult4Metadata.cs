@@ -510,7 +510,7 @@ namespace Tetra.Functional.Basic
             }
 
             // Calculate the firmware occupied size
-            ReleaseID releaseId = Tetra.Comm.FlashPack.FPHelper.FPOperation.CreateReleaseID(z19File, (uint)dwCompatibleID, enByteOrder, dwHWID);
+            Tetra.Comm.FlashPack.FPCommonUtil.ReleaseID releaseId = Tetra.Comm.FlashPack.FPHelper.FPOperation.CreateReleaseID(z19File, (uint)dwCompatibleID, enByteOrder, dwHWID);
             // With no release id the pack lists and sizes stay unset (null and zero).
             if (releaseId != null)
             {
@@ -558,7 +558,7 @@ namespace Tetra.Functional.Basic
         static void GetLanguageAndFontSizeMap(string swVer, List<LangFontPackInfo> langPacksInfo, List<LangFontPackInfo> fontPacksInfo, ref uint otherFPSize)
         {
             #region 
-            List<PackHeader> allLanguagePacks = new List<PackHeader>();
+            List<Tetra.Comm.Interfaces.PackHeader> allLanguagePacks = new List<Tetra.Comm.Interfaces.PackHeader>();
             string fpUseless = string.Empty;
             otherFPSize = 0;
             string strPlatNum = swVer.Substring(SWPlatStartPos, SWPlatLength);
@@ -601,13 +601,13 @@ namespace Tetra.Functional.Basic
                 // languages.
                 if (packHeaderItem.type == fp_pack_type_t.PF_PACK_FONT || packHeaderItem.type == fp_pack_type_t.PF_PACK_RTK_LANG_FONT)
                 {
-                    string packName = Pritatro.Common.Communication.TetraUtility.FPBase.GetPackDescription(packHeaderItem.packid);
+                    string packName = Tetra.Comm.FlashPack.FPCommonUtil.FPBase.GetPackDescription(packHeaderItem.packid);
                     fontPacksInfo.Add(new LangFontPackInfo(packName, packHeaderItem.languageFontID, packHeaderItem.packid, packHeaderItem.size));
                 }
 
                 if (packHeaderItem.type == fp_pack_type_t.PF_PACK_LANGUAGE)
                 {
-                    string packName = Pritatro.Common.Communication.TetraUtility.FPBase.GetPackDescription(packHeaderItem.packid);
+                    string packName = Tetra.Comm.FlashPack.FPCommonUtil.FPBase.GetPackDescription(packHeaderItem.packid);
                     langPacksInfo.Add(new LangFontPackInfo(packName, packHeaderItem.languageFontID, packHeaderItem.packid, packHeaderItem.size));
                 }
             }

@@ -22,7 +22,7 @@ namespace Tetra.Functional.Basic
             BELVEVEX.DL.Interface.IDLDocument doc = WorkbenchSingleton.Workbench.ActiveChildWindow.GetDocument();
             // A null active document throws here; IsEnabled only guards the window, not the
             // document.
-            RadioInfor info = doc.RadioInfor;
+            BELVEVEX.DL.Interface.IRadioInfor info = doc.RadioInfor;
             string version = info.Version;
             string model = info.Model;
              
@@ -150,7 +150,7 @@ namespace Tetra.Functional.Basic
  
             // Get info for encryption
             BELVEVEX.DL.Interface.IDLDocument doc = WorkbenchSingleton.Workbench.ActiveChildWindow.GetDocument();
-            RadioInfor info = doc.RadioInfor;
+            BELVEVEX.DL.Interface.IRadioInfor info = doc.RadioInfor;
             string version = info.Version;
             string model = info.Model;
 

@@ -8,7 +8,6 @@ using Tetra.Functional.Util;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.Base;
 using Tetra.Functional.Constants;
-using BELVEVEX.ErrorManager;
 
 using BELVEVEX.Base;
 using BELVEVEX.ResourceManager;

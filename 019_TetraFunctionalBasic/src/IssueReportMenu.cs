@@ -1,13 +1,11 @@
 using System;
 using System.Windows.Forms;
 using BELVEVEX.Base;
-using BELVEVEX.Base.MenuCommand;
 using BELVEVEX.ComFeature.Basic;
 using BELVEVEX.Constant;
 using BELVEVEX.Controller;
 using BELVEVEX.ResourceManager;
 using Pritatro.Common.Communication.TetraUtility;
-using Tetra.Functional.Basic.Properties;
 
 namespace Tetra.Functional.Basic
 {

@@ -3,12 +3,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.IO;
 using System.Diagnostics.CodeAnalysis;
-using BELVEVEX.CPCore.Utils;
 using BELVEVEX.DL.Interface;
 using Pritatro.Common.Communication.TetraUtility;
 using Pritatro.Common.Communication.CommonUtil;
 using BELVEVEX.Tetra.PackManager;
-using BELVEVEX.Tetra.CP.Common;
 using Tetra.Comm.Utility;
 using Tetra.Functional.Util;
 
@@ -105,7 +103,7 @@ namespace Tetra.Functional.Basic
                         try
                         {
                             // initial the CP doc and Cp_INFO
-                            FileOpenUtility.OpenDoc(metaFileName, ref cpDoc);
+                            FileOpenUtility.OpenDoc(metaFileName, out cpDoc);
                             info = ExportS19Cmd.InitCPInfo(cpDoc, true);
                             // Assignment, not comparison: the result both picks the naming below
                             // and decides whether the block loop continues.

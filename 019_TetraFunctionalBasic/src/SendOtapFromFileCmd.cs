@@ -114,7 +114,7 @@ namespace Tetra.Functional.Basic
                 // Error message : Error occurred while reading the input file
                 MessageBox.Show(ResourceServiceSingleton.LanguageResource().GetString("__Functional_SendOTAP_File_ReadingFailed"),
                     ResourceServiceSingleton.LanguageResource().GetString("__RadioOperation_SdsOtap_Replace_Caption"), MessageBoxButtons.OK, MessageBoxIcon.Hand,
-                    MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+                    MessageBoxDefaultButton.Button1, System.Globalization.CultureInfo.CurrentUICulture.TextInfo.IsRightToLeft ? (MessageBoxOptions.RtlReading | MessageBoxOptions.RightAlign) : 0);
             }
 
             return payload;

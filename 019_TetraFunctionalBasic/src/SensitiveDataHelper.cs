@@ -4,6 +4,7 @@ using System.IO;
 using System.Xml;
 using BELVEVEX.Tetra.PackManager;
 using BELVEVEX.Utility;
+using Pritatro.Common.Communication.TetraUtility;
 
 namespace Tetra.Functional.Basic
 {

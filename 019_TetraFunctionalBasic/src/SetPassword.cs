@@ -8,9 +8,7 @@ namespace Tetra.Functional.Basic
     using Pritatro.Common.Communication.TetraUtility;
     using Tetra.Comm.Interfaces;
     using Tetra.Functional.Constants;
-    using Tetra.Functional.FirmwareManagement;
     using Tetra.Functional.Util;
-    using Tetra.Logic.Progress;
     using Tetra.ProfileFeatures;
     using Tetra.RadioOperation;
     using Tetra.UserOptions;

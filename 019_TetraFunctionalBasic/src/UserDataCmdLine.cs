@@ -85,8 +85,8 @@ namespace Tetra.Functional.Basic
 
         private static bool IsCreateCodeplugCmdLineParameter(string[] args)
         {
-            // createcodeplug reads args[2] to args[4], yet only four arguments are required here.
-            if (String.Compare(args[1], "createcodeplug", StringComparison.OrdinalIgnoreCase) == 0 && args.Length >= 4)
+            // createcodeplug reads args[2] to args[4].
+            if (String.Compare(args[1], "createcodeplug", StringComparison.OrdinalIgnoreCase) == 0 && args.Length >= 5)
             {
                 return true;
             }

@@ -1,4 +1,3 @@
-using Pritatro.Common.Util;
 using Pritatro.Common.Communication.TetraUtility;
 using Pritatro.Common.LogUtility;
 using Pritatro.Common.Manager;

@@ -10,7 +10,6 @@ using BELVEVEX.DL;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.Gui;
 using BELVEVEX.TaskManager;
-using BELVEVEX.Utility.ErrorHandling;
 using Pritatro.Common.Communication.TetraUtility;
 using Tetra.ProfileHandler;
 using Tetra.UserOptions;

@@ -9,6 +9,7 @@ using Tetra.Functional.Util.Diagnostics;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.ResourceManager;
 using Pritatro.Common.Communication.TetraUtility;
+using BELVEVEX.Tetra.PackManager;
 
 namespace Tetra.ProfileFeatures
 {

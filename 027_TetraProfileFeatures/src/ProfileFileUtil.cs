@@ -7,7 +7,6 @@ using BELVEVEX.DL.Interface;
 using BELVEVEX.Gui;
 using BELVEVEX.ResourceManager;
 using BELVEVEX.Utility;
-using FeatureRepository;
 using Pritatro.Common.Communication.TetraUtility;
 using System;
 

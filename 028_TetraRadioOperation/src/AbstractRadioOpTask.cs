@@ -9,11 +9,8 @@ namespace Tetra.RadioOperation
     using BELVEVEX.ResourceManager;
     using BELVEVEX.TaskManager;
 
-    using Pritatro.Common.Table;
 
-    using Tetra.Base.Resource;
     using Tetra.Comm.Interfaces;
-    using Tetra.Comm.Interfaces.Logic;
     using Tetra.Functional;
     using Tetra.Functional.Constants;
     using Tetra.Functional.Util;

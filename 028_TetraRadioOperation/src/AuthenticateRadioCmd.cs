@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using BELVEVEX.Base;
 using BELVEVEX.Gui;
 using BELVEVEX.TaskManager;
-using Tetra.DataProvider;
-using Tetra.Resources;
 using Pritatro.CommonTool.GUI.Controls;
 
 namespace Tetra.RadioOperation

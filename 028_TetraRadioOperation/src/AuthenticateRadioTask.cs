@@ -17,7 +17,6 @@ namespace Tetra.RadioOperation
     using global::Tetra.Functional.Constants;
     using global::Tetra.MigrationHandler;
 
-    using Tetra.Base.Resource;
     using Tetra.Functional.Util;
     using Pritatro.Common.Communication.TetraUtility;
     using Pritatro.Common.Communication.CommonUtil;

@@ -8,7 +8,6 @@ using BELVEVEX.ResourceManager;
 using BELVEVEX.Base;
 using BELVEVEX.Controller;
 using BELVEVEX.DL.Interface;
-using BELVEVEX.Gui.HelpProvider;
 using Tetra.Functional.Util;
 
 namespace Tetra.RadioOperation

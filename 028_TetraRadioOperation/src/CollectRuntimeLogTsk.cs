@@ -1,15 +1,10 @@
 using System;
 using System.ComponentModel;
 using Pritatro.Common;
-using Pritatro.Common.Comm.TaskManager;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.TetraUtility;
-using Pritatro.Common.Util;
-using Pritatro.Tetra.Comm.Interfaces;
 using Tetra.Comm.Interfaces;
-using Tetra.Functional.LocalUtility;
 using Pritatro.Common.Communication.SequenceManager;
-using Tetra.RadioOperation.Condition;
 using Tetra.FeatureRepository;
 using Tetra.Functional.Util;
 using System.Windows;

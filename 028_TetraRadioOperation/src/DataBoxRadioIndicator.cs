@@ -8,13 +8,9 @@ using System.Linq;
 using Tetra.Comm.Interfaces;
 using Tetra.Functional.Constants;
 using Tetra.Functional.Util;
-using Tetra.Functional.LocalUtility.Util;
-using Tetra.ResourceManager;
 using BELVEVEX.Base;
 using BELVEVEX.ResourceManager;
 using Pritatro.Common.Communication;
-using Tetra.Functional.Util.Constant;
-using Pritatro.Tetra.Comm.Interfaces;
 
 namespace Tetra.RadioOperation
 {

@@ -1,6 +1,5 @@
 using BELVEVEX.Base;
 using Tetra.Comm.Interfaces;
-using Tetra.Functional.LocalUtility;
 
 namespace Tetra.RadioOperation
 {

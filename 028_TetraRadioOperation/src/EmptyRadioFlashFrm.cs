@@ -11,41 +11,23 @@ namespace Tetra.RadioOperation
     using BELVEVEX.DL.Interface;
     using BELVEVEX.Gui;
     using BELVEVEX.Gui.FolderControl;
-    using BELVEVEX.Gui.HelpProvider;
-    using BELVEVEX.Gui.TreePanel;
     using BELVEVEX.ResourceManager;
-    using BELVEVEX.Tetra.Lib;
-    using BELVEVEX.Tetra.Lib.Functional;
     using BELVEVEX.Tetra.PackManager;
     using BELVEVEX.Utility;
-    using DlgDisplay;
-    using FPHelper;
     using Pritatro.Common.Communication.TetraUtility;
     using Pritatro.CommonTool.GUI.Controls;
-    using Tetra.CPService;
     using Tetra.Functional.Constants;
     using Tetra.Functional.LabView;
     using Tetra.Functional.Util;
     using Tetra.MigrationHandler;
-    using Tetra.MigrationHandler.MigrationTask;
-    using Tetra.MigrationHandler.Util;
     using Tetra.SdsOtap.GatewayManager;
-    using Tetra.SdsOtap.GatewayManager.GatewayDBMgr;
-    using Tetra.SDSOTAP.GatewayManager.GatewayDBMgr;
-    using Tetra.SDSOTAP.GatewayManager.Msg;
     using Tetra.UserOptions;
     using Tetra.Comm.Interfaces;
     using Tetra.Comm.Proxy;
     using Tetra.Comm.Utility;
     using BELVEVEX.Constant;
     using Tetra.RadioOperation;
-    using Tetra.MemoryManagement.MemoryManager;
-    using Tetra.MemoryManagement.Util;
     using Tetra.MemoryManagement;
-    using Common.Communication.TetraSequenceManager;
-    using BELVEVEX.Utility.FileHandler;
-    using BELVEVEX.PackManager;
-    using BELVEVEX.PackManager.Common;
 
     
     /// <summary>

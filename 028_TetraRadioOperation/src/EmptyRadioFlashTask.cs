@@ -16,9 +16,11 @@ using Tetra.MemoryManagement;
 using BELVEVEX.ResourceManager;
 using Tetra.Functional.Constants;
 using Tetra.Functional.Util;
+using Tetra.Functional.Basic;
 using BELVEVEX.Tetra.CP;
 using Tetra.MemoryManagement.Runner;
 using Tetra.UserOptions;
+using FPBase = Tetra.Comm.FlashPack.FPCommonUtil.FPBase;
 
 namespace Tetra.RadioOperation
 {

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using Pritatro.Common.Communication;
 using Pritatro.Common.Communication.TetraUtility;
 using Pritatro.Common.Communication.CommonUtil;
-using Pritatro.Common.Communication.CommonUtil.Serializers;
 using Pritatro.Common.LogUtility;
 using BELVEVEX.ConfigManager;
 using BELVEVEX.ResourceManager;
@@ -18,7 +17,6 @@ using BELVEVEX.Tetra.PackManager;
 using Tetra.Comm.Interfaces;
 using Tetra.Functional.Constants;
 using Tetra.MigrationHandler;
-using Tetra.Functional.Util.SwapImage;
 using Tetra.MemoryManagement;
 using Tetra.UserOptions;
 
@@ -50,7 +48,7 @@ namespace Tetra.RadioOperation
             }
             catch (CCustomException c)
             {
-                ILogger logger = LogManager.GetLogger(CommConstants.RADIO_OPERATION_NAME);
+                ILog logger = LogManager.GetLogger(CommConstants.RADIO_OPERATION_NAME);
                 logger.Error(c, "Radio Operation Error");
                 throw;
             }

@@ -176,7 +176,7 @@ namespace Tetra.RadioOperation
             IModel tetraModel = null;
             String cpVersion = String.Empty;
 
-            ParseCpImage.GetCpVersionAndCpModel(codeplugImage, fdiIsBigEndian, ref tetraModel, ref cpVersion);
+            ParseCpImage.GetCpVersionAndCpModel(codeplugImage, fdiIsBigEndian, out tetraModel, out cpVersion);
             ICodeplug cp = CodeplugPoolSingleton.Instance.GetCodeplug(cpVersion, tetraModel.ModelType.ToString());
 
             BlockInfoVisitor visitor = new BlockInfoVisitor();

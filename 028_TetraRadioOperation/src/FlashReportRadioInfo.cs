@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using BELVEVEX.Base;
 using BELVEVEX.ConfigManager;
-using BELVEVEX.ConfigManager.BasicData;
 using BELVEVEX.Controller;
 using BELVEVEX.DL;
 using BELVEVEX.FileHandler;
@@ -12,16 +11,13 @@ using BELVEVEX.ResourceManager;
 using BELVEVEX.Tetra.CP;
 using BELVEVEX.Tetra.PackManager;
 using BELVEVEX.TaskManager;
-using BELVEVEX.Tetra.PackManager.InternalInterface;
 using BELVEVEX.Utility;
 using Pritatro.Common.Communication.TetraUtility;
 using Pritatro.CommonTool.GUI.Controls;
 using Tetra.Comm.Interfaces;
 using Tetra.Functional.Constants;
-using Tetra.Functional.UserOptions;
 using Tetra.MemoryManagement;
 using Tetra.Comm.Proxy;
-using Common.Communication.TetraSequanceManager;
 using System.Collections.Concurrent;
 using Tetra.Comm.Utility;
 
@@ -197,7 +193,7 @@ namespace Tetra.RadioOperation
 					return;
 				}
 				_selStartAdress = value;
-				OnPropertyChanged("StartAdress");
+				OnPropertyChanged("StartAddress");
 			}
 		}
 
@@ -226,7 +222,7 @@ namespace Tetra.RadioOperation
 					return;
 				}
 				_selEndAdress = value;
-				OnPropertyChanged("EndAdress");
+				OnPropertyChanged("EndAddress");
 			}
 		}
 		
@@ -323,6 +319,27 @@ namespace Tetra.RadioOperation
 		{
 			get;
 			set;
+		}
+
+		/// <summary>
+		/// The memory region name (CommConstants.MEM_REGION_*) of a region shown in the zone
+		/// selector; an unknown text counts as a specified address range.
+		/// </summary>
+		static string MapGuiStrToInternalStr(string guiStr)
+		{
+			if (guiStr == CpAreaGuiStr)
+			{
+				return CommConstants.MEM_REGION_CODEPLUG;
+			}
+			if (guiStr == EntireRegionGuiStr)
+			{
+				return CommConstants.MEM_REGION_ENTIRE;
+			}
+			if (guiStr == NandRawDataGuiStr)
+			{
+				return CommConstants.MEM_REGION_NAND_RAW_DATA;
+			}
+			return CommConstants.MEM_REGION_FLASH_RANGE;
 		}
 
 		static string CpAreaGuiStr

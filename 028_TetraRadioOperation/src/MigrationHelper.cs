@@ -21,7 +21,6 @@ using Tetra.UserOptions;
 using Tetra.RadioOperation.AtomOperation;
 using Tetra.RadioOperation.MigrationHandler;
 using Tetra.SdsOtap.GatewayManager;
-using SdsOtapInterface = Tetra.SdsOtap.GatewayManager.Interface;
 using BELVEVEX.Tetra.PackManager;
 using BELVEVEX.Constant;
 
@@ -128,7 +127,6 @@ namespace Tetra.RadioOperation
             ProgressProcessor progress)
         {
             IModel destModel = ModelHandlerFactorySingleton.GetInstance().GetModel(Convert.ToInt32(toModelType));
-            uint modelID = destModel.UniqueModelNumber;
 
             List<PackHeader> LPPacks = GetLPPacks(radio, destModel, toCpVer, toFwFilePathName, languageNameList, toModelType);
 

@@ -25,7 +25,6 @@ using BELVEVEX.Gui;
 using Tetra.Comm.FlashPack.FPHelper;
 using BELVEVEX.Tetra.PackManager;
 using Tetra.UserOptions;
-using Tetra.Functional.Util.FileLog;
 
 #endregion
 
@@ -1117,7 +1116,7 @@ namespace Tetra.RadioOperation
 
             var removePackList = new List<PackHeader>();
             FPHelper.ReadFlashPacksFromFile(path, out _packInfoList,
-                                                        migrationSWVersion, _byteOrder, model.ModelType, _hwID, _hwConfigString);
+                                                        migrationSWVersion, _byteOrder, (uint)model.ModelType, _hwID, _hwConfigString);
 
             _mandatoryLanList.Clear();
 	        if (RadioUtilFactory.Instance.HasEnglishPack(_packInfoList))

@@ -1,5 +1,6 @@
 using BELVEVEX.Base;
 using BELVEVEX.TaskManager;
+using Tetra.Comm.Interfaces;
 using Pritatro.Common.Communication.CommonUtil;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -10,7 +10,6 @@ using Pritatro.Common.Communication;
 using Pritatro.Common.Communication.TetraUtility;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.LogUtility;
-using Pritatro.CommonTool.GUI.Controls;
 
 using BELVEVEX.Base;
 using BELVEVEX.ConfigManager;

@@ -29,6 +29,7 @@ using Tetra.Functional.Util;
 using Tetra.MemoryManagement;
 using Tetra.MigrationHandler;
 using BELVEVEX.DL;
+using FPBase = Tetra.Comm.FlashPack.FPCommonUtil.FPBase;
 namespace Tetra.RadioOperation
 {
 	[SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
@@ -543,7 +544,7 @@ namespace Tetra.RadioOperation
 		public void ReadRadioFPVerInfo(IRadio radio, out PackHeader[] fpVerInfoList)
 		{
 			List<PackHeader> list = new List<PackHeader>();
-			radio.ReadRadioFWDefinedPackheader(ref list);
+			radio.ReadRadioFWDefinedPackheader(out list);
 			fpVerInfoList = list.ToArray();
 		}
 		public void WriteRadioLP(IRadio radio, List<PackHeader> packs, string toFwFilePathName, ProgressProcessor processor)
@@ -572,7 +573,7 @@ namespace Tetra.RadioOperation
 				// merge is based on the file alone and currentFlashPack stays empty.
 				if (newSwPackList.Count == 0)
 				{
-					radio.ReadRadioPackHeader(ref currentFlashPack);
+					radio.ReadRadioPackHeader(out currentFlashPack);
 				}
 				// Marks the end of the read phase in the progress steps so that the write reports
 				// in the next section.
@@ -627,7 +628,7 @@ namespace Tetra.RadioOperation
 				FPHelper.ReadFlashPacksFromFile(toFwFilePathName, out newSwPackList, radio.RadioVersion, radio.ByteOrder, modelType, radio.HwID, radio.HwConfigString);
 				if (newSwPackList.Count == 0)
 				{
-					radio.ReadRadioPackHeader(ref currentFlashPack);
+					radio.ReadRadioPackHeader(out currentFlashPack);
 				}
 				FPHelper.MergePackHeaders(currentFlashPack, newSwPackList, out packList);
 				List<PackHeader> list = FPHelper.ConstructPackList(packs, packList);
@@ -739,7 +740,7 @@ namespace Tetra.RadioOperation
 			FPHelper.ReadLanguagePacksFromFile(swName, out newSwPackList, radio.RadioVersion, radio.ByteOrder, modelType, radio.HwID, radio.HwConfigString);
 			if (newSwPackList.Count == 0)
 			{
-				radio.ReadRadioPackHeader(ref currentFlashPack);
+				radio.ReadRadioPackHeader(out currentFlashPack);
 			}
 			FPHelper.MergePackHeaders(currentFlashPack, newSwPackList, out packList);
 			List<PackHeader> list = FPHelper.ConstructPackList(packs, packList);
@@ -773,7 +774,7 @@ namespace Tetra.RadioOperation
 		/// </summary>
 		public string ReadRadioSWVersionFromCP(IRadio radio)
 		{
-			byte[] array = radio.ReadCPData(CommConstants.FDI_ROOT_BLOCK_ID, 0u, 14);
+			byte[] array = radio.ReadCPData(CommConstants.FDI_ROOT_BLOCK_ID.ToString(), 0u, 14);
 			StringBuilder stringBuilder = new StringBuilder();
 			byte[] array2 = array;
 			for (int i = 0; i < array2.Length; i++)
@@ -1092,7 +1093,7 @@ namespace Tetra.RadioOperation
 			startAddr = cpuTypeConfig.StartAddress;
 			uint num = 0u;
 			uint num2 = 0u;
-			radio.GetFlashType(ref num, ref num2);
+			radio.GetFlashType(out num, out num2);
 			flashTypeRecord = CommUtil.GetRadioFlashTypeConfig(num, num2);
 			size = flashTypeRecord.Size;
 		}
@@ -1175,7 +1176,7 @@ namespace Tetra.RadioOperation
 						uint num3 = 0u;
 						uint flashSize = 0u;
 						num = cpuTypeConfig.StartAddress;
-						radio.GetFlashType(ref num3, ref flashSize);
+						radio.GetFlashType(out num3, out flashSize);
 						num2 = CommUtil.GetRadioFlashTypeConfig(num3, flashSize).Size;
 					}
 					else
@@ -1230,7 +1231,7 @@ namespace Tetra.RadioOperation
 				{
 					extraInfo += string.Format("{0:D}", CommConstants.EBO_PRITATRO);
 				}
-				sRecord.LoadFromImage(image, extraInfo, srecordDataBytes);
+				sRecord.LoadFromImage(image, extraInfo, (int)srecordDataBytes);
 				sRecord.WriteToS19(fileToExport);
 			}
 			finally
@@ -1247,7 +1248,7 @@ namespace Tetra.RadioOperation
 			strResult = "Task not executed";
 			try
 			{
-				radio.TestFdtCmd(fdtInfo, handler, ref strResult);
+				radio.TestFdtCmd(fdtInfo, handler, out strResult);
 			}
 			catch (Exception)
 			{
@@ -1318,7 +1319,7 @@ namespace Tetra.RadioOperation
 			// The bit length is truncated to whole bytes, e.g. 32 bits reads 4 bytes and 12 bits
 			// reads only 1.
 			num /= 8;
-			return radio.ReadCPData(CommConstants.FDI_ROOT_BLOCK_ID, (uint)fieldOffset, (ushort)num);
+			return radio.ReadCPData(CommConstants.FDI_ROOT_BLOCK_ID.ToString(), (uint)fieldOffset, (ushort)num);
 		}
 		private bool IsDataStruct(ICpTreeNode treeNode)
 		{
@@ -1348,7 +1349,7 @@ namespace Tetra.RadioOperation
 			packs = new List<PackHeader>();
 			if (this.IsRadioSupportFP(radio))
 			{
-				radio.ReadRadioPackHeader(ref list);
+				radio.ReadRadioPackHeader(out list);
 			}
 			packs = list;
 		}
@@ -1426,7 +1427,7 @@ namespace Tetra.RadioOperation
 			FPHelper.ReadFlashPacksFromFile(toFwFilePathName, out list2, radio.RadioVersion, radio.ByteOrder, modelType, radio.HwID, radio.HwConfigString);
 			if (list2.Count == 0)
 			{
-				radio.ReadRadioPackHeader(ref list);
+				radio.ReadRadioPackHeader(out list);
 			}
 			FPHelper.MergePackHeaders(list, list2, out allPacks);
 			constructPacks = FPHelper.ConstructPackList(packs, allPacks);

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
-using Pritatro.CommonTool.Utils;
 using Pritatro.Common.LogUtility;
 using BELVEVEX.Base;
 using BELVEVEX.DL.Interface;
@@ -24,9 +23,9 @@ using Pritatro.Common.Communication;
 using Pritatro.Common.Communication.TetraUtility;
 using Tetra.Functional.Constants;
 using Tetra.Functional.LabView;
-using Tetra.Utilities.FPHelper;
 using BELVEVEX.ConfigManager;
 using BELVEVEX.ResourceManager;
+using CommonUtil = Pritatro.Common.Communication.CommonUtil;
 #endregion
 
 namespace Tetra.RadioOperation
@@ -93,9 +92,9 @@ namespace Tetra.RadioOperation
 		/// </summary>
 		private Dictionary<string, int> portDic = new Dictionary<string, int>();
 		private int programmableZoneRowCounter = 0;
-		private int programmableZoneColumnCounter = 1;
+		private int programmableZoneColumnCounter = 0;
 		private int nonprogrammableZoneRowCounter = 0;
-		private int nonprogrammableZoneColumnCounter = 1;
+		private int nonprogrammableZoneColumnCounter = 0;
 		private bool _nonProgrammableRadioZoneInitialized = false;
 		private bool _firstLoading = true;
 		private System.Windows.Forms.Timer _timer;

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows.Forms;
 using BELVEVEX.Base;
-using BELVEVEX.Base.GUIInterface;
 using BELVEVEX.ConfigManager;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.TaskManager;

@@ -5,14 +5,13 @@ using BELVEVEX.DL.Interface;
 using BELVEVEX.TaskManager;
 using Tetra.Comm.Interfaces;
 using BELVEVEX.Constant;
-using BELVEVEX.Core;
-using BELVEVEX.Logger;
 using System.IO;
 using BELVEVEX.Gui;
 using System.Windows.Forms;
 using BELVEVEX.Controller;
 using System.ComponentModel;
 using Tetra.Functional.Util;
+using Pritatro.Common.Communication.CommonUtil;
 
 namespace Tetra.RadioOperation
 {

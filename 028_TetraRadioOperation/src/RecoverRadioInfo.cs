@@ -308,7 +308,7 @@ namespace Tetra.RadioOperation
 
             // This may remove entries from the choice list. It runs before the default is picked,
             // so a filtered pair is never preselected.
-            NewUtil.FliterOutInvalidMRCSuiteSw(CPUID, _swChoiceList, _cpNoSwList);
+            NewUtil.FliterOutInvalidMRCSuiteSw(CPUID, _swChoiceList, _cpNoSwList, null, true);
 
             if (_swChoiceList.Count != 0)
             {

@@ -18,6 +18,7 @@ using Tetra.MemoryManagement;
 using Tetra.MemoryManagement.Runner;
 using Tetra.RadioOperation.AtomOperation;
 using Tetra.UserOptions;
+using FPBase = Tetra.Comm.FlashPack.FPCommonUtil.FPBase;
 
 namespace Tetra.RadioOperation
 {
@@ -286,7 +287,7 @@ namespace Tetra.RadioOperation
 
                 MigrationHelper.RefreshRadio(ref radio, dbDoc, destModelType, destVer, _restoreToSwFilePath,
                     defaultSelLanList,
-                    keepKey, keepFlashStrap, false, _progressProcessor, bSubTask: true);
+                    keepKey, keepFlashStrap, false, _progressProcessor, true);
 
                 RadioUtilFactory.Instance.CleanCorruptedFlag(radio);
             }

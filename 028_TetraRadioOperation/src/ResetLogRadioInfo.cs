@@ -1,9 +1,8 @@
-using Common.Communication.TetraUtility;
 using Tetra.Comm.Interfaces;
 using Tetra.Comm.Utility;
 using System;
 using Pritatro.Common.Communication;
-using Pritatro.Common.Utility;
+using Pritatro.Common.Communication.CommonUtil;
 
 namespace Tetra.RadioOperation {
     internal class ResetLogRadioInfo : RadioInfoBase {

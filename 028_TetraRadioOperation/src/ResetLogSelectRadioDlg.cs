@@ -5,7 +5,6 @@ using BELVEVEX.Base;
 using Tetra.Comm.Interfaces;
 using BELVEVEX.TaskManager;
 using Pritatro.Common.Communication;
-using Common.Communication.TetraUtility;
 namespace Tetra.RadioOperation {
     /// <summary>
     /// To claim what we are going to do, only two options, generate flashReport of

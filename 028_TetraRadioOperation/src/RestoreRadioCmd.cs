@@ -4,13 +4,10 @@ using System.Windows.Forms;
 using Tetra.Comm.Utility;
 using Tetra.Functional.Util;
 using BELVEVEX.Base;
-using Pritatro.Common.Interfaces;
-using Pritatro.Common.ViewPanel;
 using Tetra.Comm.Interfaces;
 
 using BELVEVEX.TaskManager;
 
-using CPServiceConstants = BELVEVEX.CPService.Constants;
 using Tetra.Functional.Constants;
 
 namespace Tetra.RadioOperation {

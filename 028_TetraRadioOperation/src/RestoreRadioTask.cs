@@ -21,6 +21,7 @@ using Tetra.MemoryManagement.Runner;
 using Tetra.UserOptions;
 using Tetra.MigrationHandler;
 using Tetra.FeatureRepository;
+using FPBase = Tetra.Comm.FlashPack.FPCommonUtil.FPBase;
 
 namespace Tetra.RadioOperation
 {

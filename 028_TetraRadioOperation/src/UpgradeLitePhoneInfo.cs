@@ -3,7 +3,6 @@ using BELVEVEX.ConfigManager;
 using BELVEVEX.CPService;
 using BELVEVEX.TaskManager;
 using Pritatro.Common.Communication.CommonUtil;
-using Pritatro.CommonTool.ToolLog.Log;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using Tetra.MigrationHandler;

@@ -920,7 +920,7 @@ namespace Tetra.RadioOperation
                     byte[] buf = null;
                     // Packing is run for its effect on the document. The packed bytes are
                     // discarded.
-                    cpServices.PackData(out buf, document);
+                    cpServices.PackData(ref buf, document);
                     buf = null;
                 }
             }

@@ -9,24 +9,17 @@ using System.Xml.XPath;
 
 using BELVEVEX.Base;
 using BELVEVEX.ConfigManager;
-using BELVEVEX.ConfigManager.Base;
 using BELVEVEX.Constant;
 using BELVEVEX.DL;
 using BELVEVEX.DL.Interface;
-using BELVEVEX.DL.Util;
-using BELVEVEX.DLManager;
 using BELVEVEX.Utility;
-using BELVEVEX.Utility.Event;
-using BELVEVEX.Tetra.CP.Constants;
 
-using Tetra.PackManager.Base;
 using Tetra.RadioOperation.AtomOperation;
 using Tetra.Comm.Proxy;
 using Tetra.MemoryManagement;
 using Tetra.Functional.Util;
 using Tetra.FeatureRepository; 
 using Tetra.Functional.Constants;
-using Tetra.Migration;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace Tetra.RadioOperation

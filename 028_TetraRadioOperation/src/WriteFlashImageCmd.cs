@@ -4,7 +4,6 @@ using BELVEVEX.DL.Interface;
 using BELVEVEX.TaskManager;
 using Pritatro.Common.Communication.CommonUtil;
 using Tetra.Comm.Interfaces;
-using Tetra.Functional.Shell;
 
 namespace Tetra.RadioOperation
 {

@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using Tetra.Functional.Constants;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.TetraUtility;
-using Tetra.Functional.RadioOperation.Properties;
 using Tetra.Functional.Util;
 using Tetra.MemoryManagement;
 using BELVEVEX.Base;
@@ -17,10 +16,9 @@ using Tetra.Comm.Utility;
 using Tetra.Functional.LabView;
 using BELVEVEX.FileHandler;
 using BELVEVEX.CPCore;
-using Common.Communication.TetraUtility;
 using BELVEVEX.DL.Interface;
-using Common.Communication.TetraSequenceManager.Task.ItemRestoreTask;
 using Tetra.UserOptions;
+using FPBase = Tetra.Comm.FlashPack.FPCommonUtil.FPBase;
 
 namespace Tetra.RadioOperation
 {

@@ -8,7 +8,6 @@ using BELVEVEX.TaskManager;
 using Tetra.Comm.Interfaces;
 using BELVEVEX.DL.Interface;
 using Pritatro.CommonTool.GUI;
-using Pritatro.CommonTool.LogUtility;
 using Tetra.Functional.Util;
 using System.Diagnostics.CodeAnalysis;
 using Tetra.Functional.LabView;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Tetra.Functional.RadioOperation.Properties;
 using BELVEVEX.Base;
 using BELVEVEX.TaskManager;
 using Tetra.Functional.Util;

@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using Pritatro.Common.Communication.TetraUtility;
+using BELVEVEX.CPService.Interface;
+using BELVEVEX.Tetra.PackManager;
+using Pritatro.Common.Communication.CommonUtil;
 using Tetra.Comm.Utility;
 
 namespace Tetra.Comm.Interfaces
@@ -50,6 +54,27 @@ namespace Tetra.Comm.Interfaces
                 }
             }
             return ByteOrder.Undefine;
+        }
+
+        /// <summary>
+        /// Where and how the codeplug of this codeplug version and model (unique model number) lies in
+        /// the flash: address and size of the Codeplug section of its memory map (left as given when no
+        /// memory map is configured), the FDI layout (Ver5 for models that take flash packs, Ver2 for
+        /// the others) and the byte order of its CPU type.
+        /// </summary>
+        public void GetCPParameters(string cpVersion, string uniqueModelNumber, ref uint address, ref uint size,
+            ref FDIVersion fdiVersion, ref ByteOrder byteOrder)
+        {
+            MemMapVersionMapRecord versionMap = CommUtil.GetMemMapVersionMapRecord(cpVersion, uniqueModelNumber);
+            MemMapRecord memMap = versionMap == null ? null : CommUtil.GetMemMapConfig(versionMap.MemMapID);
+            List<MemMapUnit> units;
+            if (memMap != null && memMap.MapDefinition.TryGetValue(CommConstants.MEM_MAP_CP_SECTION, out units) && units.Count > 0)
+            {
+                address = units[0].Address;
+                size = units[0].Size;
+            }
+            fdiVersion = CommUtil.CheckFPExisting(uniqueModelNumber) ? FDIVersion.Ver5 : FDIVersion.Ver2;
+            byteOrder = GetByteOrder(uniqueModelNumber);
         }
 
         #endregion

@@ -190,6 +190,39 @@ namespace Stubs.DeviceService
         }
         #endregion
 
+        #region SDS OTAP gateway
+        /// <summary>
+        /// Sends an OTAP payload from the listening gateway radio to the radio addressed by its
+        /// SSI (addrType "Ssi"), or by TSI/extended TSI, whose last digits are the SSI. Returns
+        /// "reference;status": status "00" (message received) when a powered-on simulated radio
+        /// has that identity and took the payload, else empty (no delivery report).
+        /// </summary>
+        public string OtapSend(string gatewayRadioId, string addrType, string address, string payload)
+        {
+            SimulatedRadio gateway = GetSessionRadio(gatewayRadioId);
+            if (!gateway.OtapListening)
+            {
+                throw new SimulatedRadioException("NOT_SUPPORT_ERROR", "The radio is not an SDS OTAP gateway");
+            }
+            if (string.IsNullOrEmpty(address) || address.Trim(new[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' }).Length != 0 || string.IsNullOrEmpty(payload))
+            {
+                throw new SimulatedRadioException("InvalidParameter", "Bad OTAP address or empty payload");
+            }
+            int reference = gateway.NextOtapReference();
+            SimulatedRadio target;
+            lock (_radios)
+            {
+                target = _radios.Find(r => r.PoweredOn && r != gateway && r.Issi != 0 &&
+                    (addrType == "Ssi" ? address == r.Issi.ToString(CultureInfo.InvariantCulture) : address.EndsWith(r.Issi.ToString("D8", CultureInfo.InvariantCulture), StringComparison.Ordinal)));
+            }
+            if (target != null)
+            {
+                target.ReceiveOtap(payload);
+            }
+            return reference.ToString(CultureInfo.InvariantCulture) + ";" + (target != null ? "00" : string.Empty);
+        }
+        #endregion
+
         private void Raise(Action<RadioDescription> handler, RadioDescription radio)
         {
             if (_discovering && handler != null)

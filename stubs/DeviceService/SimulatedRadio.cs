@@ -342,6 +342,58 @@ namespace Stubs.DeviceService
         }
         #endregion
 
+        #region SDS OTAP gateway
+        private readonly List<string> _otapInbox = new List<string>();
+        private int _lastOtapReference;
+
+        /// <summary>True while the radio works as SDS OTAP gateway (between OtapListen and OtapStopListen).</summary>
+        public bool OtapListening { get; private set; }
+
+        /// <summary>The port the gateway link uses.</summary>
+        public string OtapPort { get; private set; }
+
+        /// <summary>The OTAP payloads this radio received over the air, oldest first.</summary>
+        public List<string> OtapInbox
+        {
+            get { lock (_otapInbox) { return new List<string>(_otapInbox); } }
+        }
+
+        public void OtapListen()
+        {
+            OtapListening = true;
+            OtapPort = Location;
+        }
+
+        public void OtapStopListen()
+        {
+            OtapListening = false;
+        }
+
+        public void OtapChangePort(string newPortName)
+        {
+            if (!OtapListening || string.IsNullOrEmpty(newPortName))
+            {
+                throw new SimulatedRadioException("NOT_SUPPORT_ERROR", "The radio is no gateway or the port is empty");
+            }
+            OtapPort = newPortName;
+        }
+
+        /// <summary>The message reference of the next message the gateway sends (1..255, then again 1).</summary>
+        internal int NextOtapReference()
+        {
+            _lastOtapReference = _lastOtapReference % 255 + 1;
+            return _lastOtapReference;
+        }
+
+        internal void ReceiveOtap(string payload)
+        {
+            lock (_otapInbox)
+            {
+                _otapInbox.Add(payload);
+            }
+        }
+        #endregion
+
         public RadioDescription Describe(bool attached)
         {
             return new RadioDescription

@@ -4,6 +4,7 @@ using System.IO;
 using System.Xml;
 using BELVEVEX.Base;
 using BELVEVEX.ConfigManager;
+using BELVEVEX.Gui;
 using BELVEVEX.Constant;
 using BELVEVEX.ResourceManager;
 using NUnit.Framework;
@@ -95,6 +96,207 @@ namespace CPS.Tests
             ICommand built = (ICommand)((BELVEVEX.ConfigManager.Modules.MenuCommandItem)new PlugInTree(doc).GetTreeNode("/T").BuildChildItem("Exit", null)).Command;
             Assert.IsNull(built.Owner);
         }
+
+        #region Start modes (Main of 001)
+
+        /// <summary>The program's Main (001); the test is ignored while 001 is not in the build.</summary>
+        private static System.Reflection.MethodInfo MainOf()
+        {
+            Type start = typeof(WorkbenchSingleton).Assembly.GetType("Pritatro.CommonTool.CPSCore.StartUp.CommonToolCPSMain");
+            if (start == null)
+            {
+                Assert.Ignore("001 (Main) is not in the build");
+            }
+            return start.GetMethod("Main");
+        }
+
+        /// <summary>The program file (CPS.exe).</summary>
+        private static string CpsExe()
+        {
+            MainOf();
+            return typeof(WorkbenchSingleton).Assembly.Location;
+        }
+
+        /// <summary>CPS.exe next to the tests, run with the arguments; its console output; the exit code.</summary>
+        private static int RunCps(string arguments, string input, int timeoutMs, out string output)
+        {
+            string exe = CpsExe();
+            System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("mono", "\"" + exe + "\" " + arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardInput = true,
+                WorkingDirectory = Path.GetDirectoryName(exe)
+            };
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            info.EnvironmentVariables[CMsgDialog.UnattendedResultVariable] = "OK";
+            using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(info))
+            {
+                process.StandardInput.Write(input ?? string.Empty);
+                process.StandardInput.Close();
+                System.Threading.Tasks.Task<string> read = process.StandardOutput.ReadToEndAsync();
+                if (!process.WaitForExit(timeoutMs))
+                {
+                    process.Kill();
+                    Assert.Fail("CPS " + arguments + " did not end");
+                }
+                output = read.Result;
+                return process.ExitCode;
+            }
+        }
+
+        /// <summary>
+        /// Runs Main on a UI thread; when the workbench has loaded (and shows a document, with
+        /// <paramref name="waitForDocument"/>), <paramref name="check"/> runs on it and the workbench is closed.
+        /// </summary>
+        private static void RunMainUntilWorkbench(string[] args, bool waitForDocument, Action<frmDefaultWorkbench> check)
+        {
+            Exception failure = null;
+            WorkbenchSingleton.WorkBenchLoadEvent.Reset();
+            System.Threading.Thread watcher = new System.Threading.Thread(() =>
+            {
+                if (!WorkbenchSingleton.WorkBenchLoadEvent.WaitOne(60000))
+                {
+                    return;
+                }
+                frmDefaultWorkbench workbench = (frmDefaultWorkbench)WorkbenchSingleton.Workbench;
+                for (int i = 0; i < 60 && waitForDocument && (bool)workbench.Invoke((Func<bool>)(() => workbench.ChildWindows.Length == 0)); i++)
+                {
+                    System.Threading.Thread.Sleep(500);
+                }
+                System.Threading.Thread.Sleep(1000);
+                workbench.Invoke((System.Windows.Forms.MethodInvoker)delegate
+                {
+                    try
+                    {
+                        check(workbench);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                    }
+                    foreach (BELVEVEX.Controller.IChildWindow child in workbench.ChildWindows)
+                    {
+                        child.GetDocument().SetDocumentClean();
+                    }
+                    workbench.Close();
+                });
+            }) { IsBackground = true };
+            System.Reflection.MethodInfo mainMethod = MainOf();
+            System.Threading.Thread main = new System.Threading.Thread(() => mainMethod.Invoke(null, new object[] { args }));
+            main.SetApartmentState(System.Threading.ApartmentState.STA);
+            watcher.Start();
+            main.Start();
+            bool ended = main.Join(120000);
+            // Main leaves its handlers of unhandled exceptions (which end the process) behind: they go.
+            Type start = mainMethod.DeclaringType;
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            AppDomain.CurrentDomain.UnhandledException -= (UnhandledExceptionEventHandler)Delegate.CreateDelegate(typeof(UnhandledExceptionEventHandler), start.GetMethod("CurrentDomain_UnhandledException", flags));
+            System.Windows.Forms.Application.ThreadException -= (System.Threading.ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(System.Threading.ThreadExceptionEventHandler), start.GetMethod("ShowErrorBox", flags));
+            Assert.IsTrue(ended, "the workbench did not close");
+            Assert.IsNull(WorkbenchSingleton.Workbench);
+            if (failure != null)
+            {
+                throw failure;
+            }
+        }
+
+        [Test]
+        public void S1DesktopStartShowsTheWorkbenchWithItsMenusAndCloses()
+        {
+            bool shown = false;
+            RunMainUntilWorkbench(new[] { "-multi" }, false, workbench =>
+            {
+                Assert.AreEqual(ResourceServiceSingleton.LanguageResource().GetString("__frmDefaultWorkbench_TopMenu_File"), workbench.MainMenuStrip.Items[0].Text);
+                Assert.IsTrue(workbench.Visible);
+                shown = true;
+            });
+            Assert.IsTrue(shown);
+        }
+
+        [Test]
+        public void S2ExportCpvWritesDefaultCodeplugsAndExits()
+        {
+            string dir = Path.Combine(optionsFolder, "cpv");
+            string output;
+            Assert.AreEqual(0, RunCps("-multi -exportcpv \"" + dir + "\" -lastver", null, 120000, out output));
+            Assert.IsNotEmpty(Directory.GetFiles(dir, "*.cpv"));
+        }
+
+        [Test]
+        public void S3BatchClientWritesTheResultFileAndExitCode()
+        {
+            string dir = Path.Combine(optionsFolder, "ver");
+            Directory.CreateDirectory(dir);
+            string output;
+            Assert.AreEqual(0, RunCps("-itm -ver -o \"" + dir + "\"", null, 120000, out output));
+            XmlDocument result = new XmlDocument();
+            result.Load(Path.Combine(dir, "Version.xml"));
+            string res = Path.Combine(dir, "propget.xml");
+            Assert.AreNotEqual(0, RunCps("-itm -t propget -i \"" + Path.Combine(dir, "missing.cpe") + "\" -o \"" + res + "\"", null, 120000, out output));
+            result.Load(res);
+        }
+
+        [Test]
+        public void S4ClientSessionOpensTheCodeplugInTheWorkbench()
+        {
+            string file = Path.Combine(optionsFolder, "s4.cpe");
+            BELVEVEX.DL.Interface.IDLDocument doc = Tetra.Functional.Util.FileNewUtility.CreateDocument("7500", "7301");
+            Tetra.Functional.Util.FileSaveUtility.Run(doc, file, true, true);
+            string opened = null;
+            RunMainUntilWorkbench(new[] { "-itm", file }, true, workbench =>
+            {
+                opened = workbench.ActiveChildWindow == null ? null : workbench.ActiveChildWindow.GetDocument().ArchFilePath;
+            });
+            Assert.AreEqual(Path.GetFullPath(file), Path.GetFullPath(opened));
+        }
+
+        [Test]
+        public void S5ServiceOpensItsWcfHostUnderMonoServiceAndS6StopsIt()
+        {
+            string exe = CpsExe();
+            System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("mono-service",
+                "-d:\"" + Path.GetDirectoryName(exe) + "\" \"" + exe + "\" -service") { UseShellExecute = false };
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            System.Diagnostics.Process.Start(info).WaitForExit(10000);
+            string output;
+            try
+            {
+                string wsdl = null;
+                for (int i = 0; i < 60 && wsdl == null; i++)
+                {
+                    System.Threading.Thread.Sleep(500);
+                    try
+                    {
+                        wsdl = new System.Net.WebClient().DownloadString("http://localhost:8733/iTMInterfaceService/mex");
+                    }
+                    catch (System.Net.WebException)
+                    {
+                    }
+                }
+                StringAssert.Contains("IiTMInterfaceService", wsdl);
+                RunCps("-service status", "\n", 60000, out output);
+                StringAssert.Contains("Service iTMCpsPlus: Running", output);
+            }
+            finally
+            {
+                RunCps("-service stop", "\n", 60000, out output);
+            }
+            StringAssert.Contains("Service iTMCpsPlus: Stopped", output);
+            StringAssert.Contains("Please press any key to exit", output);
+        }
+
+        [Test]
+        public void S6UnknownServiceCommandIsRefusedByTheFactory()
+        {
+            string output;
+            string marker = "bogus" + Guid.NewGuid().ToString("N");
+            Assert.AreEqual(0, RunCps("-service " + marker, "\n", 60000, out output));
+            string logs = Path.Combine(Path.GetDirectoryName(CpsExe()), "Logs");
+            Assert.IsTrue(Array.Exists(Directory.GetFiles(logs, "Exp_Logger*"), f => File.ReadAllText(f).Contains("Unknown service command: " + marker)));
+        }
+
+        #endregion
 
         private static DirectoryInfo FindRepository(string start)
         {

@@ -18,7 +18,7 @@ namespace Tetra.Functional.Basic.AlertParameters
         {
             // Single throws if no loaded assembly name contains "Tetra.Packet.Extension", or if
             // more than one does.
-            var type = AppDomain.CurrentDomain.GetAssemblies().Single(a => a.FullName.Contains(AssemblyName)).GetType(UtilType);
+            var type = typeof(AlertParametersUtil).Assembly.GetType(UtilType);
 
             // A missing type means the extension lacks alert parameter support, so the answer is
             // false rather than an error.
@@ -41,7 +41,7 @@ namespace Tetra.Functional.Basic.AlertParameters
 
         public static int GetNumberOfSupportedUserProfiles()
         {
-            var type = AppDomain.CurrentDomain.GetAssemblies().Single(a => a.FullName.Contains(AssemblyName)).GetType(UtilType);
+            var type = typeof(AlertParametersUtil).Assembly.GetType(UtilType);
 
             if (type == null)
             {

@@ -15,7 +15,7 @@ namespace Tetra.Functional.Basic.AlertParameters
 
         public static byte[] Export(IDLDocument doc)
         {
-            var exporterType = AppDomain.CurrentDomain.GetAssemblies().Single(a => a.FullName.Contains(AssemblyName)).GetType(ExporterType);
+            var exporterType = typeof(AlertParametersUtil).Assembly.GetType(ExporterType);
 
             if (exporterType == null)
             {

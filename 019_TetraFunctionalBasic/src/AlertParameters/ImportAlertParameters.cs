@@ -15,7 +15,7 @@ namespace Tetra.Functional.Basic.AlertParameters
 
         public static void Import(IDLDocument doc, string fileName)
         {
-            var importerType = AppDomain.CurrentDomain.GetAssemblies().Single(a => a.FullName.Contains(AssemblyName)).GetType(ImporterType);
+            var importerType = typeof(AlertParametersUtil).Assembly.GetType(ImporterType);
 
             if (importerType == null)
             {

@@ -16,7 +16,7 @@ namespace Tetra.Functional.Basic.IssueReport
     /// Builds help-issue feedback, either mailed with a zipped diagnostic archive or saved as a
     /// local zip.
     /// </summary>
-    public class GenerateHelpFeedback
+    public partial class GenerateHelpFeedback
     {
         private IResourceService rs = ResourceServiceSingleton.LanguageResource();
 

@@ -302,7 +302,7 @@ namespace Tetra.RadioOperation.AtomOperation
                 throw new CCustomException("Can not get ArchiveFile handler in ReadCpAtomOp");
             }
             List<KeyValuePair<string, byte[]>> dataList = new List<KeyValuePair<string, byte[]>>();
-            archiveObj.ReadArchiveFile(cpeFilePath, out dataList);
+            archiveObj.ReadArchiveFile(cpeFilePath, ref dataList);
             foreach (KeyValuePair<string, byte[]> kvp in dataList)
             {
                 // Only the codeplug and LLP items are kept; when a name appears more than once,

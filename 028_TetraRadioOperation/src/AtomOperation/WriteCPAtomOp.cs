@@ -12,7 +12,6 @@ using Tetra.Comm.Interfaces.AudioFileHandler;
 using Tetra.Comm.Utility;
 using Tetra.Functional.Constants;
 using Tetra.Functional.Util;
-using Tetra.Functional.Util.Codeplug;
 using Tetra.SellingFeature;
 using Tetra.UserOptions;
 using BELVEVEX.Base;
@@ -86,7 +85,7 @@ namespace Tetra.RadioOperation.AtomOperation
                 throw new CCustomException(ROErrorCode.RO_CP_NULL_DOCUMENT.ToString(), "codeplug document is null");
             }
 
-            byte[] packData;
+            byte[] packData = null;
 
             ICPServices cpServices = CPServiceFactory.CreateCPServices(cpDoc.RadioInfor.Version, cpDoc.RadioInfor.Model);
             // The safety check runs before any field is edited here, so a rejected document is
@@ -144,7 +143,7 @@ namespace Tetra.RadioOperation.AtomOperation
             #region write data one by one...
             // Packing must come after every document edit above (hardware id, programming source,
             // protection). Later edits would not reach the blocks sent to the radio.
-            cpServices.PackData(out packData, cpDoc);
+            cpServices.PackData(ref packData, cpDoc);
 
             var isGemstone = CommUtil.IsGemstonePlatform(radio);
             // Little-endian radios get the packed bytes reversed in place before splitting. The

@@ -5,6 +5,7 @@ using Pritatro.Common.Communication;
 using BELVEVEX.Base;
 using Tetra.FeatureRepository;
 using Tetra.Comm.Interfaces;
+using CommonUtil = Pritatro.Common.Communication.CommonUtil;
 
 namespace Tetra.RadioOperation.ExperimentTasks
 {
@@ -43,8 +44,8 @@ namespace Tetra.RadioOperation.ExperimentTasks
             if (_fdtCmdInfo != null)
             {
                 CommonUtil.TestFDTCmdInfo cmd = new CommonUtil.TestFDTCmdInfo();
-                cmd._fdtCmd = _fdtCmdInfo.FdtCmd;
-                cmd._fdtType = _fdtCmdInfo.FdtUnit;
+                cmd._fdtCmd = _fdtCmdInfo.FdtCmd.ToString();
+                cmd._fdtType = _fdtCmdInfo.FdtUnit.ToString();
                 cmd._modelType = _fdtCmdInfo.modelType;
                 // The unit version is sent as four uppercase hex digits; for example 26 becomes
                 // "001A".

@@ -1,6 +1,5 @@
 using BELVEVEX.Base;
 using BELVEVEX.ResourceManager;
-using BELVEVEX.Gui.HelpProvider;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

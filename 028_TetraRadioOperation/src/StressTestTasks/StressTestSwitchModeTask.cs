@@ -348,7 +348,7 @@ namespace Tetra.RadioOperation.StressTestTasks
 
             // On failure, the result code filled in by the wait is logged and carried in the
             // exception.
-            if (!rpf.WaitForTerminalID(radio, ref terminalID, ref terminalIDStr, ref result, ref rssi, ref baseClock, ref rpType))
+            if (!rpf.WaitForTerminalID(radio, out terminalID, out terminalIDStr, out result, out rssi, out baseClock, out rpType))
             {
                 LogManager.GetLogger("TaskManager_Logger").UserOperation("-------WaitTerminalID Fail! {0} --------", result.ToString());
                 throw new CCustomException("-------WaitTerminalID Fail! --------" + result.ToString());
@@ -387,7 +387,7 @@ namespace Tetra.RadioOperation.StressTestTasks
 
         private static Boolean IsPortableRadio(IRadio radio)
         {
-            DeviceInfo info = DeviceManagerSingleton.Instance.GetDeviceInfo(radio.CpuID);
+            CpsDeviceInfoEventArgs info = DeviceManagerSingleton.Instance.GetDeviceInfo(radio.CpuID);
             if (info.Profile.DeviceMode == DeviceMode.Normal)
             {
                 return true;

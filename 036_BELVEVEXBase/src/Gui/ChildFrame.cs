@@ -14,6 +14,7 @@ using BELVEVEX.DL.Interface;
 using BELVEVEX.GuiLayout;
 using BELVEVEX.ResourceManager;
 using Pritatro.Common.Communication.TetraUtility;
+using Pritatro.Common.LogUtility;
 using Pritatro.Common.Manager;
 
 namespace BELVEVEX.Gui
@@ -425,7 +426,16 @@ namespace BELVEVEX.Gui
         {
             foreach (IOutputView view in outputViews)
             {
-                view.OnViewEvent(sender, e);
+                // A pane that fails to follow the selection (e.g. help in the Lab view, whose left
+                // view has no help IDs) is logged; the selection itself goes on.
+                try
+                {
+                    view.OnViewEvent(sender, e);
+                }
+                catch (CCustomException ex)
+                {
+                    LogManager.GetLogger("GUI_Logger").Error(ex, ex.ErrorID);
+                }
             }
         }
 

@@ -157,6 +157,13 @@ namespace BELVEVEX.Gui
 
         private void OnWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (InvokeRequired)
+            {
+                // Mono posts the completion to its first UI thread, which need not be the thread
+                // showing this window (the licence check shows it on a task); it is passed on.
+                BeginInvoke(new RunWorkerCompletedEventHandler(OnWorkerCompleted), sender, e);
+                return;
+            }
             try
             {
                 RunWorkerCompletedEventHandler handler = RunWorkerCompleted;

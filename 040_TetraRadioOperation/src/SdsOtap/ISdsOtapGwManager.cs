@@ -24,5 +24,17 @@ namespace Tetra.SdsOtap.GatewayManager
 
         /// <summary>Moves the gateway radio's link to another COM port.</summary>
         void ChangePort(string newPortName);
+
+        /// <summary>Raised when a send operation is registered (on the caller's thread).</summary>
+        event EventHandler<SdsOtapGwOperationEventArgs> NewSendOperationEventHandler;
+
+        /// <summary>Keeps the operation for tracking under its Id and announces it.</summary>
+        void RegisterNewSendOperation(ISdsOtapSendOperation operation);
+
+        /// <summary>Queues the operation; the gateway radio sends the queue in order on a worker thread.</summary>
+        void ScheduleSendOperation(ISdsOtapSendOperation operation);
+
+        /// <summary>Forgets the operation; one not yet sent is cancelled.</summary>
+        void RemoveOperation(string id);
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using Pritatro.Common.LogUtility;
 using Tetra.Comm.Interfaces;
@@ -9,7 +10,9 @@ namespace Tetra.SdsOtap.GatewayManager
     /// The SDS-OTAP gateway manager. Switching a radio on connects it through the device manager
     /// and makes it listen for OTAP traffic (IOtapGwRadio.OtapListen) on a worker thread; the
     /// connection is held until the gateway is switched off. A radio that cannot listen leaves
-    /// the manager in the Error state.
+    /// the manager in the Error state. A listening radio that passes the OTAP authentication
+    /// runs the gateway (GatewayRunning): registered send operations are then queued and sent
+    /// one after the other through the radio on a worker thread.
     /// </summary>
     public class SdsOtapGwManagerSingleton : ISdsOtapGwManager
     {
@@ -23,6 +26,9 @@ namespace Tetra.SdsOtap.GatewayManager
         private string _gwCpuId;
         private SdsOtapGwRadioState _state = SdsOtapGwRadioState.NonGateway;
         private Action<SdsOtapGwRadioState> _stateChanged;
+        private readonly Dictionary<string, ISdsOtapSendOperation> _operations = new Dictionary<string, ISdsOtapSendOperation>();
+        private readonly Queue<ISdsOtapSendOperation> _sendQueue = new Queue<ISdsOtapSendOperation>();
+        private bool _sending;
 
         private static ILog Logger
         {
@@ -82,6 +88,14 @@ namespace Tetra.SdsOtap.GatewayManager
                 {
                     _gwRadio = radio;
                     SetState(SdsOtapGwRadioState.Established);
+                }
+                if (radio.OtapAuthenticate())
+                {
+                    lock (_lock)
+                    {
+                        SetState(SdsOtapGwRadioState.GatewayRunning);
+                    }
+                    SendQueued();
                 }
             }
             catch (Exception ex)
@@ -150,6 +164,76 @@ namespace Tetra.SdsOtap.GatewayManager
                 throw new InvalidOperationException("no SDS-OTAP gateway radio is active");
             }
             radio.OtapChangePort(newPortName);
+        }
+
+        public event EventHandler<SdsOtapGwOperationEventArgs> NewSendOperationEventHandler;
+
+        public void RegisterNewSendOperation(ISdsOtapSendOperation operation)
+        {
+            lock (_lock)
+            {
+                _operations[operation.Id] = operation;
+            }
+            EventHandler<SdsOtapGwOperationEventArgs> handler = NewSendOperationEventHandler;
+            if (handler != null)
+            {
+                handler(this, new SdsOtapGwOperationEventArgs(operation));
+            }
+        }
+
+        public void ScheduleSendOperation(ISdsOtapSendOperation operation)
+        {
+            operation.SetScheduled(true);
+            lock (_lock)
+            {
+                _sendQueue.Enqueue(operation);
+            }
+            ThreadPool.QueueUserWorkItem(delegate { SendQueued(); });
+        }
+
+        public void RemoveOperation(string id)
+        {
+            ISdsOtapSendOperation operation;
+            lock (_lock)
+            {
+                if (!_operations.TryGetValue(id, out operation))
+                {
+                    return;
+                }
+                _operations.Remove(id);
+            }
+            operation.SetScheduled(false);
+        }
+
+        /// <summary>Sends the queued operations while the gateway runs; one sender at a time.</summary>
+        private void SendQueued()
+        {
+            while (true)
+            {
+                ISdsOtapSendOperation operation;
+                IRadio radio;
+                lock (_lock)
+                {
+                    if (_sending || _sendQueue.Count == 0 || _state != SdsOtapGwRadioState.GatewayRunning)
+                    {
+                        return;
+                    }
+                    _sending = true;
+                    operation = _sendQueue.Dequeue();
+                    radio = _gwRadio;
+                }
+                try
+                {
+                    operation.Send(radio);
+                }
+                finally
+                {
+                    lock (_lock)
+                    {
+                        _sending = false;
+                    }
+                }
+            }
         }
 
         /// <summary>Sets the state and tells the subscriber of the current switch-on.</summary>

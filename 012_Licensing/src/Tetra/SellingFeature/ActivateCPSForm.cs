@@ -8,7 +8,7 @@ using BELVEVEX.Gui;
 using BELVEVEX.ResourceManager;
 using BELVEVEX.TaskManager;
 using BELVEVEX.Tetra.PackManager.Helper;
-using Common.Communication.TetraUtility;
+using Pritatro.Common.Communication.TetraUtility;
 using Pritatro.Common.LogUtility;
 using Pritatro.Common.CustomException;
 using System.IO;

@@ -49,7 +49,7 @@ namespace Tetra.SellingFeature
         private DataGridViewTextBoxColumn FeatureID;
         private Button _btnSelAll;
         private Button _btnUnselAll;
-        private BindingSource _appRequestListBindingSource = new BindingSource();
+        private BindingSource _appRequestListBindingSource = new BindingSource(new BindingList<ApplicationRequestItem>(), null);
         public BindingList<ApplicationRequestItem> LoadedRadioListItems
         {
             get
@@ -203,8 +203,7 @@ namespace Tetra.SellingFeature
                 // already accepted from this same batch or a row already in the grid. Duplicates
                 // are not added and are listed in the failed-result dialog instead.
                 var existLoadedItem = ReadyToAddList.Find(needAddItem => needAddItem.DeviceID.Equals(readyListItem.DeviceID, StringComparison.InvariantCultureIgnoreCase));
-                // The grid list is copied so that Find can be used on it. It is null until the
-                // first item is loaded, so nothing can match yet.
+                // The grid list is copied so that Find can be used on it.
                 var existItemInGrid = LoadedRadioListItems == null ? null : new List<ApplicationRequestItem>(LoadedRadioListItems).Find(loadedItem => loadedItem.DeviceID.Equals(readyListItem.DeviceID, StringComparison.InvariantCultureIgnoreCase));
                 if (existLoadedItem != null || existItemInGrid != null)
                 {
@@ -217,8 +216,8 @@ namespace Tetra.SellingFeature
             }
             foreach (var item in ReadyToAddList)
             {
-                // The binding source has no list until the first accepted item. That item creates
-                // the list, and every later item is appended to the same list.
+                // The binding source holds a typed list from the start (so the grid binds its
+                // columns before the first host comes); accepted items are appended to it.
                 if (LoadedRadioListItems == null)
                 {
                     _appRequestListBindingSource.DataSource = new BindingList<ApplicationRequestItem>(){item};

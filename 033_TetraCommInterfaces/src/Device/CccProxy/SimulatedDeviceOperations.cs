@@ -305,18 +305,29 @@ namespace Tetra.Comm.CccProxy
         }
 
         #region SDS OTAP gateway
-        public void OtapListen(DeviceInfo devInfo) { NotGateway(); }
-        public void OtapStopListen(DeviceInfo devInfo) { NotGateway(); }
-        public string OtapSend(DeviceInfo devInfo, string addrType, string address, string payload) { return NotGateway(); }
-        public void OtapChangePort(DeviceInfo devInfo, string newPortName) { NotGateway(); }
-        public bool OtapAuthenticate(DeviceInfo devInfo) { NotGateway(); return false; }
-        public int IsUserPassphraseRecordCreated(DeviceInfo devInfo) { NotGateway(); return 0; }
-        public int OtapLogin(DeviceInfo devInfo, string passphrase, bool createPassword) { NotGateway(); return 0; }
-
-        /// <summary>The simulated radios are no SDS OTAP gateways.</summary>
-        private static string NotGateway()
+        /// <summary>
+        /// The simulated radio works as gateway between OtapListen and OtapStopListen; the OTAP
+        /// login calls are answered by its password state (no passphrase record: 0).
+        /// </summary>
+        public void OtapListen(DeviceInfo devInfo) { Call(() => Radio(devInfo).OtapListen()); }
+        public void OtapStopListen(DeviceInfo devInfo) { Call(() => Radio(devInfo).OtapStopListen()); }
+        public string OtapSend(DeviceInfo devInfo, string addrType, string address, string payload) { return Call(() => _service.OtapSend(devInfo.RadioID, addrType, address, payload)); }
+        public void OtapChangePort(DeviceInfo devInfo, string newPortName) { Call(() => Radio(devInfo).OtapChangePort(newPortName)); }
+        public bool OtapAuthenticate(DeviceInfo devInfo) { return Call(() => Radio(devInfo).OtapListening && Radio(devInfo).PasswordState != "Required"); }
+        public int IsUserPassphraseRecordCreated(DeviceInfo devInfo) { return Call(() => Radio(devInfo).PasswordState == "NOT_PROTECTED" ? 0 : 1); }
+        public int OtapLogin(DeviceInfo devInfo, string passphrase, bool createPassword)
         {
-            return Call<string>(() => { throw new SimulatedRadioException(CommRC.NOT_SUPPORT_ERROR.ToString(), "The radio is not an SDS OTAP gateway"); });
+            return Call(() =>
+            {
+                SimulatedRadio radio = Radio(devInfo);
+                byte[] hash = SimulatedRadio.HashPassword(passphrase ?? string.Empty);
+                if (createPassword)
+                {
+                    radio.ChangePassword(hash, null);
+                }
+                radio.Authenticate(hash);
+                return 0;
+            });
         }
         #endregion
 

@@ -1,0 +1,33 @@
+using System.Windows.Forms;
+using BELVEVEX.Controls;
+using BELVEVEX.ResourceManager;
+
+namespace Tetra.RadioOperation
+{
+    /// <summary>
+    /// Selection of the radios and the flash packs to write to each.
+    /// </summary>
+    public class PackManagerDlg : PowerOffSelectRadioDlg<PackManagerInfo>
+    {
+        public PackManagerDlg()
+        {
+            Text = ResourceServiceSingleton.LanguageResource().GetString("__RadioOperation_PackManager_Title");
+        }
+
+        /// <summary>Adds the pack choice column.</summary>
+        protected override void UpdateGUIElementStr(DataGridView gridView)
+        {
+            base.UpdateGUIElementStr(gridView);
+            if (gridView.Columns.Contains("SelLanString"))
+            {
+                return;
+            }
+            DataGridViewCheckBoxComboBoxExColumn column = new DataGridViewCheckBoxComboBoxExColumn();
+            column.Name = "SelLanString";
+            column.DataPropertyName = "SelLanString";
+            column.HeaderText = ResourceServiceSingleton.LanguageResource().GetString("__RadioOperation_PackManager_Packs");
+            column.Width = 200;
+            gridView.Columns.Add(column);
+        }
+    }
+}
