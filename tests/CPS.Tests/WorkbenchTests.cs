@@ -21,14 +21,26 @@ namespace CPS.Tests
         private const string RootData = "cp_all_t/cp_root_block/root_data";
         private const string HomeMcc = "/cp_all_t/cp_root_block/root_data/home_mcc";
 
+        private static frmDefaultWorkbench fixtureWorkbench;
+
         [TestFixtureSetUp]
         public void SetUp()
         {
             PackHelper.Init();
+            fixtureWorkbench = new frmDefaultWorkbench();
+        }
+
+        [TestFixtureTearDown]
+        public void TearDown()
+        {
+            WorkbenchSingleton.Workbench = null;
+            fixtureWorkbench.Dispose();
         }
 
         private static ChildFrame NewWindow(out IDLDocument doc)
         {
+            // A window's title is made unique among the workbench's windows (019's association).
+            WorkbenchSingleton.Workbench = fixtureWorkbench;
             doc = FileNewUtility.CreateDocument("7500", "7301");
             ChildFrame window = new ChildFrame();
             window.Initialize(doc, false);

@@ -427,14 +427,15 @@ namespace BELVEVEX.Gui
             foreach (IOutputView view in outputViews)
             {
                 // A pane that fails to follow the selection (e.g. help in the Lab view, whose left
-                // view has no help IDs) is logged; the selection itself goes on.
+                // view has no help IDs, or a pane of a window the workbench isn't showing) is
+                // logged; the selection itself goes on.
                 try
                 {
                     view.OnViewEvent(sender, e);
                 }
-                catch (CCustomException ex)
+                catch (Exception ex)
                 {
-                    LogManager.GetLogger("GUI_Logger").Error(ex, ex.ErrorID);
+                    LogManager.GetLogger("GUI_Logger").Error(ex, "Output view {0} failed", view.GetType().Name);
                 }
             }
         }
