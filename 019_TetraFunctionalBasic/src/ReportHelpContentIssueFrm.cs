@@ -11,6 +11,7 @@ using BELVEVEX.ResourceManager;
 using BELVEVEX.Base;
 using Tetra.Functional.Basic.IssueReport;
 using Tetra.Functional.Constants;
+using Tetra.RadioOperation;
 
 namespace Tetra.Functional.Basic
 {

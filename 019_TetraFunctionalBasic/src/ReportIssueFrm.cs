@@ -8,6 +8,7 @@ using Pritatro.Common.Communication.TetraUtility;
 using Pritatro.Common.LogUtility;
 using BELVEVEX.ResourceManager;
 using Tetra.Functional.Constants;
+using Tetra.RadioOperation;
 
 namespace Tetra.Functional.Basic
 {

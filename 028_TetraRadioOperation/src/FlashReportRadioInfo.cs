@@ -54,7 +54,7 @@ namespace Tetra.RadioOperation
 				// swallowed so the address and option lists are still built.
 				if (ex is CCustomException)
 				{	// set as inapplicable radio if Erro ST9930
-					if ((ex as CCustomException).ErrorID == Tetra.Functional.Constants.ROErrorCode.ST9930.ToString())
+					if ((ex as CCustomException).ErrorID == Tetra.RadioOperation.ROErrorCode.ST9930.ToString())
 					{
 						throw;
 					}

@@ -100,5 +100,7 @@ namespace Tetra.RadioOperation
         ST9930,
         ST9940,
         VALIDATE_ADDRESS_EEPROM_FAILED,
+        E_INIT_FRONTEND_EXCEPTION,
+        UnknowError,
     }
 }

@@ -15,6 +15,7 @@ using Pritatro.CommonTool.GUI.Controls;
 using BELVEVEX.Gui;
 using Tetra.Functional.Basic;
 using Tetra.Functional.Constants;
+using Tetra.RadioOperation;
 using Tetra.SellingFeature;
 using CommonError;
 
@@ -261,7 +262,7 @@ namespace Licensing.OfflineSupport
             // ConvertRadioItems already skips such radios.
             if (string.IsNullOrEmpty(sellFeatureRadioInfo.TEI))
             {
-                throw new Pritatro.Common.Communication.TetraUtility.CCustomException(((Tetra.Functional.Constants.ROErrorCode)14).ToString(), "The radio is corrupted!");
+                throw new Pritatro.Common.Communication.TetraUtility.CCustomException(((Tetra.RadioOperation.ROErrorCode)14).ToString(), "The radio is corrupted!");
             }
             DeviceID = sellFeatureRadioInfo.TEI;            
             SetModelType(sellFeatureRadioInfo.ModelType.ToString());
