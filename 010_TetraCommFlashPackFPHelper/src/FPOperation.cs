@@ -300,9 +300,9 @@ namespace Tetra.Comm.FlashPack.FPHelper
                     {
                         fp_language_pack_info_t lanInfo = new fp_language_pack_info_t();
                         lanInfo.GetDatafromRaw(data, byteAlignedAddress);
-                        // Info blocks are reversed only for INTEL order, unlike the header, which
-                        // goes through HeaderByteReverse with the byte order itself.
-                        if (byteOrder == ByteOrder.INTEL)
+                        // Info blocks are reversed for PRITATRO order, as the header is in
+                        // HeaderByteReverse.
+                        if (byteOrder == ByteOrder.PRITATRO)
                         {
                             FPLanguagePack.InfoByteReverse(lanInfo);
                         }
@@ -319,7 +319,7 @@ namespace Tetra.Comm.FlashPack.FPHelper
                     {
                         fp_font_pack_info_t fontInfo = new fp_font_pack_info_t();
                         fontInfo.GetDatafromRaw(data, byteAlignedAddress);
-                        if (byteOrder == ByteOrder.INTEL)
+                        if (byteOrder == ByteOrder.PRITATRO)
                         {
                             FPFontPack.InfoByteReverse(fontInfo);
                         }
@@ -334,7 +334,7 @@ namespace Tetra.Comm.FlashPack.FPHelper
                     {
                         fp_lls_pack_info_t llsInfo = new fp_lls_pack_info_t();
                         llsInfo.GetDatafromRaw(data, byteAlignedAddress);
-                        if (byteOrder == ByteOrder.INTEL)
+                        if (byteOrder == ByteOrder.PRITATRO)
                         {
                             FPLocalLanguage.InfoByteReverse(llsInfo);
                         }

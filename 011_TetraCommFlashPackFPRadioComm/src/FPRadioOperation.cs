@@ -357,7 +357,7 @@ namespace Tetra.Comm.FlashPack.FPRadioComm
                 case (byte)PackType.PACK_TYPE_LANGUAGE:
                     fp_language_pack_info_t lInfo = new fp_language_pack_info_t();
                     lInfo.GetDatafromRaw(data, dataOffset);
-                    if (resID.ByteOrder == ByteOrder.LittleEndian)
+                    if (resID.ByteOrder == ByteOrder.BigEndian)
                     {
                         FPLanguagePack.InfoByteReverse(lInfo);
                     }
@@ -369,7 +369,7 @@ namespace Tetra.Comm.FlashPack.FPRadioComm
                 case (byte)PackType.PACK_TYPE_FONT:
                     fp_font_pack_info_t fInfo = new fp_font_pack_info_t();
                     fInfo.GetDatafromRaw(data, dataOffset);
-                    if (resID.ByteOrder == ByteOrder.LittleEndian)
+                    if (resID.ByteOrder == ByteOrder.BigEndian)
                     {
                         FPFontPack.InfoByteReverse(fInfo); //Byte Swap The Min Max Char ID
                     }
@@ -381,7 +381,7 @@ namespace Tetra.Comm.FlashPack.FPRadioComm
                 case (byte)PackType.PACK_TYPE_LOCAL_LANGUAGE:
                     fp_lls_pack_info_t llsInfo = new fp_lls_pack_info_t();
                     llsInfo.GetDatafromRaw(data, dataOffset);
-                    if (resID.ByteOrder == ByteOrder.LittleEndian)
+                    if (resID.ByteOrder == ByteOrder.BigEndian)
                     {
                         FPLocalLanguage.InfoByteReverse(llsInfo);
                     }

@@ -13,7 +13,7 @@ namespace Stubs.DeviceService
 {
     /// <summary>
     /// The simulated device service: the radios of a settings file, their discovery events
-    /// (attach on discovery start and power on, detach and attach again around a mode switch,
+    /// (attach after discovery starts and on power on, detach and attach again around a mode switch,
     /// detach on power off) and their sessions.
     /// </summary>
     public class SimulatedDeviceService
@@ -54,14 +54,23 @@ namespace Stubs.DeviceService
         }
 
         #region Discovery
-        /// <summary>Starts reporting; every powered-on radio is announced at once.</summary>
+        /// <summary>
+        /// Starts reporting; every powered-on radio is announced from a worker thread once it is
+        /// identified, IdentifyDelayMs later, as the device service reports radios it found.
+        /// </summary>
         public void StartDiscovery()
         {
             _discovering = true;
-            foreach (RadioDescription radio in ListRadios())
+            Thread announce = new Thread(() =>
             {
-                Raise(RadioAttached, radio);
-            }
+                Thread.Sleep(IdentifyDelayMs);
+                foreach (RadioDescription radio in ListRadios())
+                {
+                    Raise(RadioAttached, radio);
+                }
+            });
+            announce.IsBackground = true;
+            announce.Start();
         }
 
         /// <summary>The powered-on radios.</summary>

@@ -36,6 +36,7 @@ namespace CPS.Tests
             shipped.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SimulatedRadios.xml"));
             XmlElement packRadio = (XmlElement)shipped.SelectSingleNode("//Radio[@model='7302']");
             _packRadio = packRadio.GetAttribute("cpuId");
+            packRadio.SetAttribute("mode", "Normal");
             // Beside the shipped settings, so the radio finds its firmware file in Firmware/.
             string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceLayerTests_radios.xml");
             File.WriteAllText(settings,
@@ -43,6 +44,11 @@ namespace CPS.Tests
                 Radio(ReadRadio, "") + Radio(SwitchRadio, "") + Radio(LockedRadio, "secret") + packRadio.OuterXml +
                 "</SimulatedRadios>");
             DeviceServiceManager.SettingsFile = settings;
+            // The radios are announced from the service's thread once identified.
+            for (int i = 0; i < 100 && DeviceManagerSingleton.Instance.GetDeviceInfo(_packRadio) == null; i++)
+            {
+                Thread.Sleep(50);
+            }
         }
 
         private static string Radio(string cpuId, string password)

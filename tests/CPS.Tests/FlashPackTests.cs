@@ -1,17 +1,23 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
+using System.Threading;
+using System.Xml;
+using BELVEVEX.Tetra.PackManager.Helper;
 using FDISystem;
 using NUnit.Framework;
 using Pritatro.Common.Communication.TetraUtility;
 using Tetra;
+using Tetra.Comm.CccProxy;
 using Tetra.Comm.FlashPack.FPCommonUtil;
 using Tetra.Comm.FlashPack.FPHelper;
+using Tetra.Comm.FlashPack.FPRadioComm;
 using Tetra.Comm.Interfaces;
 
 namespace CPS.Tests
 {
-    /// <summary>FDI images (004), flash packs (009/010) and Huffman prompt coding (016).</summary>
+    /// <summary>FDI images (004), flash packs (009/010/011) and Huffman prompt coding (016).</summary>
     [TestFixture]
     public class FlashPackTests
     {
@@ -134,6 +140,50 @@ namespace CPS.Tests
             all.Add(Language(3, 1000));
             all[19].imageName = "FL0701030201";
             Assert.IsFalse(FPOperation.VerifyLanguagePacks(new List<PackHeader> { all[2], all[19] }, all, none, 100000), "same language twice");
+        }
+
+        /// <summary>The shipped firmware files, big-endian (7301) and little-endian (7302), read by the byte order of their signature.</summary>
+        [TestCase("R070010000.z19", "R07.001.0000", 1316)]
+        [TestCase("R070010001.z19", "R07.001.0001", 1317)]
+        public void FirmwareFileListsItsPacks(string file, string swVer, int hwId)
+        {
+            PackHelper.Init();
+            List<PackHeader> packs;
+            FPHelper.ReadFlashPacksFromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Firmware", file), out packs, swVer, ByteOrder.NONE, 0, (uint)hwId, null);
+            Assert.AreEqual(4, packs.Count);
+            PackHeader font = packs.Find(h => h.type == fp_pack_type_t.FONT_PACK);
+            Assert.AreEqual("F1", font.packid);
+            Assert.AreEqual("FF0701010200", font.imageName);
+        }
+
+        /// <summary>The packs read from the shipped little-endian 7302 radio (its flash holds R070010001.z19).</summary>
+        [Test]
+        public void LittleEndianRadioListsItsFontPackByTheFontId()
+        {
+            PackHelper.Init();
+            XmlDocument radios = new XmlDocument();
+            radios.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SimulatedRadios.xml"));
+            XmlElement shipped = (XmlElement)radios.SelectSingleNode("//Radio[@model='7302']");
+            shipped.SetAttribute("mode", "Normal");
+            string cpuId = shipped.GetAttribute("cpuId");
+            // Beside the shipped settings, so the radio finds its firmware file in Firmware/.
+            string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FlashPackTests_radios.xml");
+            radios.Save(settings);
+            DeviceServiceManager.SettingsFile = settings;
+            for (int i = 0; i < 100 && DeviceManagerSingleton.Instance.GetDeviceInfo(cpuId) == null; i++) Thread.Sleep(50);
+            IRadio radio = DeviceManagerSingleton.Instance.ConnectRadio(cpuId, 1000);
+            try
+            {
+                List<PackHeader> headers;
+                new FPCommInterface(radio).ReadRadioLPHeader(out headers);
+                PackHeader font = headers.Find(h => h.type == fp_pack_type_t.FONT_PACK);
+                Assert.AreEqual("F1", font.packid);
+                Assert.AreEqual("FF0701010200", font.imageName, "the name of the pack file in the firmware");
+            }
+            finally
+            {
+                DeviceManagerSingleton.Instance.DisconnectRadio(radio);
+            }
         }
     }
 }

@@ -33,6 +33,11 @@ namespace CPS.Tests
             File.WriteAllText(settings, "<SimulatedRadios rebootDelayMs='100'>" + Radio(AppModeRadio) + Radio(IndicatorRadio) + Radio(PowerOffRadio) + Radio(ReadRadio).Replace("0x10000", "0x200000").Replace("0x4000", "0x100000").Replace("/>", ">" + DefaultCodeplugBlocks() + "</Radio>") +
                 "</SimulatedRadios>");
             DeviceServiceManager.SettingsFile = settings;
+            // The radios are announced from the service's thread once identified.
+            for (int i = 0; i < 100 && DeviceManagerSingleton.Instance.GetDeviceInfo(ReadRadio) == null; i++)
+            {
+                Thread.Sleep(50);
+            }
         }
 
         private static string Radio(string cpuId)

@@ -43,7 +43,7 @@ namespace CPS.Tests
             string settings = Path.Combine(Path.GetTempPath(), "SdsOtapTests_radios.xml");
             File.WriteAllText(settings, "<SimulatedRadios>" + Radio(GatewayRadio, 0) + Radio(TargetRadio, 2002) + "</SimulatedRadios>");
             DeviceServiceManager.SettingsFile = settings;
-            Assert.IsNotNull(DeviceManagerSingleton.Instance.GetDeviceInfo(GatewayRadio));
+            Wait(() => DeviceManagerSingleton.Instance.GetDeviceInfo(TargetRadio) != null);
             SdsOtapGwManagerSingleton.Instance.SwitchOnGatewayMode(GatewayRadio, s => { });
             Wait(() => SdsOtapGwManagerSingleton.Instance.RadioState == SdsOtapGwRadioState.GatewayRunning);
         }

@@ -1,8 +1,10 @@
 namespace Pritatro.Common.Communication.CommonUtil
 {
     /// <summary>
-    /// Mode a device runs in, as reported by the device service. NORMAL, FLASHSTRAP, BOOTMODE/BROM
-    /// and App are the older spellings of Normal, FlashStrap, BootRomMode and Application.
+    /// Mode a device runs in, as reported by the device service. NORMAL, FLASHSTRAP, BROM and App
+    /// are the older spellings of Normal, FlashStrap, BootRomMode and Application. Normal is the
+    /// mode CPS programs a radio in (memory map, power off, the programmable radio panel), so
+    /// Program, ProgMode and BOOTMODE name it too; MasterMode is a radio attached in its user mode.
     /// </summary>
     public enum DeviceMode
     {
@@ -20,9 +22,9 @@ namespace Pritatro.Common.Communication.CommonUtil
         MasterMode,
         ProgLocalMode,
         ProgRadio,
-        Program,
-        ProgMode = Program,
-        BOOTMODE = Program,
+        Program = Normal,
+        ProgMode = Normal,
+        BOOTMODE = Normal,
         Programming,
         ProgramHalting,
         NotProgrammingMode,

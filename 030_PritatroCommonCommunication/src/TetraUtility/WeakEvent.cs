@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Reflection;
 
 namespace Pritatro.Common.Communication.TetraUtility
 {
     /// <summary>
     /// An event that holds its handlers' targets weakly, so a subscriber that was not unsubscribed
-    /// can still be collected; handlers of collected targets are dropped.
+    /// can still be collected; handlers of collected targets are dropped. A handler of a window
+    /// (ISynchronizeInvoke) is called on the window's thread, so it can touch its controls.
     /// </summary>
     public class WeakEvent<TEventArgs> where TEventArgs : EventArgs
     {
@@ -44,7 +46,7 @@ namespace Pritatro.Common.Communication.TetraUtility
             }
         }
 
-        /// <summary>Calls the live handlers in the order they subscribed.</summary>
+        /// <summary>Calls the live handlers in the order they subscribed (a window's handler later, on its thread).</summary>
         public void Invok(object sender, TEventArgs e)
         {
             List<Entry> live = new List<Entry>();
@@ -56,7 +58,12 @@ namespace Pritatro.Common.Communication.TetraUtility
             foreach (Entry entry in live)
             {
                 object target = entry.IsStatic ? null : entry.Target.Target;
-                if (entry.IsStatic || target != null)
+                ISynchronizeInvoke window = target as ISynchronizeInvoke;
+                if (window != null && window.InvokeRequired)
+                {
+                    window.BeginInvoke(new Func<object, object[], object>(entry.Method.Invoke), new object[] { target, new object[] { sender, e } });
+                }
+                else if (entry.IsStatic || target != null)
                 {
                     entry.Method.Invoke(target, new object[] { sender, e });
                 }
