@@ -57,7 +57,9 @@ namespace Tetra.PandaCPSServiceCommandLine
             Process service = RunningService(lockFile);
             if (command == "start" && service == null)
             {
-                ProcessStartInfo info = new ProcessStartInfo("mono-service", string.Format("-d:\"{0}\" \"{1}\" -service", Path.GetDirectoryName(exe), exe)) { UseShellExecute = false };
+                // A lock file left by a service that was killed makes mono-service refuse to start.
+                File.Delete(lockFile);
+                ProcessStartInfo info = new ProcessStartInfo("mono-service", string.Format("-d:\"{0}\" -l:\"{1}\" \"{2}\" -service", Path.GetDirectoryName(exe), lockFile, exe)) { UseShellExecute = false };
                 Process.Start(info).WaitForExit((int)timeout.TotalMilliseconds);
                 for (DateTime end = DateTime.Now + timeout; service == null && DateTime.Now < end; service = RunningService(lockFile))
                 {

@@ -48,9 +48,9 @@ namespace Tetra.Functional.Basic
                 // throws InvalidOperationException. The catch below turns that into a null result.
                 while (paras.Count > 0)
                 {
-                    // Switches are matched case-insensitively. This also lowercases a bare file
-                    // path before it is stored in File by the default branch.
-                    var param = paras.Dequeue().ToLowerInvariant();
+                    // Switches are matched case-insensitively; a bare file path keeps its case.
+                    var arg = paras.Dequeue();
+                    var param = arg.ToLowerInvariant();
 
                     switch (param)
                     {
@@ -271,7 +271,7 @@ namespace Tetra.Functional.Basic
                                 throw new Exception("Wrong parameters");
                             }
 
-                            clientInfo.File = param;
+                            clientInfo.File = arg;
                             break;
                     }
                 }

@@ -64,6 +64,11 @@ namespace Tetra.Functional.Basic
                 return;
             }
 
+            // Under Mono, WinForms posts the completions of the whole process (BackgroundWorker,
+            // the synchronization context) to the first thread that uses them: that must be this
+            // thread, which runs the workbench, not the splash thread, which ends.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+
             // The splash runs its own modal loop on a separate thread so startup can continue
             // while it is shown.
             new Thread(ShowSplash).Start();

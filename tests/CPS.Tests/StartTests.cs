@@ -22,6 +22,9 @@ namespace CPS.Tests
         private string dataFolder;
         private string optionsFolder;
 
+        /// <summary>The temporary folder of the CPS processes the tests start (and of their service's lock file).</summary>
+        private static string childTempFolder;
+
         [TestFixtureSetUp]
         public void SetUp()
         {
@@ -31,6 +34,7 @@ namespace CPS.Tests
             ResourceServiceSingleton.BaseFolder = dataFolder;
             optionsFolder = Path.Combine(Path.GetTempPath(), "StartTests_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(optionsFolder);
+            childTempFolder = Directory.CreateDirectory(Path.Combine(optionsFolder, "tmp")).FullName;
             File.Copy(Path.Combine(dataFolder, OptionsDatabaseSingleton.DefaultOptionsFileName), Path.Combine(optionsFolder, OptionsDatabaseSingleton.DefaultOptionsFileName));
             OptionsDatabaseSingleton.Instance.OptionsFolder = optionsFolder;
             // The user has already been offered the activation window once (the licence check
@@ -38,6 +42,18 @@ namespace CPS.Tests
             OptionsDatabaseSingleton.Instance.SetValue("LicenseOptions", "CPSNeedActivateDialogue", false.ToString());
             OptionsDatabaseSingleton.Instance.Save();
             CMsgDialog.UnattendedResult = System.Windows.Forms.DialogResult.OK;
+            // Under Mono the WinForms posts of the whole process go to the first thread that uses
+            // them: as in the program, that is the thread running Main, which outlives each run.
+            System.Threading.Thread main = new System.Threading.Thread(() =>
+            {
+                foreach (Action action in mainThreadWork.GetConsumingEnumerable())
+                {
+                    action();
+                }
+            }) { IsBackground = true };
+            main.SetApartmentState(System.Threading.ApartmentState.STA);
+            main.Start();
+            OnMainThread(() => System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext()), 10000);
         }
 
         [Test]
@@ -134,6 +150,7 @@ namespace CPS.Tests
             };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             info.EnvironmentVariables[CMsgDialog.UnattendedResultVariable] = "OK";
+            info.EnvironmentVariables["TMPDIR"] = childTempFolder;
             using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(info))
             {
                 process.StandardInput.Write(input ?? string.Empty);
@@ -149,11 +166,42 @@ namespace CPS.Tests
             }
         }
 
+        /// <summary>The thread that runs Main, as a program's main thread: one, living as long as the tests.</summary>
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> mainThreadWork = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        /// <summary>Runs the action on the thread that runs Main; false when it did not end in time.</summary>
+        private static bool OnMainThread(Action action, int timeoutMs)
+        {
+            System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
+            Exception failure = null;
+            mainThreadWork.Add(() =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+                finally
+                {
+                    done.Set();
+                }
+            });
+            bool ended = done.WaitOne(timeoutMs);
+            if (failure != null)
+            {
+                throw failure;
+            }
+            return ended;
+        }
+
         /// <summary>
-        /// Runs Main on a UI thread; when the workbench has loaded (and shows a document, with
+        /// Runs Main on the main thread; when the workbench has loaded (and shows a document, with
         /// <paramref name="waitForDocument"/>), <paramref name="check"/> runs on it and the workbench is closed.
         /// </summary>
-        private static void RunMainUntilWorkbench(string[] args, bool waitForDocument, Action<frmDefaultWorkbench> check)
+        private static void RunMainUntilWorkbench(string[] args, Func<frmDefaultWorkbench, bool> ready, Action<frmDefaultWorkbench> check)
         {
             Exception failure = null;
             WorkbenchSingleton.WorkBenchLoadEvent.Reset();
@@ -164,7 +212,7 @@ namespace CPS.Tests
                     return;
                 }
                 frmDefaultWorkbench workbench = (frmDefaultWorkbench)WorkbenchSingleton.Workbench;
-                for (int i = 0; i < 60 && waitForDocument && (bool)workbench.Invoke((Func<bool>)(() => workbench.ChildWindows.Length == 0)); i++)
+                for (int i = 0; i < 60 && ready != null && !(bool)workbench.Invoke((Func<bool>)(() => ready(workbench))); i++)
                 {
                     System.Threading.Thread.Sleep(500);
                 }
@@ -187,11 +235,8 @@ namespace CPS.Tests
                 });
             }) { IsBackground = true };
             System.Reflection.MethodInfo mainMethod = MainOf();
-            System.Threading.Thread main = new System.Threading.Thread(() => mainMethod.Invoke(null, new object[] { args }));
-            main.SetApartmentState(System.Threading.ApartmentState.STA);
             watcher.Start();
-            main.Start();
-            bool ended = main.Join(120000);
+            bool ended = OnMainThread(() => mainMethod.Invoke(null, new object[] { args }), 120000);
             // Main leaves its handlers of unhandled exceptions (which end the process) behind: they go.
             Type start = mainMethod.DeclaringType;
             System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
@@ -209,13 +254,45 @@ namespace CPS.Tests
         public void S1DesktopStartShowsTheWorkbenchWithItsMenusAndCloses()
         {
             bool shown = false;
-            RunMainUntilWorkbench(new[] { "-multi" }, false, workbench =>
+            RunMainUntilWorkbench(new[] { "-multi" }, null, workbench =>
             {
                 Assert.AreEqual(ResourceServiceSingleton.LanguageResource().GetString("__frmDefaultWorkbench_TopMenu_File"), workbench.MainMenuStrip.Items[0].Text);
                 Assert.IsTrue(workbench.Visible);
                 shown = true;
             });
             Assert.IsTrue(shown);
+        }
+
+        /// <summary>The radio panels in the control tree of the window.</summary>
+        private static System.Collections.Generic.List<Tetra.RadioOperation.RadioPanel> RadioPanels(System.Windows.Forms.Control control)
+        {
+            System.Collections.Generic.List<Tetra.RadioOperation.RadioPanel> panels = new System.Collections.Generic.List<Tetra.RadioOperation.RadioPanel>();
+            foreach (System.Windows.Forms.Control child in control.Controls)
+            {
+                if (child is Tetra.RadioOperation.RadioPanel)
+                {
+                    panels.Add((Tetra.RadioOperation.RadioPanel)child);
+                }
+                panels.AddRange(RadioPanels(child));
+            }
+            return panels;
+        }
+
+        [Test]
+        public void RadioWindowShowsTheShippedRadiosSwitchedToProgrammingModeWithThePanelMenu()
+        {
+            // The shipped radios attach in their user mode; the auto-start indicator switches them.
+            System.Collections.Generic.List<Tetra.RadioOperation.RadioPanel> panels = null;
+            RunMainUntilWorkbench(new[] { "-multi" }, workbench => (panels = RadioPanels(workbench)).Count == 2 && panels.TrueForAll(p => p.RadInfo.IsProgrammable), workbench =>
+            {
+                Assert.AreEqual(2, panels.Count, "a panel per attached radio");
+                foreach (Tetra.RadioOperation.RadioPanel panel in panels)
+                {
+                    Assert.IsTrue(panel.RadInfo.IsProgrammable, "in programming mode");
+                    BELVEVEX.ConfigManager.Modules.MenuCommandItem read = (BELVEVEX.ConfigManager.Modules.MenuCommandItem)panel.ContextMenuStrip.Items["ReadPhone"];
+                    Assert.IsTrue(((AbstractMenuCommand)read.Command).IsEnabled, "Read is offered for the radio");
+                }
+            });
         }
 
         [Test]
@@ -235,39 +312,37 @@ namespace CPS.Tests
             string output;
             Assert.AreEqual(0, RunCps("-itm -ver -o \"" + dir + "\"", null, 120000, out output));
             XmlDocument result = new XmlDocument();
-            result.Load(Path.Combine(dir, "Version.xml"));
+            result.Load(Path.Combine(dir, "version.xml"));
             string res = Path.Combine(dir, "propget.xml");
             Assert.AreNotEqual(0, RunCps("-itm -t propget -i \"" + Path.Combine(dir, "missing.cpe") + "\" -o \"" + res + "\"", null, 120000, out output));
             result.Load(res);
         }
 
         [Test]
-        [Ignore("Open: under Mono the workbench of the -itm document session does not close when the test asks it to")]
         public void S4ClientSessionOpensTheCodeplugInTheWorkbench()
         {
             string file = Path.Combine(optionsFolder, "s4.cpe");
             BELVEVEX.DL.Interface.IDLDocument doc = Tetra.Functional.Util.FileNewUtility.CreateDocument("7500", "7301");
             Tetra.Functional.Util.FileSaveUtility.Run(doc, file, true, true);
             string opened = null;
-            RunMainUntilWorkbench(new[] { "-itm", file }, true, workbench =>
+            RunMainUntilWorkbench(new[] { "-itm", file }, workbench => workbench.ChildWindows.Length > 0, workbench =>
             {
                 opened = workbench.ActiveChildWindow == null ? null : workbench.ActiveChildWindow.GetDocument().ArchFilePath;
             });
+            Assert.IsNotNull(opened, "no document in the workbench");
             Assert.AreEqual(Path.GetFullPath(file), Path.GetFullPath(opened));
         }
 
         [Test]
-        [Ignore("Open: the WCF host started under mono-service does not answer here in time")]
         public void S5ServiceOpensItsWcfHostUnderMonoServiceAndS6StopsIt()
         {
-            string exe = CpsExe();
-            System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("mono-service",
-                "-d:\"" + Path.GetDirectoryName(exe) + "\" \"" + exe + "\" -service") { UseShellExecute = false };
-            info.EnvironmentVariables["MONO_IOMAP"] = "all";
-            System.Diagnostics.Process.Start(info).WaitForExit(10000);
             string output;
+            // The lock file of a service that was killed (its process is gone) does not stop a start.
+            File.WriteAllText(Path.Combine(childTempFolder, "CPS.exe.lock"), int.MaxValue.ToString());
+            RunCps("-service start", "\n", 60000, out output);
             try
             {
+                StringAssert.Contains("Service iTMCpsPlus: Running", output);
                 string wsdl = null;
                 for (int i = 0; i < 60 && wsdl == null; i++)
                 {
@@ -281,6 +356,17 @@ namespace CPS.Tests
                     }
                 }
                 StringAssert.Contains("IiTMInterfaceService", wsdl);
+                // An iTM request on the endpoint runs the client's batch command in the service.
+                string dir = Directory.CreateDirectory(Path.Combine(optionsFolder, "wcf")).FullName;
+                System.Net.WebClient client = new System.Net.WebClient();
+                client.Headers["Content-Type"] = "text/xml; charset=utf-8";
+                client.Headers["SOAPAction"] = "\"http://tetra/itminterface/IiTMInterfaceService/RunCommand\"";
+                string answer = client.UploadString("http://localhost:8733/iTMInterfaceService",
+                    "<s:Envelope xmlns:s='http://schemas.xmlsoap.org/soap/envelope/'><s:Body><RunCommand xmlns='http://tetra/itminterface'>"
+                    + "<args xmlns:a='http://schemas.microsoft.com/2003/10/Serialization/Arrays'><a:string>-ver</a:string><a:string>-o</a:string>"
+                    + "<a:string>" + dir + "</a:string></args></RunCommand></s:Body></s:Envelope>");
+                StringAssert.Contains("<RunCommandResult>0</RunCommandResult>", answer);
+                Assert.IsTrue(File.Exists(Path.Combine(dir, "version.xml")));
                 RunCps("-service status", "\n", 60000, out output);
                 StringAssert.Contains("Service iTMCpsPlus: Running", output);
             }
