@@ -7,8 +7,9 @@ namespace BELVEVEX.TaskManager
 {
     /// <summary>
     /// Base of the tasks. The task manager calls ConnectRadio, then OnDoWork on a worker thread,
-    /// then DisconnectRadio; OnRunWorkerCompleted runs back on the starting thread, calls
-    /// TaskSuccessCompleteHandle on success and raises RunWorkerCompleted.
+    /// then DisconnectRadio; back on the starting thread it calls OnRunWorkerCompleted, then
+    /// TaskSuccessCompleteHandle on success, and raises RunWorkerCompleted (whether or not an
+    /// override of OnRunWorkerCompleted calls the base).
     /// </summary>
     [Serializable]
     public abstract class AbstractTask : ITask, ISerializable
@@ -88,8 +89,13 @@ namespace BELVEVEX.TaskManager
         /// <summary>True when the task writes a codeplug to the radio.</summary>
         public abstract bool HasCodeplugWriteSection { get; }
 
-        /// <summary>Runs on the starting thread when the work ended.</summary>
+        /// <summary>Runs on the starting thread when the work ended, before RunWorkerCompleted is raised.</summary>
         public virtual void OnRunWorkerCompleted(RunWorkerCompletedEventArgs e)
+        {
+        }
+
+        /// <summary>Ends the task after OnRunWorkerCompleted: the success handling, then RunWorkerCompleted.</summary>
+        internal void RaiseRunWorkerCompleted(RunWorkerCompletedEventArgs e)
         {
             if (e.Error == null && !e.Cancelled)
             {

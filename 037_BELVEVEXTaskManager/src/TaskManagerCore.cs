@@ -117,6 +117,7 @@ namespace BELVEVEX.TaskManager
             try
             {
                 task.OnRunWorkerCompleted(e);
+                task.RaiseRunWorkerCompleted(e);
             }
             finally
             {

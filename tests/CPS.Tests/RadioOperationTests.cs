@@ -24,17 +24,28 @@ namespace CPS.Tests
         private const string AppModeRadio = "ROT0000000000001";
         private const string IndicatorRadio = "ROT0000000000002";
         private const string PowerOffRadio = "ROT0000000000003";
-        private const string ReadRadio = "ROT0000000000004";
+        private static readonly string[] ShippedRadios = new string[2];
 
         [TestFixtureSetUp]
         public void StartDeviceService()
         {
-            string settings = Path.Combine(Path.GetTempPath(), "RadioOperationTests_radios.xml");
-            File.WriteAllText(settings, "<SimulatedRadios rebootDelayMs='100'>" + Radio(AppModeRadio) + Radio(IndicatorRadio) + Radio(PowerOffRadio) + Radio(ReadRadio).Replace("0x10000", "0x200000").Replace("0x4000", "0x100000").Replace("/>", ">" + DefaultCodeplugBlocks() + "</Radio>") +
-                "</SimulatedRadios>");
+            // The shipped radios (big-endian 7301, little-endian 7302, each with a default codeplug) in
+            // programming mode, beside the shipped settings so that their block files are found.
+            System.Xml.XmlDocument shipped = new System.Xml.XmlDocument();
+            shipped.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SimulatedRadios.xml"));
+            string radios = string.Empty;
+            for (int i = 0; i < 2; i++)
+            {
+                System.Xml.XmlElement radio = (System.Xml.XmlElement)shipped.DocumentElement.GetElementsByTagName("Radio")[i];
+                radio.SetAttribute("mode", "Normal");
+                ShippedRadios[i] = radio.GetAttribute("cpuId");
+                radios += radio.OuterXml;
+            }
+            string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RadioOperationTests_radios.xml");
+            File.WriteAllText(settings, "<SimulatedRadios rebootDelayMs='100'>" + Radio(AppModeRadio) + Radio(IndicatorRadio) + Radio(PowerOffRadio) + radios + "</SimulatedRadios>");
             DeviceServiceManager.SettingsFile = settings;
             // The radios are announced from the service's thread once identified.
-            for (int i = 0; i < 100 && DeviceManagerSingleton.Instance.GetDeviceInfo(ReadRadio) == null; i++)
+            for (int i = 0; i < 100 && DeviceManagerSingleton.Instance.GetDeviceInfo(ShippedRadios[1]) == null; i++)
             {
                 Thread.Sleep(50);
             }
@@ -45,26 +56,6 @@ namespace CPS.Tests
             return "<Radio radioId='R" + cpuId + "' cpuId='" + cpuId + "' location='Port_" + cpuId + "' mode='Normal' " +
                 "tei='" + cpuId + "' esn='ESN" + cpuId + "' softwareVersion='1.2.3' flashSize='0x10000' codeplugAddress='0x8000' " +
                 "codeplugSize='0x4000' password='' hwId='1316' flashId='0x00010001' model='7301' codeplugVersion='7500'/>";
-        }
-
-        /// <summary>The blocks of a default 7301/7500 codeplug (split by 028's FDIAdapter), as CodeplugBlock elements.</summary>
-        private static string DefaultCodeplugBlocks()
-        {
-            byte[] image = BELVEVEX.Tetra.CP.Utility.TetraCpUtility.GetDefaultCpImage("7500", 7301);
-            // root_data after the 2-byte block header: model_type (U16 at 8), model_num (16 chars at 14).
-            image[10] = 7301 >> 8;
-            image[11] = 7301 & 0xFF;
-            byte[] modelNumber = System.Text.Encoding.ASCII.GetBytes(
-                BELVEVEX.Tetra.PackManager.ModelHandlerFactorySingleton.GetInstance().GetModel(7301).ModelNumber);
-            Array.Copy(modelNumber, 0, image, 16, Math.Min(16, modelNumber.Length));
-            string blocks = string.Empty;
-            foreach (KeyValuePair<ushort, byte[]> block in new FDIAdapter().SplitBlock(image, true))
-            {
-                string file = "RadioOperationTests_block" + block.Key + ".bin";
-                File.WriteAllBytes(Path.Combine(Path.GetTempPath(), file), block.Value);
-                blocks += "<CodeplugBlock id='" + block.Key + "' file='" + file + "'/>";
-            }
-            return blocks;
         }
 
         /// <summary>Waits until the radio is announced (attached) in the mode.</summary>
@@ -129,26 +120,47 @@ namespace CPS.Tests
             }
         }
 
-        [Test]
-        public void ReadTaskReadsTheCodeplugOfTheRadioIntoADocument()
+        /// <summary>Runs the task on the radio and returns its completion.</summary>
+        private static System.ComponentModel.RunWorkerCompletedEventArgs RunTask(string taskName, string cpuId, params object[] args)
         {
-            Assert.IsNotNull(DeviceManagerSingleton.Instance.GetDeviceInfo(ReadRadio), "announced at discovery");
-            BELVEVEX.TaskManager.ITask task = BELVEVEX.TaskManager.TaskManagerSingleton.TaskManager.CreateTask("read_task", ReadRadio);
+            BELVEVEX.TaskManager.ITask task = BELVEVEX.TaskManager.TaskManagerSingleton.TaskManager.CreateTask(taskName, cpuId);
+            if (args.Length > 0)
+            {
+                task.Init(args);
+            }
             ManualResetEvent done = new ManualResetEvent(false);
             System.ComponentModel.RunWorkerCompletedEventArgs result = null;
             task.RunWorkerCompleted += (s, e) => { result = e; done.Set(); };
             BELVEVEX.TaskManager.TaskManagerSingleton.TaskManager.RunTaskAsync(task);
             // The completion comes back through the thread's context (a WinForms one once a panel was made).
-            DateTime end = DateTime.Now.AddSeconds(30);
+            DateTime end = DateTime.Now.AddSeconds(60);
             while (!done.WaitOne(50) && DateTime.Now < end)
             {
                 System.Windows.Forms.Application.DoEvents();
             }
-            Assert.IsNotNull(result, "the read ends");
+            Assert.IsNotNull(result, taskName + " ends");
             Assert.IsNull(result.Error, result.Error == null ? null : result.Error.ToString());
-            BELVEVEX.DL.Interface.IDLDocument doc = result.Result as BELVEVEX.DL.Interface.IDLDocument;
+            return result;
+        }
+
+        [TestCase(0, "7301")]
+        [TestCase(1, "7302")]
+        public void ReadWriteAndReadAgainTheCodeplugOfABigOrLittleEndianRadio(int radio, string model)
+        {
+            Assert.IsNotNull(DeviceManagerSingleton.Instance.GetDeviceInfo(ShippedRadios[radio]), "announced at discovery");
+            BELVEVEX.DL.Interface.IDLDocument doc = RunTask("read_task", ShippedRadios[radio]).Result as BELVEVEX.DL.Interface.IDLDocument;
             Assert.IsNotNull(doc, "the task's result is the codeplug document");
             Assert.AreEqual("7500", doc.RadioInfor.Version);
+            Assert.AreEqual(model, doc.RadioInfor.Model);
+            // Written as from the workbench (the write checks look at its active window), with no window to refresh.
+            using (BELVEVEX.Gui.frmDefaultWorkbench workbench = new BELVEVEX.Gui.frmDefaultWorkbench())
+            {
+                BELVEVEX.Base.WorkbenchSingleton.Workbench = workbench;
+                RunTask("write_task", ShippedRadios[radio], doc, null, true);
+                BELVEVEX.Base.WorkbenchSingleton.Workbench = null;
+            }
+            doc = RunTask("read_task", ShippedRadios[radio]).Result as BELVEVEX.DL.Interface.IDLDocument;
+            Assert.AreEqual(model, doc.RadioInfor.Model, "the written codeplug reads back");
         }
 
         [Test]

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
+using BELVEVEX.ConfigManager;
+using BELVEVEX.Constant;
 using BELVEVEX.Controller;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.GuiLayout;
@@ -9,7 +11,8 @@ using BELVEVEX.GuiLayout;
 namespace BELVEVEX.Gui
 {
     /// <summary>
-    /// The field view of a document window: the field grid of the tree node selected in the left view.
+    /// The field view of a document window: the field grid of the tree node selected in the left view,
+    /// with the context menu of /Workspace/RightView/Menu.
     /// </summary>
     public class RightView : IRightView, IDisposable
     {
@@ -35,6 +38,31 @@ namespace BELVEVEX.Gui
                 if (parentView != null)
                 {
                     parentView.ActiveView = this;
+                }
+            };
+            // The field grid's context menu: the commands of the plug-in tree path, made at the
+            // first right click (some take the active window's document as they are made), their
+            // state refreshed each time it opens; it opens only when one of them is shown.
+            grid.ContextMenuStrip = new ContextMenuStrip();
+            grid.MouseDown += (sender, e) =>
+            {
+                IPlugInTreeNode menu = PlugInTreeSingleton.PlugInTree.GetTreeNode(PlugInPath.RightViewMenu);
+                if (e.Button == MouseButtons.Right && grid.ContextMenuStrip.Items.Count == 0 && menu != null)
+                {
+                    grid.ContextMenuStrip.Items.AddRange((ToolStripItem[])menu.BuildChildItems(this).ToArray(typeof(ToolStripItem)));
+                }
+            };
+            grid.ContextMenuStrip.Opening += (sender, e) =>
+            {
+                e.Cancel = true;
+                foreach (ToolStripItem item in grid.ContextMenuStrip.Items)
+                {
+                    IStatusUpdate status = item as IStatusUpdate;
+                    if (status != null)
+                    {
+                        status.UpdateStatus();
+                    }
+                    e.Cancel &= !item.Available;
                 }
             };
             grid.DocumentContentChangedEventHandler += (sender, e) =>
