@@ -152,6 +152,7 @@ namespace CPS.Tests
             Assert.IsNotNull(doc, "the task's result is the codeplug document");
             Assert.AreEqual("7500", doc.RadioInfor.Version);
             Assert.AreEqual(model, doc.RadioInfor.Model);
+            Assert.AreEqual("1", doc.Root.GetField("/cp_all_t/cp_root_block/header/ID").CPValue.ToString(), "block headers as in a new codeplug");
             // Written as from the workbench (the write checks look at its active window), with no window to refresh.
             using (BELVEVEX.Gui.frmDefaultWorkbench workbench = new BELVEVEX.Gui.frmDefaultWorkbench())
             {

@@ -42,9 +42,13 @@ namespace Tetra.Functional.Util
             Reverse(definition.Root, 0, image);
         }
 
+        /// <summary>
+        /// Reverses the numbers of the node. Block headers stay in the definition's order: they are
+        /// not the radio's data, and 028's FDIAdapter reads their ids in host order on both sides.
+        /// </summary>
         private static void Reverse(NodeDef def, int offset, byte[] image)
         {
-            if (def.IsVirtual)
+            if (def.IsVirtual || def.Name == "header")
             {
                 return;
             }
