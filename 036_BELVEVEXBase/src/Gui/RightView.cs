@@ -46,8 +46,12 @@ namespace BELVEVEX.Gui
             grid.ContextMenuStrip = new ContextMenuStrip();
             grid.MouseDown += (sender, e) =>
             {
+                if (e.Button != MouseButtons.Right || grid.ContextMenuStrip.Items.Count > 0)
+                {
+                    return;
+                }
                 IPlugInTreeNode menu = PlugInTreeSingleton.PlugInTree.GetTreeNode(PlugInPath.RightViewMenu);
-                if (e.Button == MouseButtons.Right && grid.ContextMenuStrip.Items.Count == 0 && menu != null)
+                if (menu != null)
                 {
                     grid.ContextMenuStrip.Items.AddRange((ToolStripItem[])menu.BuildChildItems(this).ToArray(typeof(ToolStripItem)));
                 }
