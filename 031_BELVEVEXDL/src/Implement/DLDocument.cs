@@ -19,6 +19,7 @@ namespace BELVEVEX.DL
         #region Fields
         private static readonly ILog Log = LogManager.GetLogger("DLDocument");
         private readonly Stack<DLNode> evaluating = new Stack<DLNode>();
+        private readonly HashSet<KeyValuePair<DLNode, string>> evaluatingAttrs = new HashSet<KeyValuePair<DLNode, string>>();
         private readonly Dictionary<NodeDef, Dictionary<string, Binding>> bindings = new Dictionary<NodeDef, Dictionary<string, Binding>>();
         private readonly Dictionary<DLNode, Dictionary<string, Delegate>> addedConstraints = new Dictionary<DLNode, Dictionary<string, Delegate>>();
         private readonly HashSet<DLNode> invalid = new HashSet<DLNode>();
@@ -400,7 +401,7 @@ namespace BELVEVEX.DL
         }
 
         /// <summary>
-        /// The user's edit of a field: the PreCheck constraint may veto it; then the value is set and the
+        /// The user's edit of a field: the PreCheck and PreCheck4SetValue constraints may veto it; then the value is set and the
         /// field is validated as its own edit (a value that fails is refused: the old value comes back);
         /// every node whose constraints read a changed field is validated again, and the handlers queued
         /// with AppendLastValidHandler run last.
@@ -412,7 +413,7 @@ namespace BELVEVEX.DL
                 field.EditorValue = value;
                 return;
             }
-            if (!PreCheck(field, value))
+            if (!PreCheck(field, value, "precheck") || !PreCheck(field, value, "precheck4SetValue"))
             {
                 return;
             }
@@ -482,9 +483,9 @@ namespace BELVEVEX.DL
             }
         }
 
-        private bool PreCheck(DLField field, object value)
+        private bool PreCheck(DLField field, object value, string attr)
         {
-            string name = field.Def.Attr("precheck");
+            string name = field.Def.Attr(attr);
             if (name == null)
             {
                 return true;
@@ -626,7 +627,21 @@ namespace BELVEVEX.DL
                 return fallback;
             }
             ConstraintLogic<T> logic = Bind<T>(node, attr);
-            return logic == null ? fallback : Run(node, () => logic(node), fallback);
+            var key = new KeyValuePair<DLNode, string>(node, attr);
+            if (logic == null || !evaluatingAttrs.Add(key))
+            {
+                // A constraint that reads its own attribute (a Min method reading the field's Min)
+                // gets the definition's value.
+                return fallback;
+            }
+            try
+            {
+                return Run(node, () => logic(node), fallback);
+            }
+            finally
+            {
+                evaluatingAttrs.Remove(key);
+            }
         }
 
         /// <summary>Runs code of a constraint of <paramref name="node"/>: nodes it reaches become ones the node depends on.</summary>
