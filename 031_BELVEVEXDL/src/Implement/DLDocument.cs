@@ -258,6 +258,11 @@ namespace BELVEVEX.DL
             foreach (DLField f in fields)
             {
                 ValidateNode(f, false);
+                // The nodes whose constraints read the field take its old value into account again.
+                foreach (DLNode d in f.Dependents.ToList())
+                {
+                    ValidateNode(d, false);
+                }
             }
             modified = true;
             OnContentChanged();

@@ -220,7 +220,8 @@ namespace BELVEVEX.DL
 
         public void SendWarningMessage(string title, string message)
         {
-            if (!DisableWarning4SetValueInLoading)
+            // DisableWarning4SetValueInLoading quiets the warnings of values set while the document loads.
+            if (!DisableWarning4SetValueInLoading || !Doc.IsLoading)
             {
                 Doc.RaiseWarning(this, title, message);
             }
