@@ -13,4 +13,8 @@ for fixture in $(grep -ho "public class [A-Za-z]*Tests\b" tests/CPS.Tests/*.cs |
         > tests/results/$fixture.log 2>&1
     [ -f tests/results/$fixture.xml ] || { echo "$fixture: no result (hung or crashed)"; status=1; }
 done
+# The fixtures that the program itself holds (019's CacheMerge and CacheSigner tests, in CPS.exe).
+MONO_IOMAP=all timeout -k 10 300 xvfb-run -a -s "-screen 0 1280x1024x24" nunit-console -nologo \
+    bin/CPS.exe -xml=tests/results/CPS.exe.xml > tests/results/CPS.exe.log 2>&1
+[ -f tests/results/CPS.exe.xml ] || { echo "CPS.exe fixtures: no result (hung or crashed)"; status=1; }
 exit $status

@@ -258,6 +258,8 @@ namespace Pritatro.CommonTool.CPSCore.StartUp
                 // When "-exportcpv" is present this exits the process, so the last AutoStart
                 // command never runs.
                 CheckIfExportCpv(aList);
+                // "-userdata ..." and "-fwuse ..." run their command line instead of the workbench, like "-exportcpv".
+                CheckIfCmdLineTool(aList);
 
                 WorkbenchSingleton.Args = aList;
 
@@ -597,6 +599,25 @@ namespace Pritatro.CommonTool.CPSCore.StartUp
                     }
                     Environment.Exit(0);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Runs 019's "-userdata" or "-fwuse" command line when the arguments are one, then exits with
+        /// code 0 (-userdata exits -1 itself on bad paths); a failure reaches the caller's handler.
+        /// </summary>
+        private static void CheckIfCmdLineTool(List<string> argList)
+        {
+            string[] args = argList.ToArray();
+            if (UserDataCmdLine.IsUserDataCmdLineParameter(args))
+            {
+                UserDataCmdLine.Run(args);
+                Environment.Exit(0);
+            }
+            if (FWUseCmdLine.IsFWUseCmdLineParameter(args))
+            {
+                FWUseCmdLine.Run(args);
+                Environment.Exit(0);
             }
         }
 

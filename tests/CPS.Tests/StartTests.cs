@@ -137,6 +137,14 @@ namespace CPS.Tests
             return typeof(WorkbenchSingleton).Assembly.Location;
         }
 
+        /// <summary>The program's version as the batch client and the service report it (major.minor.build).</summary>
+        private static string CpsVersion()
+        {
+            Version version = typeof(WorkbenchSingleton).Assembly.GetName().Version;
+            Assert.AreNotEqual(new Version(0, 0, 0, 0), version, "the program declares no version");
+            return version.ToString(3);
+        }
+
         /// <summary>CPS.exe next to the tests, run with the arguments; its console output; the exit code.</summary>
         private static int RunCps(string arguments, string input, int timeoutMs, out string output)
         {
@@ -313,6 +321,7 @@ namespace CPS.Tests
             Assert.AreEqual(0, RunCps("-itm -ver -o \"" + dir + "\"", null, 120000, out output));
             XmlDocument result = new XmlDocument();
             result.Load(Path.Combine(dir, "version.xml"));
+            StringAssert.EndsWith(CpsVersion(), result.SelectSingleNode("/CPSInformation/MajorVersion").InnerText);
             string res = Path.Combine(dir, "propget.xml");
             Assert.AreNotEqual(0, RunCps("-itm -t propget -i \"" + Path.Combine(dir, "missing.cpe") + "\" -o \"" + res + "\"", null, 120000, out output));
             result.Load(res);
@@ -339,6 +348,13 @@ namespace CPS.Tests
             string output;
             // The lock file of a service that was killed (its process is gone) does not stop a start.
             File.WriteAllText(Path.Combine(childTempFolder, "CPS.exe.lock"), int.MaxValue.ToString());
+            // The iTM Proxy's registry value (Mono keeps HKLM in files under MONO_REGISTRY_PATH, which the service inherits).
+            string storage = Path.Combine(optionsFolder, "itm");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(optionsFolder, "registry"));
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Pritatro\iTM Proxy\Config"))
+            {
+                key.SetValue("TempStorageDir", storage);
+            }
             RunCps("-service start", "\n", 60000, out output);
             try
             {
@@ -356,6 +372,15 @@ namespace CPS.Tests
                     }
                 }
                 StringAssert.Contains("IiTMInterfaceService", wsdl);
+                // Written once the service has loaded its packs (after the host opened).
+                string versionFile = Path.Combine(Path.Combine(storage, "Logs"), "Version.xml");
+                for (int i = 0; i < 60 && !File.Exists(versionFile); i++)
+                {
+                    System.Threading.Thread.Sleep(500);
+                }
+                XmlDocument version = new XmlDocument();
+                version.Load(versionFile);
+                StringAssert.EndsWith(CpsVersion(), version.SelectSingleNode("/CPSInformation/MajorVersion").InnerText);
                 // An iTM request on the endpoint runs the client's batch command in the service.
                 string dir = Directory.CreateDirectory(Path.Combine(optionsFolder, "wcf")).FullName;
                 System.Net.WebClient client = new System.Net.WebClient();
