@@ -68,7 +68,11 @@ namespace FDISystem
             for (; id <= flat.Count; id++) Check(insert(lastBlock, flat[id - 1], id));
         }
 
-        /// <summary>Reads the packets back through the map unit and joins them per codeplug block.</summary>
+        /// <summary>
+        /// Reads the packets back through the map unit and joins them per codeplug block. A block's packets
+        /// follow one another in unit order; their index and count are kept in one byte each, so a block of
+        /// more than 255 packets (e.g. a call block of 300 KB) is checked modulo 256.
+        /// </summary>
         internal static unsafe List<KeyValuePair<ushort, byte[]>> Read(Func<int, byte[]> fetch, ByteOrder order, Func<byte[], ushort> checksum)
         {
             byte[] map = fetch(0);
@@ -76,7 +80,8 @@ namespace FDISystem
             int units;
             fixed (byte* p = map) units = Module1.Get16(p + 2, order);
             List<ushort> blockOrder = new List<ushort>();
-            Dictionary<ushort, byte[][]> packets = new Dictionary<ushort, byte[][]>();
+            Dictionary<ushort, List<byte[]>> packets = new Dictionary<ushort, List<byte[]>>();
+            Dictionary<ushort, byte> counts = new Dictionary<ushort, byte>();
             for (int id = 1; id <= units; id++)
             {
                 byte[] unit = fetch(id);
@@ -91,20 +96,21 @@ namespace FDISystem
                     if (checksum(packet) != Module1.Get16(p + 6, order)) throw new FDIException(FDIErrorCodes.ChecksumFailure);
                     if (!packets.ContainsKey(blockId))
                     {
-                        packets[blockId] = new byte[p[3]][];
+                        packets[blockId] = new List<byte[]>();
+                        counts[blockId] = p[3];
                         blockOrder.Add(blockId);
                     }
-                    if (p[2] >= packets[blockId].Length) throw new FDIException(FDIErrorCodes.ElementError);
-                    packets[blockId][p[2]] = packet;
+                    if (p[2] != (byte)packets[blockId].Count || p[3] != counts[blockId]) throw new FDIException(FDIErrorCodes.ElementError);
+                    packets[blockId].Add(packet);
                 }
             }
             List<KeyValuePair<ushort, byte[]>> blocks = new List<KeyValuePair<ushort, byte[]>>();
             foreach (ushort blockId in blockOrder)
             {
                 List<byte> data = new List<byte>();
+                if ((byte)packets[blockId].Count != counts[blockId]) throw new FDIException(FDIErrorCodes.ElementError);
                 foreach (byte[] packet in packets[blockId])
                 {
-                    if (packet == null) throw new FDIException(FDIErrorCodes.ElementError);
                     for (int i = PDataPacket.SizeOfPrefix; i < packet.Length; i++) data.Add(packet[i]);
                 }
                 blocks.Add(new KeyValuePair<ushort, byte[]>(blockId, data.ToArray()));

@@ -215,6 +215,8 @@ namespace BELVEVEX.Gui
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            // Top items whose command hides them (Lab, License) are hidden before the menu is first opened.
+            UpdateMenuStatus();
             ShowPads();
             dockPanel.Layout += (sender, args) => BringMdiClientToFront();
             BringMdiClientToFront();

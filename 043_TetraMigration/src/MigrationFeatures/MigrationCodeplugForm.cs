@@ -6,20 +6,31 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BELVEVEX.Base;
+using BELVEVEX.CPService;
+using BELVEVEX.CPService.Interface;
+using BELVEVEX.DL;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.ResourceManager;
 using BELVEVEX.Tetra.PackManager;
+using FDISystem;
+using Pritatro.Common.Communication.CommonUtil;
+using Pritatro.Common.Communication.TetraUtility;
 using Pritatro.Common.LogUtility;
+using Tetra.Comm.Interfaces;
+using Tetra.Comm.Utility;
+using Tetra.Functional.Basic;
 using Tetra.Functional.Util;
 using Tetra.MigrationHandler;
+using Tetra.RadioOperation;
 
 namespace Tetra.MigrationFeatures
 {
     /// <summary>
     /// Upgrade codeplug: lists the codeplug files, offers the codeplug versions newer than all of
     /// them, and migrates each file to the chosen version in place (the original is kept as
-    /// "&lt;file&gt;.bak"). Called by the Upgrade codeplug menu command and the batch client (-itm -u);
-    /// an alert-parameter file given by the batch client (when it exists) is imported into each upgraded codeplug.
+    /// "&lt;file&gt;.bak"). Opened by the iTM client (-itm -u), which may give an alert-parameter file (when it
+    /// exists, it is imported into each upgraded codeplug); "-fwuse upgrades19cp" upgrades an S-record codeplug
+    /// through <see cref="UpgradeS19Codeplug"/>.
     /// </summary>
     public class MigrationCodeplugForm : Form
     {
@@ -71,9 +82,80 @@ namespace Tetra.MigrationFeatures
             }
             Logger.UserOperation("Codeplug {0} upgraded to {1}", file, targetVersion);
         }
+
+        /// <summary>
+        /// "-fwuse upgrades19cp": reads the codeplug of the S-record file <paramref name="srcS19"/> (as File &gt;
+        /// Export S19 and the batch S19 export write it: its S0 signature tells a flash image, "^t=1", with its FDI
+        /// version "^v=" and byte order "^o=" from a plain one), migrates it to <paramref name="targetVersion"/> and
+        /// writes it to <paramref name="outputS19"/> as a flash image of <paramref name="maxBlockNumber"/> blocks of
+        /// <paramref name="blockSize"/> bytes.
+        /// </summary>
+        public static void UpgradeS19Codeplug(string srcS19, string targetVersion, string outputS19, int maxBlockNumber, int blockSize)
+        {
+            SRecord s19 = new SRecord();
+            if (!s19.LoadFromFile(srcS19))
+            {
+                throw new InvalidDataException("No codeplug data in " + srcS19);
+            }
+            byte[] data = s19.Image[0].Data;
+            bool intel = SignatureValue(s19.Signature, "o") == "0";
+            byte[] image;
+            if (SignatureValue(s19.Signature, "t") == "1")
+            {
+                FDISystem.FDIVersion version = SignatureValue(s19.Signature, "v") == "5" ? FDISystem.FDIVersion.V5x : FDISystem.FDIVersion.V2x;
+                using (IFDI fdi = FDIEntity.CreateFDI(data, version, intel ? ByteOrder.ByteOrderIntel : ByteOrder.ByteOrderPritatro))
+                using (ICodeplugFDIPack pack = version == FDISystem.FDIVersion.V5x ? (ICodeplugFDIPack)new CodeplugPack((FdiImage)fdi) : new CodeplugSplitter((FdiBlockFile)fdi))
+                {
+                    image = new FDIAdapter().ComposeBlock(pack.GetCodeplugBlockDataSet(), !intel);
+                }
+            }
+            else if (data.Length > CommUtil.GEMSTONE_CP_HEADER_SIZE && BitConverter.ToUInt16(data, 0) == CommUtil.GEMSTONE_CP_HEADER_SIZE
+                     && BitConverter.ToUInt32(data, 8) == data.Length - CommUtil.GEMSTONE_CP_HEADER_SIZE)
+            {
+                // A Gemstone codeplug: its header (size, model, version, length), then the little-endian image.
+                image = data.Skip(CommUtil.GEMSTONE_CP_HEADER_SIZE).ToArray();
+                ReverseCpByteOrderUtil.ReverseCpByteOrder(image, true);
+                intel = false;
+            }
+            else
+            {
+                image = data;
+            }
+            if (intel)
+            {
+                ReverseCpByteOrderUtil.ReverseCpByteOrder(image, false);
+            }
+
+            IModel model;
+            string cpVersion;
+            ParseCpImage.GetCpVersionAndCpModel(image, true, out model, out cpVersion);
+            if (model == null)
+            {
+                throw new InvalidDataException("The codeplug of " + srcS19 + " is of no known model");
+            }
+            using (IDLDocument srcDoc = DLDocumentFactory.CreateDLDocument())
+            {
+                using (ICPServices cps = CPServiceFactory.CreateCPServices(cpVersion, model.ModelType.ToString(CultureInfo.InvariantCulture)))
+                {
+                    cps.UnpackData(image, srcDoc);
+                }
+                using (IDLDocument newDoc = CodeplugMigrator.MigrateCodeplug(srcDoc, targetVersion, null))
+                {
+                    new ExportS19Cmd().RunWithCommandLine(newDoc, maxBlockNumber, blockSize, outputS19);
+                }
+            }
+            Logger.UserOperation("S19 codeplug {0} upgraded from {1} to {2} in {3}", srcS19, cpVersion, targetVersion, outputS19);
+        }
         #endregion
 
         #region Private Methods
+        /// <summary>The value of "^key=value" in an S-record signature ("^s=CPS CP^t=1^o=3^v=5"); null when absent.</summary>
+        private static string SignatureValue(string signature, string key)
+        {
+            return (signature ?? string.Empty).Split('^').Where(part => part.StartsWith(key + "=", StringComparison.Ordinal))
+                .Select(part => part.Substring(key.Length + 1)).FirstOrDefault();
+        }
+
         private void InitializeComponent()
         {
             Text = ResourceServiceSingleton.LanguageResource().GetString("__Functional_MigrationCPFrm_Title");
