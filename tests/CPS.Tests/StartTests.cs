@@ -25,6 +25,9 @@ namespace CPS.Tests
         /// <summary>The temporary folder of the CPS processes the tests start (and of their service's lock file).</summary>
         private static string childTempFolder;
 
+        /// <summary>The data folder (XDG_DATA_HOME) of the CPS processes the tests start.</summary>
+        private static string childDataFolder;
+
         [TestFixtureSetUp]
         public void SetUp()
         {
@@ -35,6 +38,9 @@ namespace CPS.Tests
             optionsFolder = Path.Combine(Path.GetTempPath(), "StartTests_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(optionsFolder);
             childTempFolder = Directory.CreateDirectory(Path.Combine(optionsFolder, "tmp")).FullName;
+            // The imported packs of the tests and of the CPS processes they start (LocalApplicationData is XDG_DATA_HOME under Mono).
+            childDataFolder = Directory.CreateDirectory(Path.Combine(optionsFolder, "data")).FullName;
+            BELVEVEX.Tetra.PackManager.PackStore.RepositoryFolder = Path.Combine(Path.Combine(childDataFolder, "CPS"), "PackRepository");
             File.Copy(Path.Combine(dataFolder, OptionsDatabaseSingleton.DefaultOptionsFileName), Path.Combine(optionsFolder, OptionsDatabaseSingleton.DefaultOptionsFileName));
             OptionsDatabaseSingleton.Instance.OptionsFolder = optionsFolder;
             // The user has already been offered the activation window once (the licence check
@@ -159,6 +165,7 @@ namespace CPS.Tests
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             info.EnvironmentVariables[CMsgDialog.UnattendedResultVariable] = "OK";
             info.EnvironmentVariables["TMPDIR"] = childTempFolder;
+            info.EnvironmentVariables["XDG_DATA_HOME"] = childDataFolder;
             using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(info))
             {
                 process.StandardInput.Write(input ?? string.Empty);
@@ -348,13 +355,13 @@ namespace CPS.Tests
             string output;
             // The lock file of a service that was killed (its process is gone) does not stop a start.
             File.WriteAllText(Path.Combine(childTempFolder, "CPS.exe.lock"), int.MaxValue.ToString());
-            // The iTM Proxy's registry value (Mono keeps HKLM in files under MONO_REGISTRY_PATH, which the service inherits).
+            // The iTM Proxy's registry value HKLM\SOFTWARE\Pritatro\iTM Proxy\Config\TempStorageDir: Mono keeps HKLM in
+            // files under MONO_REGISTRY_PATH (a key a folder, lower case, its values in values.xml), which the service inherits.
             string storage = Path.Combine(optionsFolder, "itm");
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(optionsFolder, "registry"));
-            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Pritatro\iTM Proxy\Config"))
-            {
-                key.SetValue("TempStorageDir", storage);
-            }
+            string registry = Path.Combine(optionsFolder, "registry");
+            string key = Directory.CreateDirectory(Path.Combine(registry, "LocalMachine/software/pritatro/itm proxy/config")).FullName;
+            File.WriteAllText(Path.Combine(key, "values.xml"), "<values><value name=\"TempStorageDir\" type=\"string\">" + storage + "</value></values>");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
             RunCps("-service start", "\n", 60000, out output);
             try
             {
@@ -411,6 +418,92 @@ namespace CPS.Tests
             Assert.AreEqual(0, RunCps("-service " + marker, "\n", 60000, out output));
             string logs = Path.Combine(Path.GetDirectoryName(CpsExe()), "Logs");
             Assert.IsTrue(Array.Exists(Directory.GetFiles(logs, "Exp_Logger*"), f => File.ReadAllText(f).Contains("Unknown service command: " + marker)));
+        }
+
+        #endregion
+
+        #region Command lines of 019 (B12, M1) and the batch data files
+
+        /// <summary>
+        /// A codeplug of version 7450 (the shipped definition under that version, imported as a pack) saved to
+        /// <paramref name="name"/>: something older than the shipped 7500 to upgrade.
+        /// </summary>
+        private string OldCodeplug(string name)
+        {
+            string pack = Path.Combine(BELVEVEX.Tetra.PackManager.PackStore.RepositoryFolder, "74");
+            if (!Directory.Exists(pack))
+            {
+                Directory.CreateDirectory(pack);
+                File.WriteAllText(Path.Combine(pack, "Codeplug_7450.xml"), File.ReadAllText(Path.Combine(Path.GetDirectoryName(CpsExe()), "Packs", "TetraBase", "Codeplug_7500.xml"))
+                    .Replace("version=\"7500\"", "version=\"7450\"").Replace("default=\"7500\"", "default=\"7450\""));
+                File.WriteAllText(Path.Combine(pack, "pack.xml"), "<Pack id='74' guid='old' fileName='old.rpk' projectName='old' scmVersion='R00.74.50'>"
+                    + "<Metadata type='Codeplug' file='Codeplug_7450.xml' cpVersion='7450' product='MILAN2E' /></Pack>");
+                BELVEVEX.Tetra.PackManager.PackStore.Reset();
+            }
+            string file = Path.Combine(optionsFolder, name);
+            Assert.IsTrue(Tetra.Functional.Util.FileSaveUtility.Run(Tetra.Functional.Util.FileNewUtility.CreateDocument("7450", "7301"), file, true, true));
+            return file;
+        }
+
+        [Test]
+        public void S4ItmUpgradeOpensTheMigrationFormWhichUpgradesTheCodeplug()
+        {
+            string file = OldCodeplug("m1.cpe");
+            RunMainUntilWorkbench(new[] { "-itm", "-u", file }, workbench =>
+            {
+                Tetra.MigrationFeatures.MigrationCodeplugForm form = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<Tetra.MigrationFeatures.MigrationCodeplugForm>(System.Windows.Forms.Application.OpenForms));
+                if (form != null)
+                {
+                    ((System.Windows.Forms.Button)form.AcceptButton).PerformClick();
+                }
+                return form == null && File.Exists(file + ".bak");
+            }, workbench => { });
+            BELVEVEX.DL.Interface.IDLDocument upgraded;
+            Tetra.Functional.Util.FileOpenUtility.OpenDoc(file, out upgraded);
+            Assert.AreEqual("7500", upgraded.RadioInfor.Version);
+        }
+
+        [Test]
+        public void M1FwuseUpgradesAnS19CodeplugIntoAFlashImageOfTheTargetVersion()
+        {
+            BELVEVEX.DL.Interface.IDLDocument doc;
+            Tetra.Functional.Util.FileOpenUtility.OpenDoc(OldCodeplug("fwuse.cpe"), out doc);
+            string source = Path.Combine(optionsFolder, "old.s19");
+            string target = Path.Combine(optionsFolder, "new.s19");
+            new Tetra.Functional.Basic.ExportS19Cmd().RunWithParameters(doc, null, source);
+            string output;
+            Assert.AreEqual(0, RunCps("-multi -fwuse upgrades19cp \"" + source + "\" 7500 \"" + target + "\"", null, 120000, out output));
+
+            Tetra.Comm.Interfaces.SRecord s19 = new Tetra.Comm.Interfaces.SRecord();
+            Assert.IsTrue(s19.LoadFromFile(target), "no S-record file written");
+            StringAssert.Contains("^t=1", s19.Signature);
+            using (FDISystem.IFDI fdi = FDISystem.FDIEntity.CreateFDI(s19.Image[0].Data, FDISystem.FDIVersion.V5x, ByteOrder.BigEndian))
+            using (FDISystem.ICodeplugFDIPack pack = new FDISystem.CodeplugPack((FDISystem.FdiImage)fdi))
+            {
+                byte[] root = BELVEVEX.CPService.ParseCpImage.GetCpRootBlock(pack.GetCodeplugBlockDataSet());
+                Assert.AreEqual("7500", BELVEVEX.CPService.ParseCpImage.GetCodeplugVersion(root, 0, true));
+            }
+        }
+
+        [Test]
+        public void B12UserDataExportsTheModelsAndExits()
+        {
+            string file = Path.Combine(optionsFolder, "models.txt");
+            string output;
+            Assert.AreEqual(0, RunCps("-multi -userdata exportmodels \"" + file + "\"", null, 120000, out output));
+            StringAssert.Contains("7301", File.ReadAllText(file));
+        }
+
+        [Test]
+        public void S3MetadataInfoAndResetExitWithTheGroupConfigurationAndTheBasicPacket()
+        {
+            string dir = Path.Combine(optionsFolder, "medata");
+            string output;
+            Assert.AreEqual(0, RunCps("-itm -medata_info \"" + dir + "\"", null, 120000, out output));
+            Assert.IsTrue(File.Exists(Path.Combine(dir, "group_config.xml")));
+            Assert.AreEqual(0, RunCps("-itm -reset -o \"" + dir + "\"", null, 120000, out output));
+            BELVEVEX.Tetra.PackManager.PackStore.Reset();
+            Assert.AreEqual("_radio_feature.rpk", System.Linq.Enumerable.Single(BELVEVEX.Tetra.PackManager.PackManagerSingleton.Instance.GetImportHistoryLst()).PacketFileName);
         }
 
         #endregion

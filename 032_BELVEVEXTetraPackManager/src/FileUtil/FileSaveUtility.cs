@@ -8,6 +8,7 @@ using BELVEVEX.CPService;
 using BELVEVEX.CPService.Interface;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.FileHandler;
+using BELVEVEX.ResourceManager;
 using Pritatro.Common.LogUtility;
 
 namespace Tetra.Functional.Util
@@ -72,7 +73,7 @@ namespace Tetra.Functional.Util
             }
             if (showMessage)
             {
-                var sb = new StringBuilder(messageKey).AppendLine();
+                var sb = new StringBuilder(ResourceServiceSingleton.LanguageResource().GetString(messageKey)).AppendLine();
                 OutputInvalidField(doc, sb);
                 MessageBox.Show(sb.ToString(), "CPS", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }

@@ -73,10 +73,10 @@ namespace BELVEVEX.CPService
         {
             base.OnLoad(e);
             IResourceService resource = ResourceServiceSingleton.LanguageResource();
-            Text = resource.GetString(FormStatus == EnumFormStatus.REMOVE ? "_WarningMessage_Remove_Accessory_Successfully" : "_WarningMessage_Overwrite_Existing_ADD");
+            Text = resource.GetString(FormStatus == EnumFormStatus.REMOVE ? "__ImportRemoveADD_Title_Remove" : "__ImportRemoveADD_Title_Overwrite");
             lblHint.Text = FormStatus == EnumFormStatus.REMOVE
-                ? resource.GetString("_WarningMessage_Accessory_List_Empty")
-                : string.Format("{0} ({1}{2})", resource.GetString("_WarningMessage_Overwrite_Existing_ADD"), SpaceNeeded, IsMbcOverride ? ", MBC" : string.Empty);
+                ? resource.GetString("__ImportRemoveADD_Hint_Remove")
+                : string.Format(resource.GetString(IsMbcOverride ? "__ImportRemoveADD_Hint_OverwriteForMbc" : "__ImportRemoveADD_Hint_Overwrite"), SpaceNeeded);
             lstAgents.Items.Clear();
             foreach (ADDAgent agent in ListADDAgent)
             {
