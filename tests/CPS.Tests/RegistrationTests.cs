@@ -130,6 +130,18 @@ namespace CPS.Tests
             }
         }
 
+        [Test]
+        public void AnErrorThrownWithItsCodeAloneShowsTheCodesText()
+        {
+            // As 028 throws it (ReadyMsg/ErrMsg of the radio select dialogs, the error dialog).
+            Pritatro.Common.Communication.TetraUtility.CCustomException error =
+                new Pritatro.Common.Communication.TetraUtility.CCustomException(Tetra.RadioOperation.ROErrorCode.RO_RESTORE_NOT_FOUND.ToString());
+            Assert.AreEqual("RO_RESTORE_NOT_FOUND", error.ErrorID);
+            string text = ResourceServiceSingleton.LanguageResource().GetString("RO_RESTORE_NOT_FOUND");
+            Assert.AreEqual(text + " (RO_RESTORE_NOT_FOUND)", CustomExceptionHandler.ComposeErrorMessage(error));
+            Assert.AreEqual("Bad NEWS!!", CustomExceptionHandler.ComposeErrorMessage(new Pritatro.Common.Communication.TetraUtility.CCustomException("Bad NEWS!!")));
+        }
+
         /// <summary>
         /// Every language key that the code asks for by name (GetString("__…"), new CMsgDialog("__…"), the
         /// plug-in tree's labels) has a text in the language file.

@@ -10,10 +10,14 @@ namespace Pritatro.Common.Communication.TetraUtility
     {
         #region Constructors
 
+        /// <summary>
+        /// The program passes either an error ID (<c>ROErrorCode.RO_RESTORE_NOT_FOUND.ToString()</c>, compared with
+        /// <see cref="ErrorID"/> and looked up as a language string) or a plain text: it is both the ID and the message.
+        /// </summary>
         public CCustomException(string message)
             : base(message)
         {
-            ErrorID = string.Empty;
+            ErrorID = message;
         }
 
         public CCustomException(string errorID, string message)

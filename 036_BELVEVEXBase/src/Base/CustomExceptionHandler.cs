@@ -13,7 +13,7 @@ namespace BELVEVEX.Base
     {
         /// <summary>
         /// Message for the error: "&lt;text of the error ID&gt;" when the ID has a language string,
-        /// otherwise the exception's message, followed by "(ID)" when an ID is given.
+        /// otherwise the exception's message, followed by "(ID)" when an ID other than that message is given.
         /// </summary>
         public static string ComposeErrorMessage(CCustomException exception)
         {
@@ -31,7 +31,7 @@ namespace BELVEVEX.Base
             {
                 text = exception.Message;
             }
-            return string.Format("{0} ({1})", text, errorID);
+            return text == errorID ? text : string.Format("{0} ({1})", text, errorID);
         }
 
         /// <summary>Logs the error with its inner exceptions and shows its message in an error dialog.</summary>
