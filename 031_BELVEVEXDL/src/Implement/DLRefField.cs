@@ -7,10 +7,12 @@ namespace BELVEVEX.DL
 {
     /// <summary>
     /// A reference to a record of the record set at RecSetPath (definition attribute recSet, or the
-    /// RecSetPath constraint). AbsIndex is the record number, -1 for none; the device value is AbsIndex,
-    /// or AbsIndex + 1 with 0 for none when the definition says base="1". The choices are the aliases of
-    /// the records (SelRecordsAlias constraint, else the record's alias or name field) that pass the
-    /// ValidSelRecord constraint; both constraints are run with SelRecord set to each record in turn.
+    /// RecSetPath constraint). AbsIndex is the record number, -1 for none; when the definition says
+    /// base="1" the first choice is none: AbsIndex 0 is none and AbsIndex n is record n - 1. The device
+    /// value is AbsIndex (with base="1", 0 for none). The choices are the aliases of the records
+    /// (SelRecordsAlias constraint, else the record's alias or name field) that pass the ValidSelRecord
+    /// constraint, after an empty none choice with base="1"; both constraints are run with SelRecord set
+    /// to each record in turn.
     /// </summary>
     public class DLRefField : DLField, IRefField
     {
@@ -24,13 +26,19 @@ namespace BELVEVEX.DL
 
         private int Base { get { return (int)Def.AttrDouble("base", 0); } }
 
+        /// <summary>The AbsIndex of no reference.</summary>
+        private int NoneIndex { get { return Base > 0 ? 0 : -1; } }
+
+        /// <summary>The leading none choice (base="1"), else nothing.</summary>
+        private string[] NoneChoice { get { return Base > 0 ? new[] { string.Empty } : new string[0]; } }
+
         public int AbsIndex
         {
             get { return Convert.ToInt32(EditorValue, CultureInfo.InvariantCulture); }
             set { EditorValue = value; }
         }
 
-        public int Default { get { return (int)Doc.Evaluate(this, "default", Def.AttrDouble("default", -1)); } }
+        public int Default { get { return (int)Doc.Evaluate(this, "default", Def.AttrDouble("default", NoneIndex)); } }
 
         public string RecSetPath
         {
@@ -49,7 +57,7 @@ namespace BELVEVEX.DL
                     return probe;
                 }
                 IRecSet set = TargetSet;
-                int i = AbsIndex;
+                int i = AbsIndex - Base;
                 return set != null && i >= 0 && i < set.TotalNum ? set[i] : null;
             }
         }
@@ -59,7 +67,7 @@ namespace BELVEVEX.DL
             get
             {
                 IRecSet set = TargetSet;
-                return set == null ? new string[0] : set.Select(r => AliasOf(r)).ToArray();
+                return set == null ? new string[0] : NoneChoice.Concat(set.Select(r => AliasOf(r))).ToArray();
             }
         }
 
@@ -68,7 +76,7 @@ namespace BELVEVEX.DL
             get
             {
                 IRecSet set = TargetSet;
-                return set == null ? new string[0] : set.Where(r => IsSelectable(r)).Select(r => AliasOf(r)).ToArray();
+                return set == null ? new string[0] : NoneChoice.Concat(set.Where(r => IsSelectable(r)).Select(r => AliasOf(r))).ToArray();
             }
         }
 
@@ -80,9 +88,10 @@ namespace BELVEVEX.DL
                 IRecord sel = SelRecord;
                 if (set == null || sel == null)
                 {
-                    return -1;
+                    return AbsIndex == NoneIndex ? NoneIndex : -1;
                 }
-                return set.Where(r => IsSelectable(r)).Select(r => r.RecNum).ToList().IndexOf(sel.RecNum);
+                int i = set.Where(r => IsSelectable(r)).Select(r => r.RecNum).ToList().IndexOf(sel.RecNum);
+                return i < 0 ? -1 : i + Base;
             }
             set
             {
@@ -92,7 +101,8 @@ namespace BELVEVEX.DL
                     return;
                 }
                 var selectable = set.Where(r => IsSelectable(r)).ToList();
-                AbsIndex = value >= 0 && value < selectable.Count ? selectable[value].RecNum : -1;
+                int i = value - Base;
+                AbsIndex = i >= 0 && i < selectable.Count ? selectable[i].RecNum + Base : NoneIndex;
             }
         }
 
@@ -101,7 +111,7 @@ namespace BELVEVEX.DL
             get
             {
                 IRecord sel = SelRecord;
-                return sel != null && IsSelectable(sel);
+                return sel != null ? IsSelectable(sel) : Base > 0 && AbsIndex == NoneIndex;
             }
         }
 
@@ -128,7 +138,7 @@ namespace BELVEVEX.DL
         /// <summary>No reference, or one to a record that may be chosen.</summary>
         public override bool ValidateConsInternal(INode self)
         {
-            return AbsIndex < 0 || IsSelChoiceValid;
+            return AbsIndex <= NoneIndex || IsSelChoiceValid;
         }
 
         private bool IsSelectable(IRecord record)
@@ -171,7 +181,7 @@ namespace BELVEVEX.DL
 
         protected override string ToText(object v)
         {
-            int i = Convert.ToInt32(v, CultureInfo.InvariantCulture);
+            int i = Convert.ToInt32(v, CultureInfo.InvariantCulture) - Base;
             IRecSet set = TargetSet;
             return set != null && i >= 0 && i < set.TotalNum ? AliasOf(set[i]) : string.Empty;
         }
@@ -184,7 +194,7 @@ namespace BELVEVEX.DL
         internal override object DefaultPack()
         {
             int i = AbsIndex;
-            return Base > 0 ? (i < 0 ? 0 : i + Base) : i;
+            return Base > 0 ? Math.Max(0, i) : i;
         }
 
         internal override object DefaultUnPack()
@@ -192,7 +202,7 @@ namespace BELVEVEX.DL
             long cp = ImageCodec.ToLong(RawCP);
             if (Base > 0)
             {
-                return cp <= 0 ? -1 : (int)(cp - Base);
+                return cp <= 0 ? 0 : (int)cp;
             }
             long none = (long)ImageCodec.ToLong(ImageCodec.ToStorage(Def, -1));
             return cp == none ? -1 : (int)cp;
