@@ -110,7 +110,7 @@ namespace Tetra.Packet.Constraints
             // Drops the final separator added after the last line. This assumes NewLine is two
             // characters and that at least one line was written, which always holds because Split
             // returns at least one element.
-            p_SBuilder.Remove(p_SBuilder.Length - 2, 2);                // Remove the last "CR-LF"
+            p_SBuilder.Remove(p_SBuilder.Length - Environment.NewLine.Length, Environment.NewLine.Length); // Remove the last new line
             record["message"].StrValue = p_SBuilder.ToString();
         }
 

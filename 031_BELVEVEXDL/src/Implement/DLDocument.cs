@@ -383,7 +383,7 @@ namespace BELVEVEX.DL
             try
             {
                 invalid.Clear();
-                foreach (DLNode n in RootNode.Descendants().Where(n => n is DLField || n.Def.Attr("valid") != null))
+                foreach (DLNode n in RootNode.Descendants().Where(n => n is DLField || (n.Def.Attr("valid") != null && !(n is DLFieldCollection))))
                 {
                     ValidateNode(n, false);
                 }

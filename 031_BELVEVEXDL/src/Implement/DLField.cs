@@ -144,7 +144,7 @@ namespace BELVEVEX.DL
         /// <summary>Starts the field at its initial value; the device value found becomes the default device value.</summary>
         internal void Initialize()
         {
-            editorValue = ToEditor(InitialValue());
+            editorValue = ToEditor(ItemDefault() ?? InitialValue());
             if (!IsComputed)
             {
                 // The editor value is taken back from the device value, so that it reads the same as
@@ -157,6 +157,21 @@ namespace BELVEVEX.DL
                 cpValue = editorValue;
             }
             defaultCPValue = cpValue;
+        }
+
+        /// <summary>
+        /// The start value of an item of a field collection given by the definition's "defaults" list
+        /// (comma-separated, item i takes entry i); null for other fields and for items past the list.
+        /// </summary>
+        private object ItemDefault()
+        {
+            string list = Def.Attr("defaults");
+            if (list == null || Index < 0 || !(ParentNode is DLFieldCollection))
+            {
+                return null;
+            }
+            string[] parts = list.Split(',');
+            return Index < parts.Length ? parts[Index].Trim() : null;
         }
 
         /// <summary>Takes a device value read from an image and unpacks it.</summary>

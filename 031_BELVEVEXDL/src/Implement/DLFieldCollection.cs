@@ -24,6 +24,11 @@ namespace BELVEVEX.DL
 
         public override INode[] Children { get { return items.Cast<INode>().ToArray(); } }
 
+        /// <summary>The definition's constraints are those of the items (they share it): the collection takes its first item's.</summary>
+        public override bool Visible { get { return items.Count == 0 || items[0].Visible; } }
+        public override bool Editable { get { return items.Count == 0 || items[0].Editable; } }
+        public override bool Applicable { get { return items.Count == 0 || items[0].Applicable; } }
+
         public int Count { get { return items.Count; } }
 
         public IField this[int index]
