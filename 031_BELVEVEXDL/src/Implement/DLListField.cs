@@ -48,14 +48,16 @@ namespace BELVEVEX.DL
 
         public string SelChoice { get { return TextOf(Value); } }
 
+        /// <summary>The position of the value in the value to text map (that of the ValueChoiceMap constraint, else the definition's).</summary>
         public int AbsIndex
         {
             get
             {
                 int v = Value;
-                for (int i = 0; i < Def.Choices.Count; i++)
+                IList<KeyValuePair<int, string>> map = ValueChoiceMap;
+                for (int i = 0; i < map.Count; i++)
                 {
-                    if (Def.Choices[i].Key == v)
+                    if (map[i].Key == v)
                     {
                         return i;
                     }
@@ -64,9 +66,10 @@ namespace BELVEVEX.DL
             }
             set
             {
-                if (value >= 0 && value < Def.Choices.Count)
+                IList<KeyValuePair<int, string>> map = ValueChoiceMap;
+                if (value >= 0 && value < map.Count)
                 {
-                    Value = Def.Choices[value].Key;
+                    Value = map[value].Key;
                 }
             }
         }
