@@ -160,18 +160,20 @@ namespace BELVEVEX.DL
         }
 
         /// <summary>
-        /// The start value of an item of a field collection given by the definition's "defaults" list
-        /// (comma-separated, item i takes entry i); null for other fields and for items past the list.
+        /// The start value of an item of a field collection, or of the field of a record, given by the
+        /// definition's "defaults" list (comma-separated, item or record i takes entry i); null for
+        /// other fields and past the list.
         /// </summary>
         private object ItemDefault()
         {
             string list = Def.Attr("defaults");
-            if (list == null || Index < 0 || !(ParentNode is DLFieldCollection))
+            int i = ParentNode is DLFieldCollection ? Index : ParentNode is DLRecord ? ParentNode.Index : -1;
+            if (list == null || i < 0)
             {
                 return null;
             }
             string[] parts = list.Split(',');
-            return Index < parts.Length ? parts[Index].Trim() : null;
+            return i < parts.Length ? parts[i].Trim() : null;
         }
 
         /// <summary>Takes a device value read from an image and unpacks it.</summary>
