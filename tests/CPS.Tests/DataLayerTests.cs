@@ -33,6 +33,8 @@ namespace CPS.Tests
             ((IStrField)doc.Root.GetField(AddModel)).Value = "PMMN4062";
             ((IRangeField)doc.Root.GetField("/cp_all_t/cp_root_block/root_data/issi")).Value = 1234567;
             ((IBoolField)doc.Root.GetField("/cp_all_t/cp_ergo_block/ergo_data/ro/feature_flags/callout")).Value = true;
+            // Call-out is a purchased feature: without its sale flag, opening the file switches it off.
+            ((IBoolField)doc.Root.GetField("/cp_all_t/cp_sale_feature_t/sale_feature_data/Callout")).Value = true;
             string path = Path.Combine(Path.GetTempPath(), "dl_test_" + Guid.NewGuid().ToString("N") + ".cpe");
             try
             {

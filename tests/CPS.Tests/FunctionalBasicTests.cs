@@ -138,12 +138,18 @@ namespace CPS.Tests
 
         private const string Fixed = "/cp_all_t/cp_call_block/fixed_struct/";
 
-        /// <summary>A new codeplug whose home network is MCC 1, MNC 2.</summary>
+        /// <summary>
+        /// A new codeplug whose home network is MCC 1, MNC 2, with enhanced security bought and GCK
+        /// OTAR and DCK air interface encryption on (the GCK numbers of talkgroups need them).
+        /// </summary>
         private static IDLDocument KeyDoc()
         {
             IDLDocument doc = FileNewUtility.CreateDocument("7500", "7301");
             ((IRangeField)doc.Root.GetField("/cp_all_t/cp_root_block/root_data/home_mcc")).Value = 1;
             ((IRangeField)doc.Root.GetField("/cp_all_t/cp_root_block/root_data/home_mnc")).Value = 2;
+            ((IBoolField)doc.Root.GetField("/cp_all_t/cp_sale_feature_t/sale_feature_data/Enhanced_Security")).Value = true;
+            ((IBoolField)doc.Root.GetField("/cp_all_t/cp_mm_block/mm_data/GCK_AIE_OTAR")).Value = true;
+            ((IBoolField)doc.Root.GetField("/cp_all_t/cp_mm_block/mm_data/class_of_ms/DCK_air_if_encryption")).Value = true;
             return doc;
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using BELVEVEX.Base;
 using BELVEVEX.ConfigManager;
@@ -48,8 +49,8 @@ namespace CPS.Tests
             string definition = File.ReadAllText(Path.Combine(shipped, "Codeplug_7500.xml"))
                 .Replace("<List name=\"language_choice\"", "<Range name=\"keypad_autolock_time\" type=\"U32\"/><List name=\"language_choice\"");
             File.WriteAllText(Path.Combine(pack, "Codeplug_7600.xml"), definition.Replace("version=\"7500\"", "version=\"7600\""));
-            File.WriteAllText(Path.Combine(pack, "Codeplug_7400.xml"), definition.Replace("version=\"7500\"", "version=\"7400\"")
-                .Replace("<List name=\"target_type\" choiceRange=\"0-255\"/>", string.Empty));
+            File.WriteAllText(Path.Combine(pack, "Codeplug_7400.xml"), Regex.Replace(definition.Replace("version=\"7500\"", "version=\"7400\""),
+                "<List name=\"target_type\" choiceRange=\"0-255\">.*?</List>", string.Empty, RegexOptions.Singleline));
             File.WriteAllText(Path.Combine(pack, "pack.xml"), "<Pack guid='1' fileName='TetraBase.rpk' projectName='t' scmVersion='1'><Metadata type='Models' file='Models.xml' />"
                 + "<Metadata type='Codeplug' file='Codeplug_7400.xml' cpVersion='7400' product='MILAN2E' />"
                 + "<Metadata type='Codeplug' file='Codeplug_7600.xml' cpVersion='7600' product='MILAN2E' /></Pack>");
