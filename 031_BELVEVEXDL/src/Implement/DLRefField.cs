@@ -12,7 +12,7 @@ namespace BELVEVEX.DL
     /// value is AbsIndex (with base="1", 0 for none). The choices are the aliases of the records
     /// (SelRecordsAlias constraint, else the record's alias or name field) that pass the ValidSelRecord
     /// constraint, after an empty none choice with base="1"; both constraints are run with SelRecord set
-    /// to each record in turn.
+    /// to each record in turn (the alias constraint only for records that may be chosen).
     /// </summary>
     public class DLRefField : DLField, IRefField
     {
@@ -146,9 +146,14 @@ namespace BELVEVEX.DL
             return WithProbe(record, () => Doc.Evaluate(this, "validSelRecord", true));
         }
 
+        /// <summary>
+        /// The text of a record: the SelRecordsAlias constraint for a record that may be chosen (it is
+        /// not run on a selection its ValidSelRecord refuses, such as a folder as its own parent),
+        /// else the record's alias or name field.
+        /// </summary>
         private string AliasOf(IRecord record)
         {
-            string alias = WithProbe(record, () => Doc.Evaluate<string>(this, "selRecordsAlias", null));
+            string alias = IsSelectable(record) ? WithProbe(record, () => Doc.Evaluate<string>(this, "selRecordsAlias", null)) : null;
             if (alias != null)
             {
                 return alias;
