@@ -144,7 +144,7 @@ namespace BELVEVEX.DL
         /// <summary>Starts the field at its initial value; the device value found becomes the default device value.</summary>
         internal void Initialize()
         {
-            editorValue = ToEditor(InitialValue());
+            editorValue = ToEditor(ItemDefault() ?? InitialValue());
             if (!IsComputed)
             {
                 // The editor value is taken back from the device value, so that it reads the same as
@@ -157,6 +157,23 @@ namespace BELVEVEX.DL
                 cpValue = editorValue;
             }
             defaultCPValue = cpValue;
+        }
+
+        /// <summary>
+        /// The start value of an item of a field collection, or of the field of a record, given by the
+        /// definition's "defaults" list (comma-separated, item or record i takes entry i); null for
+        /// other fields and past the list.
+        /// </summary>
+        private object ItemDefault()
+        {
+            string list = Def.Attr("defaults");
+            int i = ParentNode is DLFieldCollection ? Index : ParentNode is DLRecord ? ParentNode.Index : -1;
+            if (list == null || i < 0)
+            {
+                return null;
+            }
+            string[] parts = list.Split(',');
+            return i < parts.Length ? parts[i].Trim() : null;
         }
 
         /// <summary>Takes a device value read from an image and unpacks it.</summary>
