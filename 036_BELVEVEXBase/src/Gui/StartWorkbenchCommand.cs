@@ -5,8 +5,8 @@ using BELVEVEX.DL;
 namespace BELVEVEX.Gui
 {
     /// <summary>
-    /// The last AutoStart command: creates the main window, makes it the workbench (the one that
-    /// shows the codeplug constraints' warnings and questions) and runs the message loop until the
+    /// The last AutoStart command: creates the main window, makes it the workbench (the warnings and
+    /// questions of the codeplug constraints are shown over it) and runs the message loop until the
     /// user closes it.
     /// </summary>
     public class StartWorkbenchCommand : ICommand
@@ -27,8 +27,6 @@ namespace BELVEVEX.Gui
                 finally
                 {
                     WorkbenchSingleton.Workbench = null;
-                    DLDocument.WarningHandler = null;
-                    DLDocument.ConfirmHandler = null;
                 }
             }
         }
