@@ -101,8 +101,9 @@ namespace Tetra.Packet.Constraints {
             // loading raises no message.
             self.DisableWarning4SetValueInLoading = true;
             // The field's own edits go through the normal validation. Only changes caused by other
-            // fields reset the key group to its default and reset the talkgroup key groups.
-            if (self.IsSelfValidating) {
+            // fields reset the key group to its default and reset the talkgroup key groups; loading
+            // a codeplug changes no field.
+            if (self.IsSelfValidating || self.Document.IsLoading) {
                 return self.ValidateConsInternal(self);
             }
 
@@ -221,8 +222,8 @@ namespace Tetra.Packet.Constraints {
             IListField keyGroup = self as IListField;
 
             // A self edit returns early, before warnings are turned off, so only outside changes
-            // reset the value to the default.
-            if (self.IsSelfValidating) {
+            // reset the value to the default (loading a codeplug changes no field).
+            if (self.IsSelfValidating || self.Document.IsLoading) {
                 return true;
             }
 
@@ -501,7 +502,7 @@ namespace Tetra.Packet.Constraints {
             IListField keyGroupingMethod = self.GetField("/cp_all_t/cp_ergo_block/ergo_data/rw/dmo_sck_parameters/key_grouping_method") as IListField;
             IRangeField present_key_changes = self as IRangeField;
             self.DisableWarning4SetValueInLoading = true;
-            if(!self.IsSelfValidating) { 
+            if(!self.IsSelfValidating && !self.Document.IsLoading) { 
                 if (dmoSecurity != null && keyGroupingMethod != null) {
                     // Any outside change resets present key changes to the default, once both the
                     // security flag and the grouping method exist.

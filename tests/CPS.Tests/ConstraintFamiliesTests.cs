@@ -1,4 +1,6 @@
 using System.Linq;
+using BELVEVEX.CPService;
+using BELVEVEX.CPService.Interface;
 using BELVEVEX.DL;
 using BELVEVEX.DL.Interface;
 using NUnit.Framework;
@@ -104,6 +106,34 @@ namespace CPS.Tests
             Assert.IsFalse(mcc.Valid);
             doc.Undo();
             Assert.IsTrue(mcc.Valid);
+        }
+
+        [Test]
+        public void ValidResetsComeFromOtherFieldsChangesNotFromALoad()
+        {
+            DLDocument doc = NewDoc();
+            doc.Root.GetField("/cp_all_t/cp_ergo_block/ergo_data/ro/feature_flags/dmo_sck").SetFieldValue(true);
+            doc.Root.GetField(Rw + "dmo_sck_parameters/key_grouping_method").SetFieldValue(2);
+            IRecSet tgs = (IRecSet)doc.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_dmo_tg_list");
+            tgs[0, "outgoing_security_class"].CPValue = 1;
+            tgs[0, "key_group"].SetFieldValue(3);
+            doc.Root.GetField(Rw + "dmo_sck_parameters/default_key_group").SetFieldValue(1);
+            // The talkgroup's key group the default key group's reset writes is no field it reads.
+            Assert.AreEqual(3, ((IListField)tgs[0, "key_group"]).Value);
+
+            byte[] image = null;
+            IDLDocument copy = DLDocumentFactory.CreateDLDocument();
+            using (ICPServices services = CPServiceFactory.CreateCPServices("7500", "7301"))
+            {
+                services.PackData(ref image, doc);
+                services.UnpackData(image, copy, true);
+            }
+            Assert.AreEqual(3, ((IListField)copy.Root.GetField(tgs[0, "key_group"].FullName)).Value);
+            Assert.AreEqual(1, ((IListField)copy.Root.GetField(Rw + "dmo_sck_parameters/default_key_group")).Value);
+
+            // A change of the grouping method gives them their defaults again.
+            copy.Root.GetField(Rw + "dmo_sck_parameters/key_grouping_method").SetFieldValue(1);
+            Assert.AreEqual(255, ((IListField)copy.Root.GetField(tgs[0, "key_group"].FullName)).Value);
         }
     }
 }

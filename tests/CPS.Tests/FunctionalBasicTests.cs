@@ -127,20 +127,25 @@ namespace CPS.Tests
             IRecSet tgs = (IRecSet)doc.Root.GetSet(Fixed + "nam1_dmo_tg_list");
             SetTalkgroup(tgs, 0, 0x30, 1);
             SetTalkgroup(tgs, 1, 0x40, 1);
+            // Key groups are taken by encrypted (class 2) talkgroups with DMO security on.
+            tgs[0, "outgoing_security_class"].CPValue = 1;
+            tgs[1, "outgoing_security_class"].CPValue = 1;
             string kag = WriteSfpg("import.mou", "723", "None", "2,3," + Gtsi(0x2F) + "," + Gtsi(0x31));
 
             KarKagHandler.ImportSDMOKAG(doc, kag, null);
 
             Assert.AreEqual(2, ((IListField)doc.Root.GetField("/cp_all_t/cp_ergo_block/ergo_data/rw/dmo_sck_parameters/key_grouping_method")).Value);
             Assert.AreEqual(3, ((IListField)tgs[0, "key_group"]).Value);
-            Assert.AreEqual(0, ((IListField)tgs[1, "key_group"]).Value);
+            // The talkgroup outside the file's ranges keeps the key group the method's change gave it: its default.
+            Assert.AreEqual(((IListField)tgs[1, "key_group"]).Default, ((IListField)tgs[1, "key_group"]).Value);
         }
 
         private const string Fixed = "/cp_all_t/cp_call_block/fixed_struct/";
 
         /// <summary>
         /// A new codeplug whose home network is MCC 1, MNC 2, with enhanced security bought and GCK
-        /// OTAR and DCK air interface encryption on (the GCK numbers of talkgroups need them).
+        /// OTAR, DCK air interface encryption and DMO security on (the GCK numbers of talkgroups and the
+        /// DMO key groups need them).
         /// </summary>
         private static IDLDocument KeyDoc()
         {
@@ -150,6 +155,7 @@ namespace CPS.Tests
             ((IBoolField)doc.Root.GetField("/cp_all_t/cp_sale_feature_t/sale_feature_data/Enhanced_Security")).Value = true;
             ((IBoolField)doc.Root.GetField("/cp_all_t/cp_mm_block/mm_data/GCK_AIE_OTAR")).Value = true;
             ((IBoolField)doc.Root.GetField("/cp_all_t/cp_mm_block/mm_data/class_of_ms/DCK_air_if_encryption")).Value = true;
+            ((IBoolField)doc.Root.GetField("/cp_all_t/cp_ergo_block/ergo_data/ro/feature_flags/dmo_sck")).Value = true;
             return doc;
         }
 

@@ -203,7 +203,7 @@ namespace BELVEVEX.DL
         /// <summary>False while the tree is built and values are loaded.</summary>
         internal bool IsReady { get; private set; }
         /// <summary>True while values are loaded: warnings are not shown.</summary>
-        internal bool IsLoading { get; private set; }
+        public bool IsLoading { get; private set; }
         internal DLNode SelfValidatingNode { get; private set; }
 
         public string GetAppImage()
@@ -279,6 +279,12 @@ namespace BELVEVEX.DL
 
         internal void RecordChange(DLField field, object oldCp, object oldValue)
         {
+            if (evaluating.Count > 0)
+            {
+                // A field a constraint writes is not one its node depends on: the writer does not run
+                // again because of its own write.
+                field.RemoveDependent(evaluating.Peek());
+            }
             if (!IsReady)
             {
                 return;

@@ -254,6 +254,14 @@ namespace BELVEVEX.DL
             dependents.Add(node);
         }
 
+        internal void RemoveDependent(DLNode node)
+        {
+            if (dependents != null)
+            {
+                dependents.Remove(node);
+            }
+        }
+
         public virtual void Accept(Visitor visitor)
         {
             visitor.VisitNode(this);

@@ -26,6 +26,8 @@ namespace BELVEVEX.DL.Interface
         #region State
         /// <summary>True for a codeplug document (false for profile and other documents built on the data layer).</summary>
         bool IsPureCodeplugDocument { get; }
+        /// <summary>True while the document takes the values of an image or a file and checks them.</summary>
+        bool IsLoading { get; }
         /// <summary>Counts the modifications: a view that kept the count sees whether the document changed since.</summary>
         int ModifyFlag { get; }
         bool IsLocked { get; }
