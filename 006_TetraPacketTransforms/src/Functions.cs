@@ -532,12 +532,12 @@ namespace Tetra.Packet.Transforms{
         }
 
         /// <summary>
-        /// The bytes are reversed in place in the field's own array before they are formatted. The
+        /// The bytes are reversed in a copy of the field's array before they are formatted. The
         /// result is the reversed bytes as hex.
         /// </summary>
         public static object UnPack_PnP_ID(BELVEVEX.DL.Interface.IField self)
         {
-            byte[] cpValue = (byte[])self.CPValue;
+            byte[] cpValue = (byte[])((byte[])self.CPValue).Clone();
             Array.Reverse(cpValue);
             var sb = new StringBuilder();
             for (int i = 0; i < cpValue.Length; i++)

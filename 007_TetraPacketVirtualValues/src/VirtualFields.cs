@@ -70,7 +70,7 @@ namespace Tetra.Packet.VirtualValues
 
                     // Cells whose index is 0 are written but not counted as favourites; a boxed
                     // index that is not an int makes the cast throw.
-                    if ((int) Sourceindex != 0) // Only count the instance that real be edited.
+                    if (Convert.ToInt32(Sourceindex) != 0) // Only count the instance that real be edited.
                         instanceCount++;
 
                     IndexUpdatedInVCP++;

@@ -145,6 +145,10 @@ namespace BELVEVEX.DL
         /// <summary>Fills the virtual tables from the real ones and, when asked, checks every node.</summary>
         private void Ready(bool validate)
         {
+            foreach (DLField f in RootNode.Descendants().OfType<DLField>())
+            {
+                f.Release();
+            }
             IsReady = true;
             undo.Disable();
             bool wasLoading = IsLoading;
@@ -692,13 +696,20 @@ namespace BELVEVEX.DL
         #endregion
 
         #region Image
-        /// <summary>The binary codeplug image of the document (the virtual tables are written back first).</summary>
+        /// <summary>
+        /// The binary codeplug image of the document (the virtual tables are written back first, then the
+        /// named pack transforms run again: some read other fields).
+        /// </summary>
         public byte[] Pack()
         {
             undo.Disable();
             try
             {
                 RunSetHandlers("set");
+                foreach (DLField f in RootNode.Descendants().OfType<DLField>())
+                {
+                    f.Repack();
+                }
             }
             finally
             {

@@ -9,8 +9,10 @@ namespace BELVEVEX.DL
 {
     /// <summary>
     /// Base of the fields. A field holds its editor value (Value) and its device value (CPValue, of the
-    /// .NET type of its storage); setting one runs the field's transform to give the other. A field with
-    /// get/set handlers in the definition is virtual: its value comes from, and goes to, those handlers.
+    /// .NET type of its storage); setting one runs the field's transform to give the other (a named pack
+    /// transform that gives null keeps the device value). A field with get/set handlers in the definition
+    /// is virtual: its value comes from, and goes to, those handlers; one without a set handler holds a
+    /// value given to it until the document takes values again (another field's pack transform reads it).
     /// </summary>
     public abstract class DLField : DLNode, IField
     {
@@ -21,6 +23,7 @@ namespace BELVEVEX.DL
         private object defaultCPValue;
         private bool inTransform;
         private bool inVirtualGet;
+        private bool held;
         private ITransform transform;
         #endregion
 
@@ -51,15 +54,15 @@ namespace BELVEVEX.DL
         #endregion
 
         #region Values
-        /// <summary>True when the value comes from get/set handlers.</summary>
-        public bool IsComputed { get { return Def.Attr("get") != null; } }
+        /// <summary>True when the value comes from get/set handlers (a set handler alone takes the values given).</summary>
+        public bool IsComputed { get { return Def.Attr("get") != null || Def.Attr("set") != null; } }
 
         /// <summary>The editor value, untyped.</summary>
         public object EditorValue
         {
             get
             {
-                if (IsComputed && !inVirtualGet && Doc.IsReady)
+                if (Def.Attr("get") != null && !inVirtualGet && !held && Doc.IsReady)
                 {
                     inVirtualGet = true;
                     try
@@ -93,11 +96,12 @@ namespace BELVEVEX.DL
                     {
                         Doc.CallHandler(this, "set", v);
                     }
+                    held = Def.Attr("set") == null && Doc.IsReady;
                     cpValue = v;
                 }
                 else
                 {
-                    cpValue = ToStorage(RunTransform(true));
+                    cpValue = Packed();
                 }
                 Doc.RecordChange(this, oldCp, oldValue);
             }
@@ -144,12 +148,12 @@ namespace BELVEVEX.DL
         /// <summary>Starts the field at its initial value; the device value found becomes the default device value.</summary>
         internal void Initialize()
         {
-            editorValue = ToEditor(InitialValue());
+            editorValue = ToEditor(ItemDefault() ?? InitialValue());
             if (!IsComputed)
             {
                 // The editor value is taken back from the device value, so that it reads the same as
                 // after the image is saved and opened again.
-                cpValue = ToStorage(RunTransform(true));
+                cpValue = Packed();
                 editorValue = ToEditor(RunTransform(false));
             }
             else
@@ -157,6 +161,38 @@ namespace BELVEVEX.DL
                 cpValue = editorValue;
             }
             defaultCPValue = cpValue;
+        }
+
+        /// <summary>
+        /// The start value of an item of a field collection, or of the field of a record, given by the
+        /// definition's "defaults" list (comma-separated, item or record i takes entry i); null for
+        /// other fields and past the list.
+        /// </summary>
+        private object ItemDefault()
+        {
+            string list = Def.Attr("defaults");
+            int i = ParentNode is DLFieldCollection ? Index : ParentNode is DLRecord ? ParentNode.Index : -1;
+            if (list == null || i < 0)
+            {
+                return null;
+            }
+            string[] parts = list.Split(',');
+            return i < parts.Length ? parts[i].Trim() : null;
+        }
+
+        /// <summary>Runs the named pack transform again (the document is written): it may read other fields.</summary>
+        internal void Repack()
+        {
+            if (!IsComputed && Def.Attr("pack") != null)
+            {
+                cpValue = Packed();
+            }
+        }
+
+        /// <summary>A virtual field takes its value from its get handler again (the document took values).</summary>
+        internal void Release()
+        {
+            held = false;
         }
 
         /// <summary>Takes a device value read from an image and unpacks it.</summary>
@@ -185,6 +221,13 @@ namespace BELVEVEX.DL
         public ITransform Transform
         {
             get { return transform ?? (transform = Def.Attr("pack") != null || Def.Attr("unpack") != null ? (ITransform)new NamedTransform(Def.Attr("pack"), Def.Attr("unpack")) : new StockTransform()); }
+        }
+
+        /// <summary>The device value of the editor value; null from a named pack transform keeps the device value.</summary>
+        private object Packed()
+        {
+            object v = RunTransform(true);
+            return v == null && cpValue != null && Def.Attr("pack") != null ? cpValue : ToStorage(v);
         }
 
         /// <summary>Runs the pack (device value from editor value) or unpack of the field's transform.</summary>

@@ -113,6 +113,16 @@ namespace BELVEVEX.DL
                     b[i] = Convert.ToByte(s.Substring(2 * i, 2), 16);
                 }
             }
+            if (b == null && v != null && !(v is string))
+            {
+                // A number fills the bytes as a big-endian number (a transform may give one).
+                long n = ToLong(v);
+                b = new byte[Math.Max(length, 1)];
+                for (int i = b.Length - 1; i >= 0; i--, n >>= 8)
+                {
+                    b[i] = (byte)n;
+                }
+            }
             if (b == null)
             {
                 return new byte[length];
