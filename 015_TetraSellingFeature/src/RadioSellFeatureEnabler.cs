@@ -16,7 +16,7 @@ namespace Tetra.SellingFeature
     public class RadioSellFeatureEnabler : IRadioSellFeatureEnabler
     {
         /// <summary>The codeplug field holding the radio's TEI.</summary>
-        public const string TeiFieldPath = "/cp_all_t/cp_root_block/root_data/tei";
+        public const string TeiFieldPath = "/cp_all_t/cp_root_block/root_data/tetra_equip_id";
 
         private readonly FlexeraFeatureRepository _repository;
 
