@@ -82,7 +82,7 @@ namespace CPS.Tests
             Assert.AreEqual(3, ((IRecord)field.Parent).RecNum);
             Assert.AreSame(field, ((IRecSet)doc.Root.GetSet("/cp_all_t/cp_hwconst_block/hwconst_data/ADD_table"))[3, "model_number"]);
             Assert.AreSame(field.GetSibling("model_type"), field.GetField("../model_type"));
-            Assert.IsNull(doc.Root.GetField("/cp_all_t/cp_hwconst_block/hwconst_data/ADD_table[99]/model_number"));
+            Assert.IsNull(doc.Root.GetField("/cp_all_t/cp_hwconst_block/hwconst_data/ADD_table[999]/model_number"));
         }
 
         [Test]

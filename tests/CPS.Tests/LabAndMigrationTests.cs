@@ -20,9 +20,8 @@ namespace CPS.Tests
 {
     /// <summary>
     /// 021/025 codeplug migration (Upgrade codeplug with the 025 actions named by the shipped
-    /// migration rules) and 020 Lab view. The migration runs between two layouts made from the
-    /// shipped definition: 7400 (no sts target type) and 7600, both with a keypad lock time and
-    /// the lls message ids (LLSConverter).
+    /// migration rules) and 020 Lab view. The migration runs between the shipped 7400 layout (no sts
+    /// target type) and 7600, a copy of the shipped 7500 one.
     /// </summary>
     [TestFixture]
     public class LabAndMigrationTests
@@ -45,11 +44,9 @@ namespace CPS.Tests
             Directory.CreateDirectory(pack);
             string shipped = Path.Combine(repo.FullName, "032_BELVEVEXTetraPackManager", "data", "Packs", "TetraBase");
             File.Copy(Path.Combine(shipped, "Models.xml"), Path.Combine(pack, "Models.xml"));
-            string definition = File.ReadAllText(Path.Combine(shipped, "Codeplug_7500.xml"))
-                .Replace("<List name=\"language_choice\"", "<Range name=\"keypad_autolock_time\" type=\"U32\"/><List name=\"language_choice\"");
+            File.Copy(Path.Combine(shipped, "Codeplug_7400.xml"), Path.Combine(pack, "Codeplug_7400.xml"));
+            string definition = File.ReadAllText(Path.Combine(shipped, "Codeplug_7500.xml"));
             File.WriteAllText(Path.Combine(pack, "Codeplug_7600.xml"), definition.Replace("version=\"7500\"", "version=\"7600\""));
-            File.WriteAllText(Path.Combine(pack, "Codeplug_7400.xml"), definition.Replace("version=\"7500\"", "version=\"7400\"")
-                .Replace("<List name=\"target_type\" choiceRange=\"0-255\"/>", string.Empty));
             File.WriteAllText(Path.Combine(pack, "pack.xml"), "<Pack guid='1' fileName='TetraBase.rpk' projectName='t' scmVersion='1'><Metadata type='Models' file='Models.xml' />"
                 + "<Metadata type='Codeplug' file='Codeplug_7400.xml' cpVersion='7400' product='MILAN2E' />"
                 + "<Metadata type='Codeplug' file='Codeplug_7600.xml' cpVersion='7600' product='MILAN2E' /></Pack>");

@@ -21,7 +21,7 @@ namespace CPS.Tests
     [TestFixture]
     public class ProfileFeaturesTests
     {
-        private const string ForceLogo = "/cp_all_t/cp_ergo_block/ergo_data/bitmaps/force_logo";       // group 54
+        private const string ForceLogo = "/cp_all_t/cp_synergy_uis_block/synergy_uis_data/force_logo";       // group 54
         private const string LipMaxAge = "/cp_all_t/cp_gps_app_block/gps_app_data/lip_max_data_age";    // group 97
 
         [TestFixtureSetUp]

@@ -18,7 +18,7 @@ namespace CPS.Tests
     {
         private const string Version = "7500";
         private const string Model = "7301";
-        private const string ForceLogo = "/cp_all_t/cp_ergo_block/ergo_data/bitmaps/force_logo";       // group 54
+        private const string ForceLogo = "/cp_all_t/cp_synergy_uis_block/synergy_uis_data/force_logo";       // group 54
         private const string LipMaxAge = "/cp_all_t/cp_gps_app_block/gps_app_data/lip_max_data_age";    // group 97
         private const string TgId = "/cp_all_t/cp_call_block/fixed_struct/nam1_tg_list[2]/id";          // group 6
         private const string NetworkExt = "/cp_all_t/cp_call_block/fixed_struct/network_list[1]/mni_alias_entry/extension/mcc"; // group 129, needed by 6

@@ -97,6 +97,12 @@ namespace BELVEVEX.DL
             {
                 s = v == null ? string.Empty : Convert.ToString(v, CultureInfo.InvariantCulture);
             }
+            // The image ends a text at its first NUL (Decode reads no further).
+            int nul = s.IndexOf('\0');
+            if (nul >= 0)
+            {
+                s = s.Substring(0, nul);
+            }
             return length > 0 && s.Length > length ? s.Substring(0, length) : s;
         }
 

@@ -1,0 +1,136 @@
+using System;
+using System.IO;
+using System.Text;
+using BELVEVEX.DL.Interface;
+using BELVEVEX.Tetra.PackManager;
+using NUnit.Framework;
+using Tetra.Functional.Util;
+using Tetra.MigrationFeatures;
+
+namespace CPS.Tests
+{
+    /// <summary>
+    /// The 006 transforms and 007 virtual values the shipped definitions (7400, 7500, model 7301) name,
+    /// through new, save and open of a codeplug file, and the upgrade of a 7400 codeplug to 7500 by the
+    /// migration rules whose fields the definitions now hold.
+    /// </summary>
+    [TestFixture]
+    public class TransformAndVirtualTests
+    {
+        private const string Model = "7301";
+        private const string Ergo = "/cp_all_t/cp_ergo_block/ergo_data/";
+        private const string Contacts = "/cp_all_t/cp_contact_block/fixed_struct/";
+        private string file;
+
+        [SetUp]
+        public void NewFile()
+        {
+            file = Path.Combine(Path.GetTempPath(), "tv_test_" + Guid.NewGuid().ToString("N") + ".cpe");
+        }
+
+        [TearDown]
+        public void DeleteFile()
+        {
+            File.Delete(file);
+            File.Delete(file + ".bak");
+        }
+
+        private IDLDocument SaveAndOpen(IDLDocument doc)
+        {
+            Assert.IsTrue(FileSaveUtility.Run(doc, file, true, true));
+            IDLDocument reopened;
+            FileOpenUtility.OpenDoc(file, out reopened);
+            return reopened;
+        }
+
+        private static IField Field(IDLDocument doc, string path)
+        {
+            return doc.Root.GetField(path);
+        }
+
+        [Test]
+        public void TransformedValuesComeBackInTheirDisplayFormFromTheDeviceForm()
+        {
+            IDLDocument doc = FileNewUtility.CreateDocument("7500", Model);
+            Field(doc, "/cp_all_t/cp_pd_block/pd_data/ip_address").StrValue = "10.1.2.3";
+            Field(doc, "/cp_all_t/cp_bluetooth_block/bluetooth_data/ro/pre_approved_devices[0]/bd_address").StrValue = "0102-0304-0506";
+            Field(doc, "/cp_all_t/cp_call_block/fixed_struct/nam1_dmo_tg_list[0]/programmed_entry").StrValue = "True";
+            Field(doc, "/cp_all_t/cp_call_block/fixed_struct/nam1_dmo_tg_list[0]/channel_freq").StrValue = "380.0125";
+            string date = new DateTime(2026, 12, 14, 7, 30, 0).ToString();
+            Field(doc, "/cp_all_t/cp_root_block/root_data/programming_date").StrValue = date;
+
+            IDLDocument reopened = SaveAndOpen(doc);
+
+            Assert.AreEqual(new byte[] { 10, 1, 2, 3 }, Field(reopened, "/cp_all_t/cp_pd_block/pd_data/ip_address").CPValue);
+            Assert.AreEqual("10.1.2.3", Field(reopened, "/cp_all_t/cp_pd_block/pd_data/ip_address").StrValue);
+            Assert.AreEqual("0102-0304-0506", Field(reopened, "/cp_all_t/cp_bluetooth_block/bluetooth_data/ro/pre_approved_devices[0]/bd_address").StrValue);
+            // Band 1 (the DMO carrier, 380 MHz), channel 0, offset code 3 (+12.5 kHz), duplex code 2.
+            IField freq = Field(reopened, "/cp_all_t/cp_call_block/fixed_struct/nam1_dmo_tg_list[0]/channel_freq");
+            Assert.AreEqual(0xB1000, Convert.ToInt32(freq.CPValue));
+            Assert.AreEqual(380.0125, ((IRangeField)freq).Value, 1e-9);
+            Assert.AreEqual(new byte[] { 26, 12, 14, 7, 30 }, Field(reopened, "/cp_all_t/cp_root_block/root_data/programming_date").CPValue);
+            Assert.AreEqual(date, Field(reopened, "/cp_all_t/cp_root_block/root_data/programming_date").StrValue);
+        }
+
+        [Test]
+        public void VirtualContactLandsInItsTablesAndComesBack()
+        {
+            IDLDocument doc = FileNewUtility.CreateDocument("7500", Model);
+            string contact = Contacts + "virtual_contact_list[0]/";
+            Field(doc, contact + "programmed_entry").StrValue = "Unicode alias";
+            Field(doc, contact + "alias").StrValue = "Anna";
+            Field(doc, contact + "private_id_index").StrValue = "1";
+            Field(doc, contact + "private_id").StrValue = "234123400012345";
+            Field(doc, contact + "home_phone_index").StrValue = "1";
+            Field(doc, contact + "home_phone").StrValue = "5551234";
+
+            IDLDocument reopened = SaveAndOpen(doc);
+
+            // contact_list: UTF-16 alias and the 1-based indexes; private_id_list: the SSI and the
+            // mni_list entry (from 3) of MCC 234 / MNC 1234; phone_number_list: the number.
+            byte[] alias = (byte[])Field(reopened, Contacts + "contact_list[0]/alias").CPValue;
+            Assert.AreEqual("Anna", Encoding.BigEndianUnicode.GetString(alias).TrimEnd('\0'));
+            Assert.AreEqual(1, Convert.ToInt32(Field(reopened, Contacts + "contact_list[0]/private_id_index").CPValue));
+            Assert.AreEqual(12345, Convert.ToInt32(Field(reopened, Contacts + "private_id_list[0]/private_id").CPValue));
+            Assert.AreEqual(3, Convert.ToInt32(Field(reopened, Contacts + "private_id_list[0]/system").CPValue));
+            Assert.AreEqual(234, Convert.ToInt32(Field(reopened, "/cp_all_t/cp_call_block/fixed_struct/mni_list[2]/mcc").CPValue));
+            Assert.AreEqual(1234, Convert.ToInt32(Field(reopened, "/cp_all_t/cp_call_block/fixed_struct/mni_list[2]/mnc").CPValue));
+            Assert.AreEqual("5551234", Field(reopened, Contacts + "phone_number_list[0]/phone_number").StrValue);
+            Assert.AreEqual("Anna", Field(reopened, contact + "alias").StrValue);
+            Assert.AreEqual("234123400012345", Field(reopened, contact + "private_id").StrValue);
+            Assert.AreEqual("5551234", Field(reopened, contact + "home_phone").StrValue);
+        }
+
+        [Test]
+        public void UpgradedCodeplugOfVersion7400HoldsTheValuesTheRulesMove()
+        {
+            CollectionAssert.IsSubsetOf(new[] { "7400", "7500" }, ModelHandlerFactorySingleton.GetInstance().GetSupportedCpVersions(Model));
+            IDLDocument old = FileNewUtility.CreateDocument("7400", Model);
+            Field(old, Ergo + "ro/checksum_failure_indication").StrValue = "3";
+            Field(old, Ergo + "ro/gcai_handle").StrValue = "2";
+            Field(old, Ergo + "rw/keypad_autolock_time").StrValue = "5";
+            Field(old, Ergo + "rw/prog_flags/emergency_call_type[0]").StrValue = "3";
+            for (int i = 0; i < 4; i++)
+            {
+                Field(old, "/cp_all_t/cp_tune_block/tune_data/tune_table[" + i + "]").StrValue = (10 + i).ToString();
+            }
+            Assert.IsTrue(FileSaveUtility.Run(old, file, true, true));
+
+            MigrationCodeplugForm.UpgradeCodeplugFile(file, "7500", null);
+
+            IDLDocument upgraded;
+            FileOpenUtility.OpenDoc(file, out upgraded);
+            Assert.AreEqual("7500", upgraded.RadioInfor.Version);
+            Assert.AreEqual(2, Convert.ToInt32(Field(upgraded, Ergo + "ro/checksum_failure_indication").CPValue));
+            Assert.AreEqual(1, Convert.ToInt32(Field(upgraded, Ergo + "ro/gcai_handle").CPValue));
+            // Minutes become seconds (shown in minutes again).
+            Assert.AreEqual(300, Convert.ToInt32(Field(upgraded, Ergo + "rw/keypad_autolock_time").CPValue));
+            Assert.AreEqual("5", Field(upgraded, Ergo + "rw/keypad_autolock_time").StrValue);
+            // Emergency call type 3 becomes the silent emergency flag and type 2.
+            Assert.AreEqual(true, Field(upgraded, Ergo + "rw/prog_flags/silent_emergency").CPValue);
+            Assert.AreEqual(2, Convert.ToInt32(Field(upgraded, Ergo + "rw/prog_flags/emergency_call_type[0]").CPValue));
+            Assert.AreEqual(0, Convert.ToInt32(Field(upgraded, "/cp_all_t/cp_tune_block/tune_data/tune_table[0]").CPValue));
+            Assert.AreEqual(13, Convert.ToInt32(Field(upgraded, "/cp_all_t/cp_tune_block/tune_data/tune_table[4]").CPValue));
+        }
+    }
+}
