@@ -48,21 +48,27 @@ namespace CPS.Tests
             return doc.Root.GetField(path);
         }
 
+        /// <summary>Enters a value as the field grid does (text, a choice's value or a flag, checked by the field's constraints).</summary>
+        private static void Enter(IDLDocument doc, string path, object value)
+        {
+            Field(doc, path).SetFieldValue(value);
+        }
+
         [Test]
         public void TransformedValuesComeBackInTheirDisplayFormFromTheDeviceForm()
         {
             IDLDocument doc = FileNewUtility.CreateDocument("7500", Model);
-            Field(doc, "/cp_all_t/cp_pd_block/pd_data/ip_address").StrValue = "10.1.2.3";
-            Field(doc, "/cp_all_t/cp_bluetooth_block/bluetooth_data/ro/pre_approved_devices[0]/bd_address").StrValue = "0102-0304-0506";
-            Field(doc, "/cp_all_t/cp_call_block/fixed_struct/nam1_dmo_tg_list[0]/programmed_entry").StrValue = "True";
-            Field(doc, "/cp_all_t/cp_call_block/fixed_struct/nam1_dmo_tg_list[0]/channel_freq").StrValue = "380.0125";
+            Enter(doc, "/cp_all_t/cp_pd_block/pd_data/ip_address", "192.168.10.200");
+            Enter(doc, "/cp_all_t/cp_bluetooth_block/bluetooth_data/ro/pre_approved_devices[0]/bd_address", "0102-0304-0506");
+            Enter(doc, "/cp_all_t/cp_call_block/fixed_struct/nam1_dmo_tg_list[0]/programmed_entry", true);
+            Enter(doc, "/cp_all_t/cp_call_block/fixed_struct/nam1_dmo_tg_list[0]/channel_freq", "380.0125");
             string date = new DateTime(2026, 12, 14, 7, 30, 0).ToString();
-            Field(doc, "/cp_all_t/cp_root_block/root_data/programming_date").StrValue = date;
+            Enter(doc, "/cp_all_t/cp_root_block/root_data/programming_date", date);
 
             IDLDocument reopened = SaveAndOpen(doc);
 
-            Assert.AreEqual(new byte[] { 10, 1, 2, 3 }, Field(reopened, "/cp_all_t/cp_pd_block/pd_data/ip_address").CPValue);
-            Assert.AreEqual("10.1.2.3", Field(reopened, "/cp_all_t/cp_pd_block/pd_data/ip_address").StrValue);
+            Assert.AreEqual(new byte[] { 192, 168, 10, 200 }, Field(reopened, "/cp_all_t/cp_pd_block/pd_data/ip_address").CPValue);
+            Assert.AreEqual("192.168.10.200", Field(reopened, "/cp_all_t/cp_pd_block/pd_data/ip_address").StrValue);
             Assert.AreEqual("0102-0304-0506", Field(reopened, "/cp_all_t/cp_bluetooth_block/bluetooth_data/ro/pre_approved_devices[0]/bd_address").StrValue);
             // Band 1 (the DMO carrier, 380 MHz), channel 0, offset code 3 (+12.5 kHz), duplex code 2.
             IField freq = Field(reopened, "/cp_all_t/cp_call_block/fixed_struct/nam1_dmo_tg_list[0]/channel_freq");
@@ -77,12 +83,12 @@ namespace CPS.Tests
         {
             IDLDocument doc = FileNewUtility.CreateDocument("7500", Model);
             string contact = Contacts + "virtual_contact_list[0]/";
-            Field(doc, contact + "programmed_entry").StrValue = "Unicode alias";
-            Field(doc, contact + "alias").StrValue = "Anna";
-            Field(doc, contact + "private_id_index").StrValue = "1";
-            Field(doc, contact + "private_id").StrValue = "234123400012345";
-            Field(doc, contact + "home_phone_index").StrValue = "1";
-            Field(doc, contact + "home_phone").StrValue = "5551234";
+            Enter(doc, contact + "programmed_entry", 1);
+            Enter(doc, contact + "alias", "Anna");
+            Enter(doc, contact + "private_id_index", "1");
+            Enter(doc, contact + "private_id", "234123400012345");
+            Enter(doc, contact + "home_phone_index", "1");
+            Enter(doc, contact + "home_phone", "5551234");
 
             IDLDocument reopened = SaveAndOpen(doc);
 
@@ -106,13 +112,13 @@ namespace CPS.Tests
         {
             CollectionAssert.IsSubsetOf(new[] { "7400", "7500" }, ModelHandlerFactorySingleton.GetInstance().GetSupportedCpVersions(Model));
             IDLDocument old = FileNewUtility.CreateDocument("7400", Model);
-            Field(old, Ergo + "ro/checksum_failure_indication").StrValue = "3";
-            Field(old, Ergo + "ro/gcai_handle").StrValue = "2";
-            Field(old, Ergo + "rw/keypad_autolock_time").StrValue = "5";
-            Field(old, Ergo + "rw/prog_flags/emergency_call_type[0]").StrValue = "3";
+            Enter(old, Ergo + "ro/checksum_failure_indication", 3);
+            Enter(old, Ergo + "ro/gcai_handle", 2);
+            Enter(old, Ergo + "rw/keypad_autolock_time", "5");
+            Enter(old, Ergo + "rw/prog_flags/emergency_call_type[0]", 3);
             for (int i = 0; i < 4; i++)
             {
-                Field(old, "/cp_all_t/cp_tune_block/tune_data/tune_table[" + i + "]").StrValue = (10 + i).ToString();
+                Enter(old, "/cp_all_t/cp_tune_block/tune_data/tune_table[" + i + "]", (10 + i).ToString());
             }
             Assert.IsTrue(FileSaveUtility.Run(old, file, true, true));
 
