@@ -3079,11 +3079,11 @@ namespace Tetra.Packet.Transforms{
             double offsetTime;
             BELVEVEX.DL.Interface.IRangeField timer_tx_timeoutField = self.GetField("/cp_all_t/cp_rcs_block/rcs_data/timer_tx_timeout") as BELVEVEX.DL.Interface.IRangeField;
             // The warning time is 90 percent of the tx timeout, in milliseconds. For example, a
-            // timeout of 30 gives 27000. It is used only when Tag is true, and otherwise the
-            // stored value is kept.
+            // timeout of 30 gives 27000. It is used when Tag is true or no value is stored yet (a new
+            // codeplug), and otherwise the stored value is kept.
             offsetTime = ((timer_tx_timeoutField.Value - (timer_tx_timeoutField.Value / 10))) * 1000;
 
-            if (self.Tag != null && Convert.ToBoolean(self.Tag))
+            if ((self.Tag != null && Convert.ToBoolean(self.Tag)) || self.CPValue == null)
             {
                 return offsetTime;
             }
