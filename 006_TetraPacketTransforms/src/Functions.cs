@@ -532,12 +532,12 @@ namespace Tetra.Packet.Transforms{
         }
 
         /// <summary>
-        /// The bytes are reversed in place in the field's own array before they are formatted. The
+        /// The bytes are reversed in a copy of the field's array before they are formatted. The
         /// result is the reversed bytes as hex.
         /// </summary>
         public static object UnPack_PnP_ID(BELVEVEX.DL.Interface.IField self)
         {
-            byte[] cpValue = (byte[])self.CPValue;
+            byte[] cpValue = (byte[])((byte[])self.CPValue).Clone();
             Array.Reverse(cpValue);
             var sb = new StringBuilder();
             for (int i = 0; i < cpValue.Length; i++)
@@ -3079,11 +3079,11 @@ namespace Tetra.Packet.Transforms{
             double offsetTime;
             BELVEVEX.DL.Interface.IRangeField timer_tx_timeoutField = self.GetField("/cp_all_t/cp_rcs_block/rcs_data/timer_tx_timeout") as BELVEVEX.DL.Interface.IRangeField;
             // The warning time is 90 percent of the tx timeout, in milliseconds. For example, a
-            // timeout of 30 gives 27000. It is used only when Tag is true, and otherwise the
-            // stored value is kept.
+            // timeout of 30 gives 27000. It is used when Tag is true or no value is stored yet (a new
+            // codeplug), and otherwise the stored value is kept.
             offsetTime = ((timer_tx_timeoutField.Value - (timer_tx_timeoutField.Value / 10))) * 1000;
 
-            if (self.Tag != null && Convert.ToBoolean(self.Tag))
+            if ((self.Tag != null && Convert.ToBoolean(self.Tag)) || self.CPValue == null)
             {
                 return offsetTime;
             }
