@@ -28,8 +28,8 @@ namespace Tetra.Packet.Constraints
                 return Private_ID_Is_Out_Of_Range(privateID.Document, (privateID as IStrField).Value, out maxValue, out minValue);
             }
             /// <summary>
-            /// An empty ID counts as in range. Otherwise the numeric ID must lie within the
-            /// document's radio_id_min and radio_id_max, inclusive. The bounds are always returned
+            /// An empty ID counts as in range. Otherwise the ID's ISSI (the whole ID when it has
+            /// 8 digits or fewer) must lie within the document's radio_id_min and radio_id_max, inclusive. The bounds are always returned
             /// through the out parameters for use in the warning text.
             /// </summary>
             public static bool Private_ID_Is_Out_Of_Range(IDLDocument doc, string privateId, out int maxValue, out int minValue)
@@ -49,8 +49,12 @@ namespace Tetra.Packet.Constraints
                 maxValue = Convert.ToInt32(max.Value);
                 minValue = Convert.ToInt32(min.Value);
 
-                if (Convert.ToDouble(privateId) < min.Value ||
-                    Convert.ToDouble(privateId) > max.Value)
+                // A contact's private ID may be a whole ITSI (MCC, MNC and ISSI, as the virtual
+                // contact list shows one of another network): the radio ID range holds the ISSI.
+                string mcc, mnc, issi;
+                Tetra.Packet.Constants.Common_Util.GetITSIAddressParts(privateId, out mcc, out mnc, out issi);
+                if (Convert.ToDouble(issi) < min.Value ||
+                    Convert.ToDouble(issi) > max.Value)
                 {
                     return true;
                 }

@@ -756,9 +756,10 @@ namespace Tetra.Packet.Constraints
         {
             IRangeField reqd_dmofreq = dmofreq.GetField("/cp_all_t/cp_net_block/net_data/DMO_range/min_rx_freq") as IRangeField;
 
-            // The stored frequency is divided by 1,000,000 for display. For example, a stored
-            // value of 380000000 becomes 380.
-            return Convert.ToDouble(reqd_dmofreq.Value)/1000000;
+            // The stored frequency (Hz, the device value, as 006's DMO frequency transform reads
+            // it) is divided by 1,000,000 for display. For example, a stored value of 380000000
+            // becomes 380.
+            return Convert.ToDouble(reqd_dmofreq.CPValue)/1000000;
         }
 
         //Read REQD DMO frequency from another place
@@ -766,7 +767,7 @@ namespace Tetra.Packet.Constraints
         {
             IRangeField reqd_dmofreq = dmofreq.GetField("/cp_all_t/cp_net_block/net_data/DMO_range/max_rx_freq") as IRangeField;
 
-            return Convert.ToDouble(reqd_dmofreq.Value) / 1000000;
+            return Convert.ToDouble(reqd_dmofreq.CPValue) / 1000000;
         }
 
         #endregion
