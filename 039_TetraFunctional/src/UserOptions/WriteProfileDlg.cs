@@ -42,7 +42,8 @@ namespace Tetra.UserOptions
             password.Text = rs.GetString("__profileFeature_WriteProfileDlg_SetPassword");
             protectCodeplug.Text = rs.GetString("__profileFeature_WriteProfileDlg_ProtectCodeplug");
             protectRadio.Text = rs.GetString("__profileFeature_WriteProfileDlg_ProtectRadio");
-            mode.Items.AddRange(Enum.GetNames(typeof(MixedProtectionMode)).Distinct().Cast<object>().ToArray());
+            // One entry a mode: a mode's other names (Level1 of Basic) are not listed again.
+            mode.Items.AddRange(Enum.GetNames(typeof(MixedProtectionMode)).GroupBy(n => Enum.Parse(typeof(MixedProtectionMode), n)).Select(g => g.First()).Cast<object>().ToArray());
             mode.SelectedItem = MixedProtectionMode.CodeplugOnly.ToString();
             foreach (var info in DeviceManagerSingleton.Instance.GetDeviceInfoList()
                 .Where(d => d.Attached && (string.IsNullOrEmpty(ProfileRadioInfo.ProfileModelType) || d.ModelType.ToString() == ProfileRadioInfo.ProfileModelType)))
