@@ -18,19 +18,27 @@ namespace Tetra.UserOptions
 
         public SetPasswordVirtualForm()
         {
-            _passwordControl = new SetRadioPasswordControl { Dock = DockStyle.Fill };
-            _btnOK = new Button { Text = ResourceServiceSingleton.LanguageResource()?.GetString("__Common_Button_OK") ?? "OK", AutoSize = true };
+            // Placed, not docked: the dialogs are AutoSize forms, which grow to hold the control
+            // and the buttons below its right edge (Mono lays out no docked child of an AutoSize form).
+            _passwordControl = new SetRadioPasswordControl();
+            _btnOK = new Button { Text = ResourceServiceSingleton.LanguageResource()?.GetString("__Common_Button_OK") ?? "OK" };
             _btnCancel = new Button { Text = ResourceServiceSingleton.LanguageResource()?.GetString("__Cancel") ?? "Cancel",
-                AutoSize = true, DialogResult = DialogResult.Cancel };
+                DialogResult = DialogResult.Cancel };
             _btnOK.Click += delegate(object sender, EventArgs e) { btnOK_Click(sender, e); };
-            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
-            buttons.Controls.Add(_btnCancel);
-            buttons.Controls.Add(_btnOK);
             Controls.Add(_passwordControl);
-            Controls.Add(buttons);
+            Controls.Add(_btnOK);
+            Controls.Add(_btnCancel);
             AcceptButton = _btnOK;
             CancelButton = _btnCancel;
             StartPosition = FormStartPosition.CenterParent;
+        }
+
+        /// <summary>Places the buttons under the control's right edge, once the form is scaled.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            _btnCancel.Location = new System.Drawing.Point(_passwordControl.Right - _btnCancel.Width - 6, _passwordControl.Bottom + 3);
+            _btnOK.Location = new System.Drawing.Point(_btnCancel.Left - _btnOK.Width - 6, _btnCancel.Top);
+            base.OnLoad(e);
         }
 
         /// <summary>The password control of the dialog.</summary>

@@ -2,7 +2,7 @@ using System;
 
 namespace BELVEVEX.DL.Interface
 {
-    /// <summary>Tells Zeon codeplugs apart: those whose home network (MCC-MNC in root_data) is the Zeon network 505-9.</summary>
+    /// <summary>Tells Zeon codeplugs apart: those whose home network (MCC-MNC in root_data, the MCC without its protection flag) is the Zeon network 505-9.</summary>
     public static class ZeonUtility
     {
         public const int ZeonMcc = 505;
@@ -16,7 +16,7 @@ namespace BELVEVEX.DL.Interface
             }
             IField mcc = doc.Root.GetField("/cp_all_t/cp_root_block/root_data/home_mcc");
             IField mnc = doc.Root.GetField("/cp_all_t/cp_root_block/root_data/home_mnc");
-            return mcc != null && mnc != null && Convert.ToInt32(mcc.CPValue) == ZeonMcc && Convert.ToInt32(mnc.CPValue) == ZeonMnc;
+            return mcc != null && mnc != null && Pritatro.Common.Communication.TetraUtility.MCCConverter.DecrypteHomeMcc(Convert.ToUInt32(mcc.CPValue)) == ZeonMcc && Convert.ToInt32(mnc.CPValue) == ZeonMnc;
         }
     }
 }

@@ -14,8 +14,10 @@ namespace Tetra.Functional.Util
     /// <summary>
     /// Codeplug password protection. The enhanced password is kept in the factory1 field as its
     /// protection flags (first byte: bit 1 the codeplug, bit 2 the radio is protected) followed by
-    /// the 32-byte SHA-256 hash of the password, the form the radio checks; the legacy password is
-    /// the cpp field's text (UTF-8, zero padded). No built-in default password is held here.
+    /// the 32-byte SHA-256 hash of the password, the form the radio checks; while it holds a
+    /// password, the home MCC carries MCCConverter.ProtectionFlag (CheckPassword reads it to ask for
+    /// the enhanced password). The legacy password is the cpp field's text (UTF-8, zero padded). No
+    /// built-in default password is held here.
     /// </summary>
     public static class CpaClass
     {
@@ -23,6 +25,7 @@ namespace Tetra.Functional.Util
 
         private const string EnhancedPasswordFieldName = "/cp_all_t/cp_root_block/root_data/factory1";
         private const string LegacyPasswordFieldName = "/cp_all_t/cp_root_block/root_data/cpp";
+        private const string HomeMccFieldName = "/cp_all_t/cp_root_block/root_data/home_mcc";
 
         /// <summary>Suffix of the file beside a codeplug that holds a password typed for it earlier.</summary>
         private const string PassCacheSuffix = ".pwc";
@@ -76,10 +79,10 @@ namespace Tetra.Functional.Util
             Srp(doc, string.IsNullOrEmpty(password) ? null : CryptAndZipUtilty.GetSHA256(password), string.IsNullOrEmpty(password) ? 0 : flags);
         }
 
-        /// <summary>Sets the enhanced password from its hash with its protection flags (null: no password). The legacy password is dropped.</summary>
+        /// <summary>Sets the enhanced password from its hash with its protection flags (null: no password, no flags). The legacy password is dropped.</summary>
         public static void Srp(IDLDocument doc, byte[] passwordHash, int flags)
         {
-            SetRecord(doc, (byte)flags, passwordHash);
+            SetRecord(doc, (byte)(passwordHash == null ? 0 : flags), passwordHash);
             IField legacy = GetField(doc, LegacyPasswordFieldName);
             if (legacy != null && legacy.CPValue is byte[])
             {
@@ -222,6 +225,18 @@ namespace Tetra.Functional.Util
                 Array.Copy(passwordHash, 0, record, 1, Math.Min(passwordHash.Length, CPAUtil.rppByteLen));
             }
             field.CPValue = record;
+
+            // The home MCC's protection flag follows the record: set while it holds a password.
+            IField mcc = GetField(doc, HomeMccFieldName);
+            if (mcc != null)
+            {
+                uint homeMcc = Convert.ToUInt32(mcc.CPValue);
+                uint flagged = Iep(record) ? homeMcc & ~MCCConverter.ProtectionFlag : homeMcc | MCCConverter.ProtectionFlag;
+                if (flagged != homeMcc)
+                {
+                    mcc.CPValue = flagged;
+                }
+            }
         }
 
         #endregion
