@@ -21,9 +21,9 @@ namespace Tetra.UserOptions
             // Placed, not docked: the dialogs are AutoSize forms, which grow to hold the control
             // and the buttons below its right edge (Mono lays out no docked child of an AutoSize form).
             _passwordControl = new SetRadioPasswordControl();
-            _btnOK = new Button { Text = ResourceServiceSingleton.LanguageResource()?.GetString("__Common_Button_OK") ?? "OK" };
+            _btnOK = new Button { Text = ResourceServiceSingleton.LanguageResource()?.GetString("__Common_Button_OK") ?? "OK", AutoSize = true };
             _btnCancel = new Button { Text = ResourceServiceSingleton.LanguageResource()?.GetString("__Cancel") ?? "Cancel",
-                DialogResult = DialogResult.Cancel };
+                AutoSize = true, DialogResult = DialogResult.Cancel };
             _btnOK.Click += delegate(object sender, EventArgs e) { btnOK_Click(sender, e); };
             Controls.Add(_passwordControl);
             Controls.Add(_btnOK);
@@ -36,6 +36,10 @@ namespace Tetra.UserOptions
         /// <summary>Places the buttons under the control's right edge, once the form is scaled.</summary>
         protected override void OnLoad(EventArgs e)
         {
+            foreach (Button button in new[] { _btnOK, _btnCancel })
+            {
+                button.Size = new System.Drawing.Size(Math.Max(button.Width, button.PreferredSize.Width), Math.Max(button.Height, button.PreferredSize.Height));
+            }
             _btnCancel.Location = new System.Drawing.Point(_passwordControl.Right - _btnCancel.Width - 6, _passwordControl.Bottom + 3);
             _btnOK.Location = new System.Drawing.Point(_btnCancel.Left - _btnOK.Width - 6, _btnCancel.Top);
             base.OnLoad(e);

@@ -10,7 +10,8 @@ namespace BELVEVEX.CPService
     /// <summary>
     /// Reads the codeplug version and model from an image without its definition: the root block (FDI
     /// block 1) comes first in every image, and its data starts with the version (8 chars), the model
-    /// type (16 bits), the home MCC and MNC (16 bits each) and the model number (16 chars).
+    /// type (16 bits), the home MCC (32 bits, with MCCConverter.ProtectionFlag), the home MNC (16 bits)
+    /// and the model number (16 chars).
     /// </summary>
     public static class ParseCpImage
     {
@@ -20,7 +21,7 @@ namespace BELVEVEX.CPService
         public const int BlockHeaderSize = 2;
         private const int VersionOffset = 0, VersionLength = 8;
         private const int ModelTypeOffset = 8, HomeMccOffset = 10;
-        private const int ModelNumberOffset = 14, ModelNumberLength = 16;
+        private const int ModelNumberOffset = 16, ModelNumberLength = 16;
         #endregion
 
         /// <summary>
@@ -45,7 +46,8 @@ namespace BELVEVEX.CPService
 
         public static string GetHomeMcc(byte[] rootBlock, int offset, bool isBigEndian)
         {
-            return ReadUInt16(rootBlock, offset + HomeMccOffset, isBigEndian).ToString(CultureInfo.InvariantCulture);
+            uint homeMcc = (uint)ReadUInt16(rootBlock, offset + HomeMccOffset + (isBigEndian ? 2 : 0), isBigEndian);
+            return Pritatro.Common.Communication.TetraUtility.MCCConverter.ToString(Pritatro.Common.Communication.TetraUtility.MCCConverter.DecrypteHomeMcc(homeMcc));
         }
 
         /// <summary>The codeplug version and the model (from the model type) of a whole image; the model is null when the packs don't know it.</summary>
