@@ -340,8 +340,10 @@ namespace Tetra.Functional.Basic
                         continue;
                     }
 
-                    // The document's archive path is repointed at the report copy before saving,
-                    // and this change stays on the open document.
+                    // The report gets a copy: the open document keeps its own path and its
+                    // unsaved state.
+                    string ownPath = document.ArchFilePath;
+                    bool dirty = document.IsDocumentDirty();
                     document.ArchFilePath = filePath;
 
                     if (prl != null)
@@ -351,6 +353,11 @@ namespace Tetra.Functional.Basic
                     else
                     {
                         FileSaveUtility.Run(document);
+                    }
+                    document.ArchFilePath = ownPath;
+                    if (dirty)
+                    {
+                        document.SetModifyFlag();
                     }
                 }
 

@@ -6,8 +6,8 @@ using System.Reflection;
 namespace Pritatro.Common.CustomException
 {
     /// <summary>
-    /// Logs radio transport events per device path to "Logs/Transport_yyyyMMdd.log" beside this
-    /// assembly. A failure to write never reaches the caller.
+    /// Logs radio transport events per device path to "Logs/yyyy-MM-dd/Transport.log" beside this
+    /// assembly (the day folders of the other logs). A failure to write never reaches the caller.
     /// </summary>
     public static class TransportLogger
     {
@@ -35,8 +35,9 @@ namespace Pritatro.Common.CustomException
             {
                 lock (fileLock)
                 {
-                    Directory.CreateDirectory(LogDirectory);
-                    string file = Path.Combine(LogDirectory, "Transport_" + DateTime.Now.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + ".log");
+                    string folder = Path.Combine(LogDirectory, DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+                    Directory.CreateDirectory(folder);
+                    string file = Path.Combine(folder, "Transport.log");
                     File.AppendAllText(file, DateTime.Now.ToString("HH:mm:ss.fff", CultureInfo.InvariantCulture) + " [" + level + "] [" + devicePath + "] " + message + Environment.NewLine);
                 }
             }

@@ -5,7 +5,8 @@ using System.IO;
 namespace Pritatro.Common.LogUtility
 {
     /// <summary>
-    /// Logger writing to "Logs/&lt;name&gt;_yyyyMMdd.log"; a failure to write never reaches the caller.
+    /// Logger writing to "Logs/yyyy-MM-dd/&lt;name&gt;.log" (a folder a day, as the issue report collects
+    /// them); a failure to write never reaches the caller.
     /// </summary>
     internal class FileLog : ILog
     {
@@ -80,8 +81,9 @@ namespace Pritatro.Common.LogUtility
             {
                 lock (fileLock)
                 {
-                    Directory.CreateDirectory(LogManager.LogDirectory);
-                    string file = Path.Combine(LogManager.LogDirectory, Name + "_" + DateTime.Now.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + ".log");
+                    string folder = Path.Combine(LogManager.LogDirectory, DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+                    Directory.CreateDirectory(folder);
+                    string file = Path.Combine(folder, Name + ".log");
                     File.AppendAllText(file, DateTime.Now.ToString("HH:mm:ss.fff", CultureInfo.InvariantCulture) + " [" + level + "] " + message + Environment.NewLine);
                 }
             }

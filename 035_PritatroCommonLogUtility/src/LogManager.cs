@@ -6,7 +6,8 @@ using System.Reflection;
 namespace Pritatro.Common.LogUtility
 {
     /// <summary>
-    /// Hands out named loggers that write daily files under the Logs folder beside the program.
+    /// Hands out named loggers that write into a folder a day (yyyy-MM-dd) under the Logs folder
+    /// beside the program.
     /// </summary>
     public static class LogManager
     {

@@ -385,7 +385,7 @@ namespace CPS.Tests
             string marker = "bogus" + Guid.NewGuid().ToString("N");
             Assert.AreEqual(0, RunCps("-service " + marker, "\n", 60000, out output));
             string logs = Path.Combine(Path.GetDirectoryName(CpsExe()), "Logs");
-            Assert.IsTrue(Array.Exists(Directory.GetFiles(logs, "Exp_Logger*"), f => File.ReadAllText(f).Contains("Unknown service command: " + marker)));
+            Assert.IsTrue(Array.Exists(Directory.GetFiles(logs, "Exp_Logger*", SearchOption.AllDirectories), f => File.ReadAllText(f).Contains("Unknown service command: " + marker)));
         }
 
         #endregion
