@@ -14,7 +14,7 @@ namespace Tetra.Functional.Util
         /// <summary>Model database name and sub-group of the group of every supported model.</summary>
         private const string AllModelsGroupName = "AllModels";
 
-        /// <summary>The model groups of the packs, by display name, with their models, then the group of all those models.</summary>
+        /// <summary>The group of every supported model first (Convert to Other Models leaves the first group out), then the model groups of the packs, by display name, with their models.</summary>
         public static Dictionary<string, ModelGroupInfo> GetAllSupportedGroupModels()
         {
             return GetAllSupportedGroupModels(false);
@@ -53,11 +53,16 @@ namespace Tetra.Functional.Util
                     all.Models.AddRange(models.Where(m => !all.Models.Any(a => a.ModelType == m.ModelType)));
                 }
             }
-            if (all.Models.Count > 0)
+            if (all.Models.Count == 0)
             {
-                result[all.Name] = all;
+                return result;
             }
-            return result;
+            var ordered = new Dictionary<string, ModelGroupInfo> { { all.Name, all } };
+            foreach (KeyValuePair<string, ModelGroupInfo> group in result)
+            {
+                ordered[group.Key] = group.Value;
+            }
+            return ordered;
         }
     }
 }

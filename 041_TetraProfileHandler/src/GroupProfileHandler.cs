@@ -310,7 +310,10 @@ namespace Tetra.ProfileHandler
         #endregion
 
         #region Documents
-        /// <summary>An empty profile document of a kind, model and codeplug version, every field at its default.</summary>
+        /// <summary>
+        /// An empty profile document of a kind, model and codeplug version, every field at its
+        /// default; like a new codeplug, it names its model type and layout version.
+        /// </summary>
         internal static ProfileDocument CreateDocument(ProfileType kind, string version, string model)
         {
             ProfileDocument doc = kind == ProfileType.Sds ? new SdsProfileDocument()
@@ -320,6 +323,8 @@ namespace Tetra.ProfileHandler
             {
                 services.CreateDefaultData(null, doc);
             }
+            doc.Root.GetField("/cp_all_t/cp_root_block/root_data/model_type").StrValue = model;
+            doc.Root.GetField("/cp_all_t/cp_root_block/root_data/codeplug_struct_version").StrValue = version;
             doc.ArchFilePath = string.Empty;
             return doc;
         }

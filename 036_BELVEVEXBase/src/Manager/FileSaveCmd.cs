@@ -8,12 +8,14 @@ using BELVEVEX.DL.Interface;
 using BELVEVEX.ResourceManager;
 using Pritatro.Common.LogUtility;
 using Tetra.Functional.Util;
+using Tetra.ProfileHandler;
 
 namespace Pritatro.Common.Manager
 {
     /// <summary>
-    /// File > Save: writes the document of the active window to its codeplug archive (asking for a
-    /// file when it has none yet); also the saving helpers the window's association calls.
+    /// File > Save: writes the document of the active window to its codeplug archive, a profile
+    /// through its profile handler to its profile file (asking for a file when it has none yet);
+    /// also the saving helpers the window's association calls.
     /// </summary>
     public class FileSaveCmd : AbstractMenuCommand
     {
@@ -59,15 +61,25 @@ namespace Pritatro.Common.Manager
         public static bool SaveDocument(IDLDocument document, bool saveAs)
         {
             string path = document.ArchFilePath;
-            if (saveAs || string.IsNullOrEmpty(path) || !string.Equals(Path.GetExtension(path), ".cpe", StringComparison.OrdinalIgnoreCase))
+            IProfileDocument profile = document as IProfileDocument;
+            string extension = profile == null ? ".cpe" : ProfileHandlerFactory.GetFileExt(GroupProfileHandler.KindOf(profile));
+            if (saveAs || string.IsNullOrEmpty(path) || !string.Equals(Path.GetExtension(path), extension, StringComparison.OrdinalIgnoreCase))
             {
-                path = AskFileName(document);
+                path = AskFileName(document, extension);
                 if (path == null)
                 {
                     return false;
                 }
             }
-            if (!FileSaveUtility.Run(document, path, true, false))
+            if (profile != null)
+            {
+                if (!FileSaveUtility.CheckFileWritable(path, true))
+                {
+                    return false;
+                }
+                ProfileHandlerFactory.CreateHandler(GroupProfileHandler.KindOf(profile)).SaveProfile(profile, path);
+            }
+            else if (!FileSaveUtility.Run(document, path, true, false))
             {
                 return false;
             }
@@ -101,17 +113,17 @@ namespace Pritatro.Common.Manager
             }
         }
 
-        private static string AskFileName(IDLDocument document)
+        private static string AskFileName(IDLDocument document, string extension)
         {
             using (SaveFileDialog dialog = new SaveFileDialog())
             {
                 dialog.Title = ResourceServiceSingleton.LanguageResource().GetString("__frmDefaultWorkbench_TopMenu_File_SaveAs");
-                dialog.Filter = CodeplugFilter;
-                dialog.DefaultExt = "cpe";
+                dialog.Filter = extension == ".cpe" ? CodeplugFilter : string.Format("Profile (*{0})|*{0}|All files (*.*)|*.*", extension);
+                dialog.DefaultExt = extension.Substring(1);
                 dialog.OverwritePrompt = true;
                 dialog.FileName = string.IsNullOrEmpty(document.ArchFilePath)
-                                      ? string.Format("Codeplug_{0}_{1}.cpe", document.RadioInfor.Model, document.RadioInfor.Version)
-                                      : Path.GetFileNameWithoutExtension(document.ArchFilePath) + ".cpe";
+                                      ? string.Format("Codeplug_{0}_{1}{2}", document.RadioInfor.Model, document.RadioInfor.Version, extension)
+                                      : Path.GetFileNameWithoutExtension(document.ArchFilePath) + extension;
                 return dialog.ShowDialog(WorkbenchSingleton.Workbench) == DialogResult.OK ? dialog.FileName : null;
             }
         }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
+using Pritatro.Common.Communication.TetraUtility;
+using Tetra.ProfileHandler;
 
 namespace Tetra.Tool.ProfileHandler
 {
@@ -27,15 +29,25 @@ namespace Tetra.Tool.ProfileHandler
         /// <summary>The packed codeplug image; null when only the header was read.</summary>
         public byte[] Image { get; set; }
 
-        /// <summary>Reads a profile file; <paramref name="withImage"/> false leaves the image out.</summary>
+        /// <summary>
+        /// Reads a profile file; <paramref name="withImage"/> false leaves the image out. A file that
+        /// is not a profile fails with TF0555_PF_Cmd_Open, the message key the callers show.
+        /// </summary>
         public static ProfileFile Read(string fileName, bool withImage)
         {
             XmlDocument xml = new XmlDocument();
-            xml.Load(fileName);
+            try
+            {
+                xml.Load(fileName);
+            }
+            catch (XmlException ex)
+            {
+                throw new CCustomException(ProfileFeatureErrorCode.TF0555_PF_Cmd_Open.ToString(), string.Format("{0} is not a profile file", fileName), ex);
+            }
             XmlElement root = xml.DocumentElement;
             if (root == null || root.Name != "Profile")
             {
-                throw new FormatException(string.Format("{0} is not a profile file", fileName));
+                throw new CCustomException(ProfileFeatureErrorCode.TF0555_PF_Cmd_Open.ToString(), string.Format("{0} is not a profile file", fileName));
             }
             ProfileFile file = new ProfileFile
             {
