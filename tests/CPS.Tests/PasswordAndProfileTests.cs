@@ -120,7 +120,7 @@ namespace CPS.Tests
 
             IProfileDocument reopened = handler.LoadProfileFile(file);
             CollectionAssert.IsSubsetOf(new[] { Comment, "/cp_all_t/cp_root_block/root_data/issi" }, reopened.GroupList);
-            Assert.AreEqual("7301", reopened.Root.GetField("/cp_all_t/cp_root_block/root_data/model_type").StrValue);
+            Assert.AreEqual(7301, Convert.ToInt32(reopened.Root.GetField("/cp_all_t/cp_root_block/root_data/model_type").CPValue));
         }
 
         [Test]
