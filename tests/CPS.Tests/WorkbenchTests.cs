@@ -70,7 +70,7 @@ namespace CPS.Tests
             IDLDocument doc;
             using (ChildFrame window = NewWindow(out doc))
             {
-                Assert.AreEqual(RootData, window.LeftView.SelectedNode.GetGuiFullPath());
+                Assert.AreEqual(RootData, window.LeftView.GetGuiPath(window.LeftView.SelectedNode));
                 doc.SetDocumentClean();
                 Cell(window, "home_mcc").Value = "262";
                 Assert.AreEqual("262", doc.Root.GetField(HomeMcc).StrValue);

@@ -28,5 +28,20 @@ namespace BELVEVEX.Constant
 
         /// <summary>Context menu of the field grid.</summary>
         public const string RightViewMenu = "/Workspace/RightView/Menu";
+
+        /// <summary>Field views (IRightViewControl) other than the grid, by the controlType of the layout node they show.</summary>
+        public const string RightViewControl = "/Workspace/RightView/Control";
+
+        /// <summary>Factories (ICustomerBtnHandlerFactory) of the handlers of the grid's buttons.</summary>
+        public const string RightViewButtonHandler = "/Workspace/RightView/ButtonHandler";
+
+        /// <summary>Factories (ICustomerColorHandlerFactory) of the background colours of a node's fields.</summary>
+        public const string RightViewCustomerColor = "/Workspace/RightView/CustomerColor";
+
+        /// <summary>Commands (ICommandWithRet) run with the grid's selection when Delete is pressed.</summary>
+        public const string RightViewDeleteHandler = "/Workspace/RightView/DeleteHandler";
+
+        /// <summary>Commands (IDragDropCommand) that move the rows dropped in the grid.</summary>
+        public const string RightViewDragDrop = "/Workspace/RightView/DragDrop";
     }
 }

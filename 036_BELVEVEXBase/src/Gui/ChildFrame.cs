@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
@@ -41,11 +42,15 @@ namespace BELVEVEX.Gui
         /// <summary>The left and right view of the Lab view (items "LeftView", "RightView").</summary>
         public const string LabViewPath = "/Workspace/ChildFrame/LabView";
 
+        /// <summary>Handlers (IUserEventHandler) that subscribe to the events of the window's views each time they are built.</summary>
+        public const string UserEventHandlerPath = "/Workspace/ChildFrame/UserEventHandler";
+
         #endregion
 
         #region Fields
 
         private static readonly Regex IndexPattern = new Regex(@"\[(\d+)\]");
+        private static readonly Regex LastIndexPattern = new Regex(@"\[\d+\](?=[^\[]*$)");
         private readonly SplitContainer mainSplit = new SplitContainer();
         private readonly SplitContainer viewSplit = new SplitContainer();
         private readonly TabControl outputTabs = new TabControl();
@@ -156,7 +161,7 @@ namespace BELVEVEX.Gui
             {
                 IPlugInTreeNode accNode = PlugInTreeSingleton.PlugInTree.GetTreeNode(AccCtrlPath);
                 ArrayList accItems = accNode == null ? null : accNode.BuildChildItems(this);
-                AccCtrl = accItems != null && accItems.Count > 0 ? accItems[0] as IAccCtrl : null;
+                AccCtrl = accItems != null && accItems.Count > 0 ? new CompositeAccCtrl(accItems.OfType<IAccCtrl>()) : null;
                 if (AccCtrl != null)
                 {
                     AccCtrl.Init(this);
@@ -185,6 +190,7 @@ namespace BELVEVEX.Gui
                 LayoutRoot = layout.LayoutXml.DocumentElement;
                 defaultLeft.CreateLeftViewLayout(LayoutRoot);
             }
+            CreateUserEventHandlers();
             if (!refresh || outputViews.Count == 0)
             {
                 CreateOutputViews();
@@ -221,10 +227,13 @@ namespace BELVEVEX.Gui
             }
         }
 
-        /// <summary>True when a tree node shows the field and the field is visible and editable there.</summary>
+        /// <summary>
+        /// True when a tree node shows the field and the field is visible and editable there; a
+        /// layout path ("[%d]" for the record) stands for its first record.
+        /// </summary>
         public bool IsFieldEditableInGuiByDLPath(string dlPath)
         {
-            IField field = document.Root.GetField(dlPath);
+            IField field = document.Root.GetField(dlPath.Replace(LayOutCons.IndexPlaceHolder, "[0]"));
             if (field == null || !field.Visible || !field.Editable)
             {
                 return false;
@@ -397,6 +406,19 @@ namespace BELVEVEX.Gui
             }
         }
 
+        /// <summary>Lets the user event handlers of the plug-in tree subscribe to the views just built.</summary>
+        private void CreateUserEventHandlers()
+        {
+            IPlugInTreeNode node = PlugInTreeSingleton.PlugInTree.GetTreeNode(UserEventHandlerPath);
+            if (node != null)
+            {
+                foreach (IUserEventHandler handler in node.BuildChildItems(this).OfType<IUserEventHandler>())
+                {
+                    handler.Initialize(this);
+                }
+            }
+        }
+
         private void CreateOutputViews()
         {
             IPlugInTreeNode node = PlugInTreeSingleton.PlugInTree.GetTreeNode(OutputViewPath);
@@ -413,8 +435,9 @@ namespace BELVEVEX.Gui
                 }
                 view.Init(this);
                 outputViews.Add(view);
+                // A pane that hides itself in Init (e.g. a Lab pane for another role) gets no tab.
                 TabPage page = view as TabPage;
-                if (page != null)
+                if (page != null && page.Visible)
                 {
                     outputTabs.TabPages.Add(page);
                 }
@@ -459,8 +482,8 @@ namespace BELVEVEX.Gui
         }
 
         /// <summary>
-        /// The tree nodes and Field elements that show the data-layer path (a layout path with "[]"
-        /// matches any record index), or, with <paramref name="partial"/>, every path under it.
+        /// The tree nodes and Field elements that show the data-layer path (a layout path with "[%d]"
+        /// matches any index of the innermost record), or, with <paramref name="partial"/>, every path under it.
         /// </summary>
         private List<KeyValuePair<ICPSTreeNode, XmlNode>> FindFields(string dlPath, bool partial)
         {
@@ -470,7 +493,7 @@ namespace BELVEVEX.Gui
             {
                 return found;
             }
-            string general = IndexPattern.Replace(dlPath, LayOutCons.IndexPlaceHolder);
+            string general = LastIndexPattern.Replace(dlPath, LayOutCons.IndexPlaceHolder);
             Stack<ICPSTreeNode> nodes = new Stack<ICPSTreeNode>();
             nodes.Push(top);
             while (nodes.Count > 0)

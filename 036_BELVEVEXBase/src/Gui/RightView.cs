@@ -12,7 +12,9 @@ namespace BELVEVEX.Gui
 {
     /// <summary>
     /// The field view of a document window: the field grid of the tree node selected in the left view,
-    /// with the context menu of /Workspace/RightView/Menu.
+    /// with the context menu of /Workspace/RightView/Menu, or, for a node whose layout names a
+    /// controlType that /Workspace/RightView/Control registers, that control (e.g. the check-box
+    /// tree of the menu configuration).
     /// </summary>
     public class RightView : IRightView, IDisposable
     {
@@ -20,6 +22,7 @@ namespace BELVEVEX.Gui
 
         private readonly Panel view = new Panel();
         private readonly FieldGrid grid = new FieldGrid();
+        private IRightViewControl control;
         private IChildWindow parentView;
         private XmlNode layout;
 
@@ -33,13 +36,8 @@ namespace BELVEVEX.Gui
             view.BorderStyle = BorderStyle.None;
             view.Name = "RightView";
             view.Controls.Add(grid);
-            grid.ViewActiveHandler += (sender, e) =>
-            {
-                if (parentView != null)
-                {
-                    parentView.ActiveView = this;
-                }
-            };
+            control = grid;
+            Attach(grid);
             // The field grid's context menu: the commands of the plug-in tree path, made at the
             // first right click (some take the active window's document as they are made), their
             // state refreshed each time it opens; it opens only when one of them is shown.
@@ -69,31 +67,15 @@ namespace BELVEVEX.Gui
                     e.Cancel &= !item.Available;
                 }
             };
-            grid.DocumentContentChangedEventHandler += (sender, e) =>
-            {
-                DocumentContentChangedEventHandler handler = DocumentContentChangedEventHandler;
-                if (handler != null)
-                {
-                    handler(this, e);
-                }
-            };
         }
 
         #endregion
 
         #region Events
 
-        public event FieldSelEventHandler FieldSelEventHandler
-        {
-            add { grid.FieldSelEventHandler += value; }
-            remove { grid.FieldSelEventHandler -= value; }
-        }
+        public event FieldSelEventHandler FieldSelEventHandler;
 
-        public event NavChangeEventHandler NavChangeEventHandler
-        {
-            add { grid.NavChangeEventHandler += value; }
-            remove { grid.NavChangeEventHandler -= value; }
-        }
+        public event NavChangeEventHandler NavChangeEventHandler;
 
         public event DocumentContentChangedEventHandler DocumentContentChangedEventHandler;
 
@@ -122,6 +104,12 @@ namespace BELVEVEX.Gui
             get { return grid; }
         }
 
+        /// <summary>The control that shows the current node's fields (the grid unless the node names another).</summary>
+        public IRightViewControl Control
+        {
+            get { return control; }
+        }
+
         public IChildWindow ParentView
         {
             get { return parentView; }
@@ -131,7 +119,7 @@ namespace BELVEVEX.Gui
         {
             get
             {
-                GuiField current = grid.CurrGuiField;
+                GuiField current = control.CurrGuiField;
                 return current == null ? string.Empty : LayOutCons.GetGuiNodeValue(current.GuiNode, "./item_property/helpId");
             }
         }
@@ -143,7 +131,7 @@ namespace BELVEVEX.Gui
 
         public IClipboardHandler ClipboardHandler
         {
-            get { return grid.ClipboardHandler; }
+            get { return control.ClipboardHandler; }
         }
 
         /// <summary>The data-layer path of the current field (at most one).</summary>
@@ -152,9 +140,9 @@ namespace BELVEVEX.Gui
             get
             {
                 List<string> fields = new List<string>();
-                if (grid.CurrGuiField != null)
+                if (control.CurrGuiField != null)
                 {
-                    fields.Add(grid.CurrGuiField.FieldFullName);
+                    fields.Add(control.CurrGuiField.FieldFullName);
                 }
                 return fields;
             }
@@ -163,7 +151,7 @@ namespace BELVEVEX.Gui
         /// <summary>The GUI field of the current cell.</summary>
         public GuiField CurrentGuiFiled
         {
-            get { return grid.CurrGuiField; }
+            get { return control.CurrGuiField; }
         }
 
         #endregion
@@ -184,39 +172,57 @@ namespace BELVEVEX.Gui
             }
         }
 
-        /// <summary>Shows the fields of the layout node.</summary>
+        /// <summary>Shows the fields of the layout node, in the control its controlType names (the grid by default).</summary>
         public void CreateRightViewLayout(XmlNode layoutInfo)
         {
             layout = layoutInfo;
-            grid.Init(layoutInfo, this, parentView.AccCtrl, parentView.GetDocument());
+            IRightViewControl next = CreateControl(LayOutCons.GetGuiNodeValue(layoutInfo, LayOutCons.ControlTypePath)) ?? grid;
+            if (next != control)
+            {
+                view.Controls.Remove(control.Control);
+                if (control != grid)
+                {
+                    control.Control.Dispose();
+                }
+                control = next;
+                control.Control.Dock = DockStyle.Fill;
+                view.Controls.Add(control.Control);
+            }
+            control.Init(layoutInfo, this, parentView.AccCtrl, parentView.GetDocument());
+            control.UpdateData();
         }
 
         public void Update(object sender, EventArgs e)
         {
-            grid.UpdateData();
+            control.UpdateData();
         }
 
         public void CommitValue()
         {
-            grid.CommitValue();
+            control.CommitValue();
         }
 
         public void FindFieldByFullName(string fullName)
         {
-            grid.FindFieldByGuiName(fullName, -1);
+            control.FindFieldByGuiName(fullName, -1);
         }
 
         public void FindfieldByGuiPath(string guiPath)
         {
             if (!string.IsNullOrEmpty(guiPath))
             {
-                grid.FindFieldByGuiName(guiPath, -1);
+                control.FindFieldByGuiName(guiPath, -1);
             }
         }
 
         /// <summary>Checks (<see cref="ChangeOptions.True"/>) or clears every editable check box shown.</summary>
         public void ChangeAllFieldValue(ChangeOptions option)
         {
+            if (control != grid)
+            {
+                ((dynamic)control).ChangeAllFieldValue(option);
+                return;
+            }
             bool value = (ChangeOptions.True & option) == ChangeOptions.True;
             foreach (DataGridViewRow row in grid.Rows)
             {
@@ -239,13 +245,13 @@ namespace BELVEVEX.Gui
 
         public string GetGuiPath(XmlNode layoutInfo, string uiText, string[] cursor, string fieldDlPath)
         {
-            return grid.GetGuiPath(layoutInfo, uiText, cursor, fieldDlPath);
+            return control.GetGuiPath(layoutInfo, uiText, cursor, fieldDlPath);
         }
 
-        /// <summary>The first bound field of each selected row; null when no row is selected.</summary>
+        /// <summary>A bound field of the first and of the last selected row of the grid; null when no row is selected.</summary>
         public List<IField> GetSeletedRowsRange()
         {
-            return grid.GetSelectedRowFields();
+            return control == grid ? grid.GetSelectedRowFields() : null;
         }
 
         /// <summary>The data-layer paths of <see cref="GetSeletedRowsRange"/>.</summary>
@@ -272,6 +278,58 @@ namespace BELVEVEX.Gui
         private void ParentView_Deactivate(object sender, EventArgs e)
         {
             CommitValue();
+        }
+
+        /// <summary>A new control of /Workspace/RightView/Control whose id is the controlType; null when there is none.</summary>
+        private IRightViewControl CreateControl(string controlType)
+        {
+            IPlugInTreeNode node = controlType.Length == 0 ? null : PlugInTreeSingleton.PlugInTree.GetTreeNode(PlugInPath.RightViewControl);
+            if (node == null)
+            {
+                return null;
+            }
+            IRightViewControl created = node.BuildChildItem(controlType, this) as IRightViewControl;
+            if (created != null)
+            {
+                Attach(created);
+            }
+            return created;
+        }
+
+        /// <summary>Raises the view's events for those of a control it shows.</summary>
+        private void Attach(IRightViewControl shown)
+        {
+            shown.ViewActiveHandler += (sender, e) =>
+            {
+                if (parentView != null)
+                {
+                    parentView.ActiveView = this;
+                }
+            };
+            shown.FieldSelEventHandler += (sender, e) =>
+            {
+                FieldSelEventHandler handler = FieldSelEventHandler;
+                if (handler != null)
+                {
+                    handler(sender, e);
+                }
+            };
+            shown.NavChangeEventHandler += (sender, e) =>
+            {
+                NavChangeEventHandler handler = NavChangeEventHandler;
+                if (handler != null)
+                {
+                    handler(sender, e);
+                }
+            };
+            shown.DocumentContentChangedEventHandler += (sender, e) =>
+            {
+                DocumentContentChangedEventHandler handler = DocumentContentChangedEventHandler;
+                if (handler != null)
+                {
+                    handler(this, e);
+                }
+            };
         }
 
         #endregion

@@ -151,7 +151,7 @@ namespace BELVEVEX.GuiLayout
                 }
                 else if (child.Kind != NodeKind.RecSet && child.Kind != NodeKind.Dummy && child.Count == 0)
                 {
-                    table.AppendChild(CreateField(xml, childPath.Substring(childPath.IndexOf(LayOutCons.IndexPlaceHolder, StringComparison.Ordinal) + 3), childPath));
+                    table.AppendChild(CreateField(xml, childPath.Substring(childPath.IndexOf(LayOutCons.IndexPlaceHolder, StringComparison.Ordinal) + LayOutCons.IndexPlaceHolder.Length + 1), childPath));
                 }
             }
         }

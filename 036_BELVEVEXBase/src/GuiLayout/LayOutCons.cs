@@ -7,7 +7,7 @@ namespace BELVEVEX.GuiLayout
     /// <summary>
     /// Names and readers of the GUI layout XML: a "Node" or "Field" element has the attribute
     /// "keyId", an "item_property" child (uiText, helpId, controlType, functionCall,
-    /// accessControl) and, for a field, a "fullName" child holding its data-layer path.
+    /// accessControl, mask) and, for a field, a "fullName" child holding its data-layer path.
     /// </summary>
     public static class LayOutCons
     {
@@ -19,9 +19,14 @@ namespace BELVEVEX.GuiLayout
         public const string FullNameElement = "fullName";
         public const string UiTextPath = "./item_property/uiText";
         public const string FunctionCallPath = "./item_property/functionCall";
+        public const string ControlTypePath = "./item_property/controlType";
+        public const string MaskPath = "./item_property/mask";
 
-        /// <summary>Stands in a layout path for the index of each record of a set ("a/list[]/b").</summary>
-        public const string IndexPlaceHolder = "[]";
+        /// <summary>The control type of a field shown as a button that runs its functionCall.</summary>
+        public const string ButtonControl = "Button";
+
+        /// <summary>Stands in a layout path for the index of each record of a set ("a/list[%d]/b").</summary>
+        public const string IndexPlaceHolder = "[%d]";
 
         #endregion
 

@@ -188,7 +188,7 @@ namespace Tetra.UserData
                 {
                     string path = LayOutCons.GetFullName(fieldXml);
                     int at = path.IndexOf(LayOutCons.IndexPlaceHolder, StringComparison.Ordinal);
-                    IField field = at < 0 ? doc.Root.GetField(path) : doc.Root.GetField(path.Substring(0, at) + cursor + path.Substring(at + 2));
+                    IField field = at < 0 ? doc.Root.GetField(path) : doc.Root.GetField(path.Substring(0, at) + cursor + path.Substring(at + LayOutCons.IndexPlaceHolder.Length));
                     cells.Add(field == null ? string.Empty : field.StrValue);
                 }
                 table.AddRow(cells);

@@ -8,14 +8,14 @@ namespace BELVEVEX.Base.Gui
 {
     /// <summary>
     /// Collects the tree nodes of a document window whose fields show any of the given data-layer
-    /// paths (a layout field's "fullName", a Lab field's "dl_path"). A layout path with "[]" matches
-    /// the path with any record index there.
+    /// paths (a layout field's "fullName", a Lab field's "dl_path"). A layout path with "[%d]" matches
+    /// the path with any index of its innermost record there.
     /// </summary>
     public class FindByDLPathVisitor : GuiVisitor
     {
         #region Fields
 
-        private static readonly Regex IndexPattern = new Regex(@"\[\d+\]");
+        private static readonly Regex IndexPattern = new Regex(@"\[\d+\](?=[^\[]*$)");
         private readonly HashSet<string> fullNames = new HashSet<string>();
         private readonly List<ICPSTreeNode> uiNodeList = new List<ICPSTreeNode>();
 
