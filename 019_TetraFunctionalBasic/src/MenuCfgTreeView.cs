@@ -498,7 +498,9 @@ namespace Tetra.Functional.Basic
             {
                 MenuCfgTreeNode node = e.Node as MenuCfgTreeNode;
                 Document.SetModifyFlag();
-                node.Field.Value = node.Checked;
+                // The user's edit, validated as such: MenuCfgConstraint updates parents and
+                // children from the field that validates itself.
+                node.Field.SetFieldValue(node.Checked);
                 UpdateFieldValue();
             }
         }

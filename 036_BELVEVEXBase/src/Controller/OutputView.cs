@@ -9,8 +9,25 @@ namespace BELVEVEX.Controller
     /// </summary>
     public class OutputView : TabPage, IOutputView
     {
+        private bool shown = true;
+
         /// <summary>The document window of the pane.</summary>
         public IChildWindow ParentView { get; private set; }
+
+        /// <summary>
+        /// Whether the pane is shown: a pane hides itself in <see cref="Init"/> (e.g. one for another
+        /// role), and the window then gives it no tab. Kept here, as a tab page's own Visible keeps
+        /// nothing under Mono.
+        /// </summary>
+        public new bool Visible
+        {
+            get { return shown; }
+            set
+            {
+                shown = value;
+                base.Visible = value;
+            }
+        }
 
         /// <summary>The document window of the pane as the workbench's window class (null for another kind).</summary>
         public BELVEVEX.Gui.ChildFrame CPSWindow

@@ -437,7 +437,8 @@ namespace BELVEVEX.Gui
                 outputViews.Add(view);
                 // A pane that hides itself in Init (e.g. a Lab pane for another role) gets no tab.
                 TabPage page = view as TabPage;
-                if (page != null && page.Visible)
+                OutputView pane = view as OutputView;
+                if (page != null && (pane == null ? page.Visible : pane.Visible))
                 {
                     outputTabs.TabPages.Add(page);
                 }

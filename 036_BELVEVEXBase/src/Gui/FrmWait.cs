@@ -9,7 +9,8 @@ namespace BELVEVEX.Gui
     /// <summary>
     /// "Please wait" window. <see cref="ShowDialogEx"/> runs the DoWork handlers on a worker thread
     /// while the window blocks the UI, then the RunWorkerCompleted handlers on the UI thread;
-    /// <see cref="Form.Show()"/> runs the process handlers on the UI thread while the window shows.
+    /// <see cref="Form.Show()"/> and <see cref="Form.ShowDialog()"/> run the process handlers on the
+    /// UI thread while the window shows.
     /// </summary>
     public class FrmWait : Form
     {
@@ -17,7 +18,7 @@ namespace BELVEVEX.Gui
 
         private readonly BackgroundWorker worker = new BackgroundWorker();
         private readonly Label messageLabel;
-        private bool runProcessOnShown;
+        private bool runProcessOnShown = true;
         private object pendingArgument;
 
         #endregion
@@ -56,7 +57,7 @@ namespace BELVEVEX.Gui
         /// <summary>Raised on the UI thread when the work is done (with its error or result).</summary>
         public event RunWorkerCompletedEventHandler RunWorkerCompleted;
 
-        /// <summary>Work run on the UI thread once the window shows through <see cref="Form.Show()"/>.</summary>
+        /// <summary>Work run on the UI thread once the window shows through <see cref="Form.Show()"/> or <see cref="Form.ShowDialog()"/>.</summary>
         public event EventHandler process;
 
         #endregion
@@ -90,6 +91,7 @@ namespace BELVEVEX.Gui
             finally
             {
                 Shown -= StartWorker;
+                runProcessOnShown = true;
             }
         }
 
