@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using BELVEVEX.Base;
 
@@ -8,16 +9,12 @@ namespace BELVEVEX.ResourceManager
 {
     /// <summary>
     /// Splash window shown while the program starts; it closes itself once the workbench has
-    /// loaded (WorkBenchLoadEvent) and then signals SplashClosedEvent.
+    /// loaded (WorkBenchLoadEvent) and then signals SplashClosedEvent. The wait runs on a pool
+    /// thread, not on a WinForms timer: under Mono, timers of the splash thread and the workbench's
+    /// thread race in the shared timer table ("Key cannot be null") and end the program.
     /// </summary>
     public class frmSplashScreen : Form
     {
-        #region Fields
-
-        private readonly Timer loadTimer = new Timer { Interval = 200 };
-
-        #endregion
-
         #region Constructors
 
         public frmSplashScreen()
@@ -47,7 +44,6 @@ namespace BELVEVEX.ResourceManager
             };
             Controls.Add(title);
             Controls.Add(version);
-            loadTimer.Tick += OnLoadTimerTick;
         }
 
         #endregion
@@ -57,31 +53,24 @@ namespace BELVEVEX.ResourceManager
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
-            loadTimer.Start();
+            ThreadPool.QueueUserWorkItem(state =>
+            {
+                WorkbenchSingleton.WorkBenchLoadEvent.WaitOne();
+                try
+                {
+                    BeginInvoke((MethodInvoker)Close);
+                }
+                catch (InvalidOperationException)
+                {
+                    // The splash was closed and disposed meanwhile.
+                }
+            });
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            loadTimer.Stop();
             base.OnFormClosed(e);
             WorkbenchSingleton.SplashClosedEvent.Set();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                loadTimer.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void OnLoadTimerTick(object sender, EventArgs e)
-        {
-            if (WorkbenchSingleton.WorkBenchLoadEvent.WaitOne(0))
-            {
-                Close();
-            }
         }
 
         #endregion
