@@ -199,7 +199,7 @@ namespace Tetra.Comm.Proxy
                 }
 
                 // Common modelnumber etc
-                if (cpsInfo.Profile.DeviceMode == DeviceMode.Normal && !string.IsNullOrEmpty(info.ModelNumber))
+                if (cpsInfo.Profile.DeviceMode == DeviceMode.ProgMode && !string.IsNullOrEmpty(info.ModelNumber))
                 {
                     cpsInfo.CommonModelNumber = CommUtil.ComposeCommonModelNumber(info.ModelNumber, (uint)info.HomeMCC);
                     IModel model = ModelHandlerFactorySingleton.GetInstance().GetModel(cpsInfo.CommonModelNumber);

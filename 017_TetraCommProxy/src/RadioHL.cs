@@ -294,8 +294,8 @@ namespace Tetra.Comm.Proxy
         }
 
         /// <summary>
-        /// There are three outcomes. Outside Normal mode, or on any error, the result is an empty
-        /// MemMapRecord. It is null when the model, the CP version or the unique model number is
+        /// There are three outcomes. Outside programming mode, or on any error, the result is an
+        /// empty MemMapRecord. It is null when the model, the CP version or the unique model number is
         /// missing. Otherwise it is the map configured for this CP version and model.
         /// </summary>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1065:DoNotRaiseExceptionsInUnexpectedLocations")]
@@ -307,7 +307,7 @@ namespace Tetra.Comm.Proxy
 
                 try
                 {
-                    if (Profile.DeviceMode != DeviceMode.Normal)
+                    if (Profile.DeviceMode != DeviceMode.ProgMode)
                     {
                         throw new CCustomException(CommRC.DeviceModeNotMatch.ToString());
                     }

@@ -254,7 +254,6 @@ namespace Tetra.RadioOperation
             this._dataGridView.RowHeadersDefaultCellStyle = dataGridViewCellStyle3;
             this._dataGridView.RowHeadersVisible = false;
             this._dataGridView.RowTemplate.Height = 24;
-            this._dataGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.ColumnHeaderSelect;
             this._dataGridView.Size = new System.Drawing.Size(556, 306);
             this._dataGridView.TabIndex = 1;
             // 
@@ -321,6 +320,8 @@ namespace Tetra.RadioOperation
             this._applicable.MinimumWidth = 105;
             this._applicable.Name = "_applicable";
             this._applicable.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            // Set once every column is NotSortable: Mono checks the columns at once, .NET at EndInit.
+            this._dataGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.ColumnHeaderSelect;
             // 
             // _btnClose
             // 

@@ -108,9 +108,9 @@ namespace Tetra.RadioOperation
         /// <returns>True: this radio can power off, False: otherwise</returns>
         public static bool CanPowerOff(bool hwIdValid, DeviceMode devMode, string pid)
         {
-            // Only Normal mode can power off; pid is not read in that case, so a null pid is
-            // allowed then.
-            if (devMode != DeviceMode.Normal)
+            // Only programming mode can power off; pid is not read in any other mode, so a null
+            // pid is allowed then.
+            if (devMode != DeviceMode.ProgMode)
             {
                 return false;
             }

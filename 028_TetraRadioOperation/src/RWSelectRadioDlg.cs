@@ -152,7 +152,8 @@ namespace Tetra.RadioOperation
 
         /// <summary>
         /// When an update finishes and nothing is ticked, the first radio that is not updating and
-        /// has no InitException is ticked. An existing choice is never overridden.
+        /// has no InitException is ticked. An existing choice is never overridden, but the OK
+        /// button follows the end of the update (a row ticked while rows were still filled).
         /// </summary>
         private void _infoProvider_UpdateStatusChanged(object sender, EventArgs e)
         {
@@ -167,6 +168,7 @@ namespace Tetra.RadioOperation
             }
             if (isSelected)
             {
+                SetButtonStatus();
                 return;
             }
             foreach (T item in _infoProvider.RadioInfoList)

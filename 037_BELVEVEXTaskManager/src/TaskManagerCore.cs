@@ -27,6 +27,12 @@ namespace BELVEVEX.TaskManager
             AbstractTask task = (AbstractTask)Activator.CreateInstance(type, true);
             task.TaskID = taskId;
             task.CpuId = cpuId;
+            // The task's description is the language string "__task_desc_" + task name, when there
+            // is one; the stress tasks take their round count from it ("[100]") and show their
+            // progress in it ("[1/100]").
+            string descriptionKey = "__task_desc_" + taskId;
+            string description = BELVEVEX.ResourceManager.ResourceServiceSingleton.LanguageResource().GetString(descriptionKey);
+            task.Description = description == descriptionKey ? string.Empty : description;
             lock (_tasks)
             {
                 _tasks.Add(task);

@@ -19,13 +19,22 @@ namespace Stubs.DeviceService
         /// <summary>The records of the firmware and the data of each pack, in name order.</summary>
         public static void Read(string path, out List<KeyValuePair<uint, byte[]>> firmware, out List<byte[]> packs)
         {
+            string release;
+            Read(path, out firmware, out packs, out release);
+        }
+
+        /// <summary>As Read; release is the "v=" item of the firmware's signature (its S0 header), empty without one.</summary>
+        public static void Read(string path, out List<KeyValuePair<uint, byte[]>> firmware, out List<byte[]> packs, out string release)
+        {
             firmware = null;
+            release = string.Empty;
             SortedDictionary<string, byte[]> packFiles = new SortedDictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
             foreach (KeyValuePair<string, byte[]> entry in ReadZip(File.ReadAllBytes(path)))
             {
                 if (entry.Key == "firmware.s19")
                 {
                     firmware = ReadSRecords(entry.Value);
+                    release = ReadRelease(entry.Value);
                 }
                 else if (entry.Key.StartsWith("packs/", StringComparison.OrdinalIgnoreCase) && entry.Key.IndexOf('/', 6) < 0)
                 {
@@ -90,6 +99,32 @@ namespace Stubs.DeviceService
                 records.Add(new KeyValuePair<uint, byte[]>(address, data));
             }
             return records;
+        }
+
+        /// <summary>The "v=" item of the S0 header ("v=R07.001.0001^o=2^..."), empty without one.</summary>
+        private static string ReadRelease(byte[] file)
+        {
+            foreach (string raw in Encoding.ASCII.GetString(file).Split('\n'))
+            {
+                string line = raw.Trim();
+                if (line.StartsWith("S0", StringComparison.Ordinal) && line.Length >= 10)
+                {
+                    int count = byte.Parse(line.Substring(2, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                    StringBuilder text = new StringBuilder();
+                    for (int i = 0; i < count - 3; i++)
+                    {
+                        text.Append((char)byte.Parse(line.Substring(8 + i * 2, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture));
+                    }
+                    foreach (string item in text.ToString().Split('^'))
+                    {
+                        if (item.StartsWith("v=", StringComparison.Ordinal))
+                        {
+                            return item.Substring(2);
+                        }
+                    }
+                }
+            }
+            return string.Empty;
         }
 
         /// <summary>The records of a pack (addresses from 0) as one image.</summary>

@@ -117,11 +117,22 @@ namespace Stubs.DeviceService
             }
         }
 
+        /// <summary>Ends the session; a radio that got new firmware in it starts that firmware and is announced again.</summary>
         public void CloseSession(string radioId)
         {
             lock (_sessions)
             {
                 _sessions.Remove(radioId);
+            }
+            SimulatedRadio radio;
+            lock (_radios)
+            {
+                radio = _radios.Find(r => r.RadioId == radioId && r.PoweredOn && r.Restarted);
+            }
+            if (radio != null)
+            {
+                radio.Restarted = false;
+                Raise(RadioAttached, radio.Describe(true));
             }
         }
 

@@ -117,33 +117,47 @@ namespace Stubs.DeviceService
             {
                 WriteCodeplug(blocks);
             }
+            PackAddress = ParseUInt(Attr(radio, "packAddress", "0"));
             string firmware = Attr(radio, "firmware", null);
             if (firmware != null)
             {
-                LoadFirmware(Path.Combine(Path.Combine(baseDirectory, "Firmware"), firmware), ParseUInt(Attr(radio, "packAddress", "0")));
+                LoadFirmware(Path.Combine(Path.Combine(baseDirectory, "Firmware"), firmware));
             }
         }
+
+        /// <summary>Where the radio keeps its flash packs, one after another (0: it keeps none).</summary>
+        public uint PackAddress { get; private set; }
 
         /// <summary>
         /// Puts a firmware file into the flash as the factory does: the firmware records at their
         /// addresses (its release ID names the flash pack area) and its packs one after another
-        /// from packAddress (none when it is 0).
+        /// from PackAddress; the radio then runs the release of the firmware's signature.
         /// </summary>
-        private void LoadFirmware(string path, uint packAddress)
+        public void LoadFirmware(string path)
         {
             List<KeyValuePair<uint, byte[]>> records;
             List<byte[]> packs;
-            FirmwareFile.Read(path, out records, out packs);
+            string release;
+            FirmwareFile.Read(path, out records, out packs, out release);
             foreach (KeyValuePair<uint, byte[]> record in records)
             {
                 Write(record.Key, record.Value);
             }
+            uint packAddress = PackAddress;
             for (int i = 0; packAddress != 0 && i < packs.Count; i++)
             {
                 Write(packAddress, packs[i]);
                 packAddress += (uint)packs[i].Length;
             }
+            if (release.Length > 0)
+            {
+                SoftwareVersion = release;
+            }
+            Restarted = true;
         }
+
+        /// <summary>Set when new firmware was written: the radio starts it once the session ends.</summary>
+        public bool Restarted { get; set; }
 
         #region Memory
         public byte[] Read(uint address, uint size)

@@ -36,7 +36,7 @@ namespace CPS.Tests
             shipped.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SimulatedRadios.xml"));
             XmlElement packRadio = (XmlElement)shipped.SelectSingleNode("//Radio[@model='7302']");
             _packRadio = packRadio.GetAttribute("cpuId");
-            packRadio.SetAttribute("mode", "Normal");
+            packRadio.SetAttribute("mode", "ProgMode");
             // Beside the shipped settings, so the radio finds its firmware file in Firmware/.
             string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceLayerTests_radios.xml");
             File.WriteAllText(settings,
@@ -53,7 +53,7 @@ namespace CPS.Tests
 
         private static string Radio(string cpuId, string password)
         {
-            return string.Format("<Radio radioId='R{0}' cpuId='{0}' location='Port_{0}' mode='Normal' tei='{0}' " +
+            return string.Format("<Radio radioId='R{0}' cpuId='{0}' location='Port_{0}' mode='ProgMode' tei='{0}' " +
                 "softwareVersion='1.2.3' flashSize='0x10000' codeplugAddress='0x8000' codeplugSize='0x4000' password='{1}' " +
                 "hwId='{2}' flashId='0x00010001' model='7301' codeplugVersion='7500'/>", cpuId, password,
                 cpuId == ReadRadio ? 1316 : 4242);

@@ -164,7 +164,7 @@ namespace CPS.Tests
             XmlDocument radios = new XmlDocument();
             radios.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SimulatedRadios.xml"));
             XmlElement shipped = (XmlElement)radios.SelectSingleNode("//Radio[@model='7302']");
-            shipped.SetAttribute("mode", "Normal");
+            shipped.SetAttribute("mode", "ProgMode");
             string cpuId = shipped.GetAttribute("cpuId");
             // Beside the shipped settings, so the radio finds its firmware file in Firmware/.
             string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FlashPackTests_radios.xml");

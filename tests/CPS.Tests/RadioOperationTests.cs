@@ -37,7 +37,7 @@ namespace CPS.Tests
             for (int i = 0; i < 2; i++)
             {
                 System.Xml.XmlElement radio = (System.Xml.XmlElement)shipped.DocumentElement.GetElementsByTagName("Radio")[i];
-                radio.SetAttribute("mode", "Normal");
+                radio.SetAttribute("mode", "ProgMode");
                 ShippedRadios[i] = radio.GetAttribute("cpuId");
                 radios += radio.OuterXml;
             }
@@ -53,7 +53,7 @@ namespace CPS.Tests
 
         private static string Radio(string cpuId)
         {
-            return "<Radio radioId='R" + cpuId + "' cpuId='" + cpuId + "' location='Port_" + cpuId + "' mode='Normal' " +
+            return "<Radio radioId='R" + cpuId + "' cpuId='" + cpuId + "' location='Port_" + cpuId + "' mode='ProgMode' " +
                 "tei='" + cpuId + "' esn='ESN" + cpuId + "' softwareVersion='1.2.3' flashSize='0x10000' codeplugAddress='0x8000' " +
                 "codeplugSize='0x4000' password='' hwId='1316' flashId='0x00010001' model='7301' codeplugVersion='7500'/>";
         }

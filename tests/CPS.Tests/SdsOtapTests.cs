@@ -56,7 +56,7 @@ namespace CPS.Tests
 
         private static string Radio(string cpuId, int issi)
         {
-            return "<Radio radioId='R" + cpuId + "' cpuId='" + cpuId + "' location='Port_" + cpuId + "' mode='Normal' issi='" + issi +
+            return "<Radio radioId='R" + cpuId + "' cpuId='" + cpuId + "' location='Port_" + cpuId + "' mode='ProgMode' issi='" + issi +
                 "' flashSize='0x10000' codeplugAddress='0x8000' codeplugSize='0x4000' password='' model='7301' codeplugVersion='7500'/>";
         }
 

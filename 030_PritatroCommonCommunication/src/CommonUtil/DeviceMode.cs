@@ -1,10 +1,15 @@
 namespace Pritatro.Common.Communication.CommonUtil
 {
     /// <summary>
-    /// Mode a device runs in, as reported by the device service. NORMAL, FLASHSTRAP, BROM and App
-    /// are the older spellings of Normal, FlashStrap, BootRomMode and Application. Normal is the
-    /// mode CPS programs a radio in (memory map, power off, the programmable radio panel), so
-    /// Program, ProgMode and BOOTMODE name it too; MasterMode is a radio attached in its user mode.
+    /// Mode a device runs in, as reported by the device service. Each name that code tells apart
+    /// from another has its own value; names that no code tells apart share one. NORMAL,
+    /// FLASHSTRAP, BROM and App are the older spellings of Normal, FlashStrap, BootRomMode and
+    /// Application. Normal is the radio's user mode, in which it runs its application and answers
+    /// AT commands (the radio window's non-programmable zone), so Application names it too.
+    /// ProgMode is the mode CPS programs a radio in (memory map, codeplug, the programmable radio
+    /// panel), named Program and BOOTMODE by the radio window and Kernel by the stress test.
+    /// MasterMode is a radio attached in its user mode as master, which the auto-start indicator
+    /// switches to ProgMode.
     /// </summary>
     public enum DeviceMode
     {
@@ -12,19 +17,19 @@ namespace Pritatro.Common.Communication.CommonUtil
         None,
         Normal,
         NORMAL = Normal,
+        Application = Normal,
+        App = Normal,
         FlashStrap,
         FLASHSTRAP = FlashStrap,
-        Kernel,
+        ProgMode,
+        Program = ProgMode,
+        BOOTMODE = ProgMode,
+        Kernel = ProgMode,
         BootRomMode,
         BROM = BootRomMode,
-        Application,
-        App = Application,
         MasterMode,
         ProgLocalMode,
         ProgRadio,
-        Program = Normal,
-        ProgMode = Normal,
-        BOOTMODE = Normal,
         Programming,
         ProgramHalting,
         NotProgrammingMode,

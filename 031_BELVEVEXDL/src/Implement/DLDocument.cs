@@ -277,7 +277,8 @@ namespace BELVEVEX.DL
             {
                 return;
             }
-            if (!IsLoading)
+            // A set that leaves the stored value as it was is no modification.
+            if (!IsLoading && !SameValue(oldCp, field.RawCP))
             {
                 modified = true;
                 modifyCount++;

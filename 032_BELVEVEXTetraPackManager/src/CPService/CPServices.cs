@@ -23,10 +23,21 @@ namespace BELVEVEX.CPService
             extensions = CreateExtensions(definition.ServiceExtensions);
         }
 
+        /// <summary>
+        /// Fills the document with every field at its default, the model and codeplug version in
+        /// root_data, or with the values of the default image when one is given.
+        /// </summary>
         public void CreateDefaultData(byte[] defaultImage, IDLDocument doc)
         {
             DLDocument dl = AsDL(doc);
             dl.Build(definition, model);
+            SetRootField(doc, "model_type", model);
+            BELVEVEX.Tetra.PackManager.IModel info = BELVEVEX.Tetra.PackManager.ModelHandlerFactorySingleton.GetInstance().GetModel(model, null);
+            if (info != null)
+            {
+                SetRootField(doc, "model_num", info.ModelNumber);
+            }
+            SetRootField(doc, "codeplug_struct_version", definition.Version);
             if (defaultImage != null)
             {
                 dl.Unpack(defaultImage, true);
@@ -70,6 +81,15 @@ namespace BELVEVEX.CPService
                 {
                     Log.Error(ex, "Service extension {0} failed on {1}", e.GetType().Name, doc.ArchFilePath);
                 }
+            }
+        }
+
+        private static void SetRootField(IDLDocument doc, string name, string value)
+        {
+            IField field = doc.Root.GetField("/cp_all_t/cp_root_block/root_data/" + name);
+            if (field != null)
+            {
+                field.StrValue = value;
             }
         }
 

@@ -11,7 +11,7 @@ namespace Tetra.Functional.Util
     {
         /// <summary>
         /// A new document of codeplug version <paramref name="version"/> for model <paramref name="model"/>
-        /// (model type), every field at its default; the model and version go into root_data.
+        /// (model type), every field at its default (the model and version in root_data).
         /// </summary>
         public static IDLDocument CreateDocument(string version, string model)
         {
@@ -27,13 +27,6 @@ namespace Tetra.Functional.Util
                 services.CreateDefaultData(null, doc);
             }
             doc.ArchFilePath = string.Empty;
-            SetRootField(doc, "model_type", model);
-            IModel info = ModelHandlerFactorySingleton.GetInstance().GetModel(model, null);
-            if (info != null)
-            {
-                SetRootField(doc, "model_num", info.ModelNumber);
-            }
-            SetRootField(doc, "codeplug_struct_version", version);
             doc.ClearUndoRedo();
             if (markDirty)
             {
@@ -44,15 +37,6 @@ namespace Tetra.Functional.Util
                 doc.SetDocumentClean();
             }
             return doc;
-        }
-
-        private static void SetRootField(IDLDocument doc, string name, string value)
-        {
-            IField field = doc.Root.GetField("/cp_all_t/cp_root_block/root_data/" + name);
-            if (field != null)
-            {
-                field.StrValue = value;
-            }
         }
     }
 }

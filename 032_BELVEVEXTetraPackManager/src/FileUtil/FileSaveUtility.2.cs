@@ -13,8 +13,8 @@ namespace Tetra.Functional.Util
     {
         /// <summary>
         /// Writes a backup archive of a radio's codeplug image, language pack and audio files. The
-        /// model and version come from the image's root_data; the CPU id goes into the archive's name
-        /// list as item "CpuId".
+        /// model and version come from the image's root_data, the application image from the
+        /// software the radio runs; the CPU id goes into the archive's name list as item "CpuId".
         /// </summary>
         public static bool BackupFile(string cpuId, byte[] llpData, byte[] cpImage, AudioFilesHolder audioFiles, string backupPath)
         {
@@ -37,7 +37,8 @@ namespace Tetra.Functional.Util
             items.Add(new KeyValuePair<string, byte[]>("CpuId", System.Text.Encoding.UTF8.GetBytes(cpuId ?? string.Empty)));
             string model, version;
             ParseCpImage.GetCpVersionAndCpModel(cpImage, out version, out model);
-            CArchiveFile.Write(backupPath, model, version, string.Empty, false, items);
+            Tetra.Comm.Interfaces.CpsDeviceInfoEventArgs radio = Tetra.Comm.Interfaces.DeviceManagerSingleton.Instance.GetDeviceInfo(cpuId);
+            CArchiveFile.Write(backupPath, model, version, radio == null ? string.Empty : radio.RadioVersion, false, items);
             return true;
         }
     }

@@ -78,14 +78,14 @@ namespace Tetra.Comm.Interfaces
         #endregion
 
         /// <summary>
-        /// A codeplug can be read from or written to this interface: it is attached, in normal
-        /// mode, and not a bare transceiver or control head of a mobile.
+        /// A codeplug can be read from or written to this interface: it is attached, in
+        /// programming mode, and not a bare transceiver or control head of a mobile.
         /// </summary>
         public bool ProgrammableDevice
         {
             get
             {
-                if (!Attached || DeviceMode != DeviceMode.Normal || Profile == null)
+                if (!Attached || DeviceMode != DeviceMode.ProgMode || Profile == null)
                 {
                     return false;
                 }

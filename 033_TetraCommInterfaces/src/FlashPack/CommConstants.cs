@@ -15,10 +15,13 @@ namespace Tetra.Comm.Interfaces
         #endregion
 
         #region Files
-        /// <summary>Folder of the firmware files (*.z19): "Firmware" beside the program.</summary>
+        /// <summary>
+        /// Folder of the firmware files (*.z19): "Firmware" beside the program, with a trailing
+        /// separator, since callers join file names to it by concatenation.
+        /// </summary>
         public static string CommFirmwareDir
         {
-            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Firmware"); }
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Firmware") + Path.DirectorySeparatorChar; }
         }
 
         /// <summary>Prefix of the iTM names of firmware-related files.</summary>

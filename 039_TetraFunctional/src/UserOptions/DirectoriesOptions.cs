@@ -33,10 +33,17 @@ namespace Tetra.UserOptions
             }
         }
 
-        /// <summary>Folder of the codeplug backups (default: Backup in the data folder).</summary>
+        /// <summary>
+        /// Folder of the codeplug backups (default: Backup in the data folder), with a trailing
+        /// separator, since callers join file names to it by concatenation.
+        /// </summary>
         public static string DefaultCpBakDir
         {
-            get { return Folder(OPT_DEFAULT_CP_BAK_DIR, Path.Combine(DefaultDataDir, "Backup")); }
+            get
+            {
+                string folder = Folder(OPT_DEFAULT_CP_BAK_DIR, Path.Combine(DefaultDataDir, "Backup"));
+                return folder.EndsWith(Path.DirectorySeparatorChar.ToString(), StringComparison.Ordinal) ? folder : folder + Path.DirectorySeparatorChar;
+            }
         }
 
         /// <summary>The folder of the option (or the default), created when missing.</summary>

@@ -2,7 +2,8 @@ namespace Pritatro.Common.Communication.TetraUtility
 {
     /// <summary>
     /// Byte order of radio memory, firmware and packs. The names of the framework generations
-    /// share the values; the numbers are those of a firmware signature's "o=" item.
+    /// share the values; the numbers are those of a firmware signature's "o=" item. VC, the
+    /// little-endian CPU family whose radios take no audio files, has a value of its own.
     /// </summary>
     public enum ByteOrder
     {
@@ -18,7 +19,6 @@ namespace Pritatro.Common.Communication.TetraUtility
         INTEL = LittleEndian,
         ByteOrderIntel = LittleEndian,
         LSB = LittleEndian,
-        VC = LittleEndian,
 
         BigEndian = 3,
         BIG_ENDIAN = BigEndian,
@@ -29,5 +29,7 @@ namespace Pritatro.Common.Communication.TetraUtility
 
         /// <summary>Words big-endian, bytes within them little-endian.</summary>
         MIX_ENDIAN = 4,
+
+        VC = 5,
     }
 }

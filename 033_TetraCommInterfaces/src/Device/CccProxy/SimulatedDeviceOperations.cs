@@ -115,7 +115,7 @@ namespace Tetra.Comm.CccProxy
                     {
                         if (image.FileType == RadioImage.UpdateFileType.TETRA_SW_IMAGE)
                         {
-                            FlashFile(radio, image.FilePath, 0);
+                            WriteSoftwareFile(radio, image.FilePath);
                         }
                         else if (image.FileType == RadioImage.UpdateFileType.FLASH_STRAP)
                         {
@@ -187,7 +187,10 @@ namespace Tetra.Comm.CccProxy
             });
         }
 
-        /// <summary>Sections: a name containing CODEPLUG erases the codeplug region, ENTIRE the flash, KEY the keys.</summary>
+        /// <summary>
+        /// Sections: a name containing CODEPLUG erases the codeplug region, ENTIRE the flash, KEY the
+        /// keys, SOFTWARE the software region (firmware and packs, below the codeplug region).
+        /// </summary>
         public void EraseRadio(DeviceInfo devInfo, List<string> sections)
         {
             Call(() =>
@@ -207,6 +210,10 @@ namespace Tetra.Comm.CccProxy
                     else if (name.Contains("KEY"))
                     {
                         radio.Keys.Clear();
+                    }
+                    else if (name.Contains("SOFTWARE"))
+                    {
+                        radio.Erase(0, radio.CodeplugAddress);
                     }
                     else
                     {
@@ -244,7 +251,7 @@ namespace Tetra.Comm.CccProxy
         #region Firmware and packs
         public void WriteSoftware(DeviceInfo devInfo, PbaObject pbaObject)
         {
-            Call(() => FlashFile(Radio(devInfo), pbaObject.FWpath, 0));
+            Call(() => WriteSoftwareFile(Radio(devInfo), pbaObject.FWpath));
         }
 
         public void UpgradeFlashStrap(DeviceInfo devInfo, PbaObject pbaObject)
@@ -406,6 +413,22 @@ namespace Tetra.Comm.CccProxy
             }
             radio.SetIdentity(record != null ? record.TargetCPVersion : devInfo.CodeplugVersion,
                 devInfo.ModelNumber, record != null ? record.TargetSerialNumber : devInfo.SerialNumber);
+        }
+
+        /// <summary>
+        /// Writes software: a firmware file (*.z19) goes into the flash as the radio's firmware and
+        /// packs (LoadFirmware), any other file as it is from address 0.
+        /// </summary>
+        private void WriteSoftwareFile(SimulatedRadio radio, string path)
+        {
+            if (string.IsNullOrEmpty(path) || !path.EndsWith(".z19", StringComparison.OrdinalIgnoreCase) || !File.Exists(path))
+            {
+                FlashFile(radio, path, 0);
+                return;
+            }
+            Progress(0, ProgressStatus.Writing);
+            radio.LoadFirmware(path);
+            Progress(100, ProgressStatus.Succeeded);
         }
 
         /// <summary>Writes a firmware or flashstrap file into the flash at the address (as far as it fits).</summary>
