@@ -21,6 +21,9 @@ using BELVEVEX.Tetra.CP;
 using Tetra.MemoryManagement.Runner;
 using Tetra.UserOptions;
 using FPBase = Tetra.Comm.FlashPack.FPCommonUtil.FPBase;
+// The serial line to the radio's boot ROM: the stand-in device service's radio on that port, else
+// this machine's serial port.
+using SerialPort = Stubs.DeviceService.SimulatedSerialPort;
 
 namespace Tetra.RadioOperation
 {

@@ -15,6 +15,8 @@ namespace Stubs.DeviceService
         public string CpuType;
         public uint HwId;
         public string Location;
+        /// <summary>The serial port of a radio on one ("COM3"), else null.</summary>
+        public string Port;
         public string Pid;
         public string Vid;
         public string RadioType;

@@ -50,8 +50,12 @@ namespace Stubs.DeviceService
             {
                 service._radios.Add(new SimulatedRadio(radio, baseDirectory));
             }
+            Current = service;
             return service;
         }
+
+        /// <summary>The service last loaded (its radios on serial ports answer SimulatedSerialPort).</summary>
+        public static SimulatedDeviceService Current { get; private set; }
 
         #region Discovery
         /// <summary>
@@ -81,7 +85,7 @@ namespace Stubs.DeviceService
             {
                 foreach (SimulatedRadio radio in _radios)
                 {
-                    if (radio.PoweredOn)
+                    if (radio.PoweredOn && (radio.SerialPort == null || radio.SerialConnected))
                     {
                         list.Add(radio.Describe(true));
                     }
@@ -92,13 +96,13 @@ namespace Stubs.DeviceService
         #endregion
 
         #region Radios and sessions
-        /// <summary>The powered-on radio with this id; fails with CommunicationError otherwise.</summary>
+        /// <summary>The powered-on (and, on a serial port, connected) radio with this id; fails with CommunicationError otherwise.</summary>
         public SimulatedRadio GetRadio(string radioId)
         {
             lock (_radios)
             {
                 SimulatedRadio radio = _radios.Find(r => r.RadioId == radioId || r.CpuId == radioId);
-                if (radio == null || !radio.PoweredOn)
+                if (radio == null || !radio.PoweredOn || (radio.SerialPort != null && !radio.SerialConnected))
                 {
                     throw new SimulatedRadioException("CommunicationError", "No radio " + radioId + " is attached");
                 }
@@ -132,6 +136,11 @@ namespace Stubs.DeviceService
             if (radio != null)
             {
                 radio.Restarted = false;
+                if (radio.SerialPort != null)
+                {
+                    radio.BootRom.KernelBooted = false;
+                    radio.Mode = radio.StartMode;
+                }
                 Raise(RadioAttached, radio.Describe(true));
             }
         }
@@ -149,6 +158,51 @@ namespace Stubs.DeviceService
             }
             return radio;
         }
+        #endregion
+
+        #region Radios on serial ports
+        /// <summary>
+        /// Makes the radio on the serial port the service's radio there, as when CPS asks for a
+        /// radio on a port: it is announced in its mode (in boot ROM mode while it runs a kernel
+        /// downloaded over the line). Fails with CommunicationError when no radio answers there.
+        /// </summary>
+        public void ConnectSerialRadio(string portName)
+        {
+            SimulatedRadio radio = FindSerialRadio(portName);
+            if (radio == null)
+            {
+                throw new SimulatedRadioException("CommunicationError", "No radio answers on " + portName);
+            }
+            radio.Mode = radio.BootRom.KernelBooted ? "BootRomMode" : radio.StartMode;
+            radio.SerialConnected = true;
+            Raise(RadioAttached, radio.Describe(true));
+        }
+
+        /// <summary>The service lets the radio on a serial port go: it is detached (and stays on).</summary>
+        public void DisconnectSerialRadio(string radioId)
+        {
+            SimulatedRadio radio = GetRadio(radioId);
+            CloseSession(radio.RadioId);
+            radio.Deauthenticate();
+            radio.SerialConnected = false;
+            Raise(RadioDetached, radio.Describe(false));
+        }
+
+        /// <summary>The boot ROM line of the powered-on radio on the serial port, or null when none is there.</summary>
+        public SimulatedBootRom OpenSerialLine(string portName)
+        {
+            SimulatedRadio radio = FindSerialRadio(portName);
+            return radio == null ? null : radio.BootRom;
+        }
+
+        private SimulatedRadio FindSerialRadio(string portName)
+        {
+            lock (_radios)
+            {
+                return _radios.Find(r => r.PoweredOn && r.SerialPort != null && string.Equals(r.SerialPort, portName, StringComparison.OrdinalIgnoreCase));
+            }
+        }
+
         #endregion
 
         #region Mode and power

@@ -44,10 +44,14 @@ namespace Stubs.DeviceService
         public uint CodeplugSize { get; private set; }
         /// <summary>Versions of the platform parts (BL2, BL3-1, BL3-2, UK-1, UK-2).</summary>
         public Dictionary<string, string> PlatformInfo { get; private set; }
+        /// <summary>The serial port the radio is on ("COM3"), null for a radio on USB.</summary>
+        public string SerialPort { get; private set; }
         #endregion
 
         #region State
         public string Mode { get; set; }
+        /// <summary>The mode of the settings: a radio on a serial port runs it whenever it runs its firmware.</summary>
+        public string StartMode { get; private set; }
         public bool PoweredOn { get; set; }
         public bool Authenticated { get; private set; }
         public int FailedAuthentications { get; private set; }
@@ -63,6 +67,12 @@ namespace Stubs.DeviceService
         public string DmsAccessCode { get; set; }
 
         public bool InEmergency { get; set; }
+
+        /// <summary>A radio on a serial port: the service has made it its radio on that port (announced).</summary>
+        public bool SerialConnected { get; set; }
+
+        /// <summary>The boot ROM on the radio's serial line; it runs a kernel downloaded over it.</summary>
+        public SimulatedBootRom BootRom { get; private set; }
         #endregion
 
         public SimulatedRadio(XmlElement radio, string baseDirectory)
@@ -71,7 +81,8 @@ namespace Stubs.DeviceService
             CpuId = Attr(radio, "cpuId", RadioId);
             CpuType = Attr(radio, "cpuType", string.Empty);
             HwId = ParseUInt(Attr(radio, "hwId", "0"));
-            Location = Attr(radio, "location", RadioId);
+            SerialPort = Attr(radio, "serialPort", null);
+            Location = Attr(radio, "location", SerialPort != null ? "UART_PIPE\\" + SerialPort : RadioId);
             Pid = Attr(radio, "pid", "9001");
             RadioType = Attr(radio, "radioType", "Radio");
             ModelNumber = Attr(radio, "model", string.Empty);
@@ -84,7 +95,7 @@ namespace Stubs.DeviceService
             Esn = Attr(radio, "esn", string.Empty);
             Issi = ParseUInt(Attr(radio, "issi", "0"));
             FlashId = ParseUInt(Attr(radio, "flashId", "0"));
-            Mode = Attr(radio, "mode", "Normal");
+            Mode = StartMode = Attr(radio, "mode", "Normal");
             BatteryLevel = (int)ParseUInt(Attr(radio, "batteryLevel", "100"));
             PoweredOn = Attr(radio, "poweredOn", "true") == "true";
             SetPassword(Attr(radio, "password", string.Empty));
@@ -117,6 +128,7 @@ namespace Stubs.DeviceService
             {
                 WriteCodeplug(blocks);
             }
+            BootRom = new SimulatedBootRom();
             PackAddress = ParseUInt(Attr(radio, "packAddress", "0"));
             string firmware = Attr(radio, "firmware", null);
             if (firmware != null)
@@ -412,7 +424,7 @@ namespace Stubs.DeviceService
         {
             return new RadioDescription
             {
-                RadioId = RadioId, CpuId = CpuId, CpuType = CpuType, HwId = HwId, Location = Location, Pid = Pid, Vid = "0CAD",
+                RadioId = RadioId, CpuId = CpuId, CpuType = CpuType, HwId = HwId, Location = Location, Port = SerialPort, Pid = Pid, Vid = "0CAD",
                 RadioType = RadioType, Mode = Mode, ModelNumber = ModelNumber, HomeMcc = HomeMcc, HomeMnc = HomeMnc,
                 CodeplugVersion = CodeplugVersion, SoftwareVersion = SoftwareVersion, SerialNumber = SerialNumber, Tei = Tei,
                 Esn = Esn, Issi = Issi, BatteryLevel = BatteryLevel, PartitionHealth = PartitionHealth,

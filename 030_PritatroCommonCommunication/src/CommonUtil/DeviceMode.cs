@@ -7,7 +7,8 @@ namespace Pritatro.Common.Communication.CommonUtil
     /// Application. Normal is the radio's user mode, in which it runs its application and answers
     /// AT commands (the radio window's non-programmable zone), so Application names it too.
     /// ProgMode is the mode CPS programs a radio in (memory map, codeplug, the programmable radio
-    /// panel), named Program and BOOTMODE by the radio window and Kernel by the stress test.
+    /// panel), named Program and BOOTMODE by the radio window, Kernel by the stress test and CP by
+    /// the commands of a radio programmed over a serial port.
     /// MasterMode is a radio attached in its user mode as master, which the auto-start indicator
     /// switches to ProgMode.
     /// </summary>
@@ -25,6 +26,7 @@ namespace Pritatro.Common.Communication.CommonUtil
         Program = ProgMode,
         BOOTMODE = ProgMode,
         Kernel = ProgMode,
+        CP = ProgMode,
         BootRomMode,
         BROM = BootRomMode,
         MasterMode,
@@ -34,7 +36,6 @@ namespace Pritatro.Common.Communication.CommonUtil
         ProgramHalting,
         NotProgrammingMode,
         Codeplugging,
-        CP,
         DataExchange,
         MassStorage,
         DFU,

@@ -37,6 +37,13 @@ namespace Tetra.Comm.CccProxy
         {
             return Call(() =>
             {
+                // A session on a serial port (UARTdirect, the port as address) makes the radio
+                // there the service's radio; session id 0 tells CPS that it was made.
+                if (devInfo.ConnectionInfo != null && devInfo.ConnectionInfo.ConnectionType == ConnectionType.UARTdirect)
+                {
+                    _service.ConnectSerialRadio(devInfo.ConnectionInfo.UniqueAddress);
+                    return (ushort)0;
+                }
                 if (devInfo.ConnectionInfo != null && devInfo.ConnectionInfo.ConnectionType != ConnectionType.GEM2COMPort)
                 {
                     throw new SimulatedRadioException(CommRC.CommunicationError.ToString(), "No radio answers on " + devInfo.ConnectionInfo.UniqueAddress);
@@ -58,9 +65,20 @@ namespace Tetra.Comm.CccProxy
             }
         }
 
+        /// <summary>A radio on a serial port is let go (it stays on); any other is powered off.</summary>
         public void RemoveRadio(DeviceInfo devInfo)
         {
-            Call(() => _service.PowerOff(devInfo.RadioID));
+            Call(() =>
+            {
+                if (_service.GetRadio(devInfo.RadioID).SerialPort != null)
+                {
+                    _service.DisconnectSerialRadio(devInfo.RadioID);
+                }
+                else
+                {
+                    _service.PowerOff(devInfo.RadioID);
+                }
+            });
         }
 
         public ExtendedDeviceInfo ReadExtendedDeviceInfo(DeviceInfo devInfo)
@@ -352,8 +370,8 @@ namespace Tetra.Comm.CccProxy
             info.Location = radio.Location;
             info.CompositeDeviceLocation = string.Empty;
             info.ConnectionInfo = new ConnectionInfo();
-            info.ConnectionInfo.Location = radio.Location;
-            info.ConnectionInfo.ConnectionType = ConnectionType.GEM2COMPort;
+            info.ConnectionInfo.Location = radio.Port ?? radio.Location;
+            info.ConnectionInfo.ConnectionType = radio.Port != null ? ConnectionType.UARTdirect : ConnectionType.GEM2COMPort;
             info.PID = radio.Pid;
             info.VID = radio.Vid;
             info.RadioType = ParseEnum(radio.RadioType, TetraRadioType.Radio);
