@@ -63,10 +63,13 @@ namespace Tetra.Comm.Utility
             return IsFrodoRadio(radio) && !HasChPartner(radio);
         }
 
-        /// <summary>True for a legacy radio that is not a control head.</summary>
+        /// <summary>
+        /// True for a legacy radio (one not of a gemstone platform, to which the legacy commands
+        /// apply, as in Util.GetPlatformVer) that is not a control head.
+        /// </summary>
         public static bool IsLegacyNonCHRadio(IRadio radio)
         {
-            return radio != null && radio.Profile != null && radio.Profile.RadioType == TetraRadioType.Legacy && !IsCHRadio(radio);
+            return radio != null && radio.Profile != null && !IsGemstonePlatform(radio) && !IsCHRadio(radio);
         }
 
         /// <summary>The device paired with the radio of this CPU id (e.g. the transceiver of a control head), or null.</summary>

@@ -162,6 +162,7 @@ namespace CPS.Tests
             }
             doc = RunTask("read_task", ShippedRadios[radio]).Result as BELVEVEX.DL.Interface.IDLDocument;
             Assert.AreEqual(model, doc.RadioInfor.Model, "the written codeplug reads back");
+            Assert.IsFalse(doc.IsDocumentDirty(), "a codeplug read from a radio opens unmodified");
         }
 
         [Test]
