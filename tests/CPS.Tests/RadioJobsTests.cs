@@ -86,6 +86,7 @@ namespace CPS.Tests
         public void ChangeModelWritesADefaultCodeplugOfTheTargetModel()
         {
             RunTask("change_model_task", Radios["ChangeModel"], "7302", false);
+            Assert.AreEqual(7302, DeviceManagerSingleton.Instance.GetDeviceInfo(Radios["ChangeModel"]).ModelType, "the radio reports its new model");
             Assert.AreEqual("7302", Read(Radios["ChangeModel"]).RadioInfor.Model);
         }
 
