@@ -121,7 +121,7 @@ namespace Stubs.DeviceService
             }
         }
 
-        /// <summary>Ends the session; a radio that got new firmware in it starts that firmware and is announced again.</summary>
+        /// <summary>Ends the session; a radio that got new firmware in it reboots into that firmware (SwitchMode).</summary>
         public void CloseSession(string radioId)
         {
             lock (_sessions)
@@ -139,9 +139,8 @@ namespace Stubs.DeviceService
                 if (radio.SerialPort != null)
                 {
                     radio.BootRom.KernelBooted = false;
-                    radio.Mode = radio.StartMode;
                 }
-                Raise(RadioAttached, radio.Describe(true));
+                SwitchMode(radio.RadioId, radio.SerialPort != null ? radio.StartMode : radio.Mode);
             }
         }
 

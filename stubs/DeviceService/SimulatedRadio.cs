@@ -134,6 +134,7 @@ namespace Stubs.DeviceService
             if (firmware != null)
             {
                 LoadFirmware(Path.Combine(Path.Combine(baseDirectory, "Firmware"), firmware));
+                Restarted = false;
             }
         }
 

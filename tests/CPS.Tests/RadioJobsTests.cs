@@ -76,10 +76,16 @@ namespace CPS.Tests
             return ((ReadRadioTask)RunTask("read_task", cpuId)).CodeplugDocument;
         }
 
-        private static string Release(string cpuId)
+        /// <summary>The software the radio reports once it is back from the reboot into new firmware.</summary>
+        private static string Release(string cpuId, string expected)
         {
-            Thread.Sleep(200);
-            return DeviceManagerSingleton.Instance.GetDeviceInfo(cpuId).RadioVersion;
+            CpsDeviceInfoEventArgs info = null;
+            for (int i = 0; i < 100 && (info == null || info.RadioVersion != expected); i++)
+            {
+                Thread.Sleep(50);
+                info = DeviceManagerSingleton.Instance.GetDeviceInfo(cpuId);
+            }
+            return info == null ? null : info.RadioVersion;
         }
 
         [Test]
@@ -99,7 +105,7 @@ namespace CPS.Tests
             Assert.IsNull(row.InitException);
             StringAssert.EndsWith("R070010001.z19", row.DstSwPathName);
             RunTask("migration_phone_task", row.CPUID, row.TargetCP, row.DstModelType, row.DstSwPathName, row.MigrationToSw, row.TrueLanguages, false);
-            Assert.AreEqual("R07.001.0001", Release(row.CPUID));
+            Assert.AreEqual("R07.001.0001", Release(row.CPUID, "R07.001.0001"));
         }
 
         [Test]
@@ -118,7 +124,7 @@ namespace CPS.Tests
         public void WriteSoftwareLeavesTheRadioWithTheFirmwareAndItsPacks()
         {
             RunTask("write_software_task", Radios["Software"], Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Firmware/R070010000.z19"), false, false);
-            Assert.AreEqual("R07.001.0000", Release(Radios["Software"]));
+            Assert.AreEqual("R07.001.0000", Release(Radios["Software"], "R07.001.0000"));
             IRadio radio = DeviceManagerSingleton.Instance.ConnectRadio(Radios["Software"], 10000);
             try
             {
@@ -212,7 +218,7 @@ namespace CPS.Tests
             }
             Assert.IsNull(work.Result, string.Join("\n", log));
             Assert.Contains("(AIS Parse): Synchronised.\n", log, "the factory upstart kernel was booted over the port");
-            Assert.AreEqual("R07.001.0000", Release(SerialRadio));
+            Assert.AreEqual("R07.001.0000", Release(SerialRadio, "R07.001.0000"));
         }
     }
 }
