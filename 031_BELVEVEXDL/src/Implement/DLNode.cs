@@ -220,7 +220,8 @@ namespace BELVEVEX.DL
 
         public void SendWarningMessage(string title, string message)
         {
-            if (!DisableWarning4SetValueInLoading)
+            // DisableWarning4SetValueInLoading quiets the warnings of values set while the document loads.
+            if (!DisableWarning4SetValueInLoading || !Doc.IsLoading)
             {
                 Doc.RaiseWarning(this, title, message);
             }
@@ -251,6 +252,14 @@ namespace BELVEVEX.DL
                 dependents = new HashSet<DLNode>();
             }
             dependents.Add(node);
+        }
+
+        internal void RemoveDependent(DLNode node)
+        {
+            if (dependents != null)
+            {
+                dependents.Remove(node);
+            }
         }
 
         public virtual void Accept(Visitor visitor)

@@ -97,6 +97,12 @@ namespace BELVEVEX.DL
             {
                 s = v == null ? string.Empty : Convert.ToString(v, CultureInfo.InvariantCulture);
             }
+            // The image ends a text at its first NUL (Decode reads no further).
+            int nul = s.IndexOf('\0');
+            if (nul >= 0)
+            {
+                s = s.Substring(0, nul);
+            }
             return length > 0 && s.Length > length ? s.Substring(0, length) : s;
         }
 
@@ -111,6 +117,16 @@ namespace BELVEVEX.DL
                 for (int i = 0; i < b.Length; i++)
                 {
                     b[i] = Convert.ToByte(s.Substring(2 * i, 2), 16);
+                }
+            }
+            if (b == null && v != null && !(v is string))
+            {
+                // A number fills the bytes as a big-endian number (a transform may give one).
+                long n = ToLong(v);
+                b = new byte[Math.Max(length, 1)];
+                for (int i = b.Length - 1; i >= 0; i--, n >>= 8)
+                {
+                    b[i] = (byte)n;
                 }
             }
             if (b == null)
