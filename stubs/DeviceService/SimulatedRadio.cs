@@ -233,20 +233,7 @@ namespace Stubs.DeviceService
             }
             Erase(CodeplugAddress, CodeplugSize);
             Write(CodeplugAddress, stream.ToArray());
-            foreach (KeyValuePair<ushort, byte[]> block in blocks)
-            {
-                if ((block.Key == RootBlockId || block.Key == RootBlockId << 8) && block.Value.Length >= 30)
-                {
-                    // The radio reports the version and model number of its codeplug's root block:
-                    // version (8 characters), model type, home MCC and MNC (16 bits each), model
-                    // number (16 characters).
-                    SetIdentity(Encoding.ASCII.GetString(block.Value, 0, 8).TrimEnd('\0'), Encoding.ASCII.GetString(block.Value, 14, 16).TrimEnd('\0'), null);
-                }
-            }
         }
-
-        /// <summary>Id of the root block of a codeplug (in either byte order).</summary>
-        private const ushort RootBlockId = 1;
 
         /// <summary>The blocks of the codeplug region; none when the region is erased.</summary>
         public List<KeyValuePair<ushort, byte[]>> ReadCodeplug()

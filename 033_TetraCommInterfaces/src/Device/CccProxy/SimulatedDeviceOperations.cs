@@ -414,7 +414,14 @@ namespace Tetra.Comm.CccProxy
         {
             if (pbaObject.HasCodeplug)
             {
-                radio.WriteCodeplug(pbaObject.GetCodeplugInFbiBlockList());
+                List<KeyValuePair<ushort, byte[]>> blocks = pbaObject.GetCodeplugInFbiBlockList();
+                radio.WriteCodeplug(blocks);
+                // The radio reports the codeplug version and model number of its root block.
+                byte[] root = BELVEVEX.CPService.ParseCpImage.GetCpRootBlock(blocks);
+                if (root != null)
+                {
+                    radio.SetIdentity(BELVEVEX.CPService.ParseCpImage.GetCodeplugVersion(root, 0, true), BELVEVEX.CPService.ParseCpImage.GetModelNumber(root, 0), null);
+                }
             }
             if (pbaObject.GetLlpData() != null)
             {
