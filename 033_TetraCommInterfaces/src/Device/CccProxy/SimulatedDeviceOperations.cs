@@ -37,6 +37,13 @@ namespace Tetra.Comm.CccProxy
         {
             return Call(() =>
             {
+                // A session on a serial port (UARTdirect, the port as address) makes the radio
+                // there the service's radio; session id 0 tells CPS that it was made.
+                if (devInfo.ConnectionInfo != null && devInfo.ConnectionInfo.ConnectionType == ConnectionType.UARTdirect)
+                {
+                    _service.ConnectSerialRadio(devInfo.ConnectionInfo.UniqueAddress);
+                    return (ushort)0;
+                }
                 if (devInfo.ConnectionInfo != null && devInfo.ConnectionInfo.ConnectionType != ConnectionType.GEM2COMPort)
                 {
                     throw new SimulatedRadioException(CommRC.CommunicationError.ToString(), "No radio answers on " + devInfo.ConnectionInfo.UniqueAddress);
@@ -58,9 +65,20 @@ namespace Tetra.Comm.CccProxy
             }
         }
 
+        /// <summary>A radio on a serial port is let go (it stays on); any other is powered off.</summary>
         public void RemoveRadio(DeviceInfo devInfo)
         {
-            Call(() => _service.PowerOff(devInfo.RadioID));
+            Call(() =>
+            {
+                if (_service.GetRadio(devInfo.RadioID).SerialPort != null)
+                {
+                    _service.DisconnectSerialRadio(devInfo.RadioID);
+                }
+                else
+                {
+                    _service.PowerOff(devInfo.RadioID);
+                }
+            });
         }
 
         public ExtendedDeviceInfo ReadExtendedDeviceInfo(DeviceInfo devInfo)
@@ -115,7 +133,7 @@ namespace Tetra.Comm.CccProxy
                     {
                         if (image.FileType == RadioImage.UpdateFileType.TETRA_SW_IMAGE)
                         {
-                            FlashFile(radio, image.FilePath, 0);
+                            WriteSoftwareFile(radio, image.FilePath);
                         }
                         else if (image.FileType == RadioImage.UpdateFileType.FLASH_STRAP)
                         {
@@ -187,7 +205,10 @@ namespace Tetra.Comm.CccProxy
             });
         }
 
-        /// <summary>Sections: a name containing CODEPLUG erases the codeplug region, ENTIRE the flash, KEY the keys.</summary>
+        /// <summary>
+        /// Sections: a name containing CODEPLUG erases the codeplug region, ENTIRE the flash, KEY the
+        /// keys, SOFTWARE the software region (firmware and packs, below the codeplug region).
+        /// </summary>
         public void EraseRadio(DeviceInfo devInfo, List<string> sections)
         {
             Call(() =>
@@ -207,6 +228,10 @@ namespace Tetra.Comm.CccProxy
                     else if (name.Contains("KEY"))
                     {
                         radio.Keys.Clear();
+                    }
+                    else if (name.Contains("SOFTWARE"))
+                    {
+                        radio.Erase(0, radio.CodeplugAddress);
                     }
                     else
                     {
@@ -244,7 +269,7 @@ namespace Tetra.Comm.CccProxy
         #region Firmware and packs
         public void WriteSoftware(DeviceInfo devInfo, PbaObject pbaObject)
         {
-            Call(() => FlashFile(Radio(devInfo), pbaObject.FWpath, 0));
+            Call(() => WriteSoftwareFile(Radio(devInfo), pbaObject.FWpath));
         }
 
         public void UpgradeFlashStrap(DeviceInfo devInfo, PbaObject pbaObject)
@@ -345,8 +370,8 @@ namespace Tetra.Comm.CccProxy
             info.Location = radio.Location;
             info.CompositeDeviceLocation = string.Empty;
             info.ConnectionInfo = new ConnectionInfo();
-            info.ConnectionInfo.Location = radio.Location;
-            info.ConnectionInfo.ConnectionType = ConnectionType.GEM2COMPort;
+            info.ConnectionInfo.Location = radio.Port ?? radio.Location;
+            info.ConnectionInfo.ConnectionType = radio.Port != null ? ConnectionType.UARTdirect : ConnectionType.GEM2COMPort;
             info.PID = radio.Pid;
             info.VID = radio.Vid;
             info.RadioType = ParseEnum(radio.RadioType, TetraRadioType.Radio);
@@ -389,7 +414,14 @@ namespace Tetra.Comm.CccProxy
         {
             if (pbaObject.HasCodeplug)
             {
-                radio.WriteCodeplug(pbaObject.GetCodeplugInFbiBlockList());
+                List<KeyValuePair<ushort, byte[]>> blocks = pbaObject.GetCodeplugInFbiBlockList();
+                radio.WriteCodeplug(blocks);
+                // The radio reports the codeplug version and model number of its root block.
+                byte[] root = BELVEVEX.CPService.ParseCpImage.GetCpRootBlock(blocks);
+                if (root != null)
+                {
+                    radio.SetIdentity(BELVEVEX.CPService.ParseCpImage.GetCodeplugVersion(root, 0, true), BELVEVEX.CPService.ParseCpImage.GetModelNumber(root, 0), null);
+                }
             }
             if (pbaObject.GetLlpData() != null)
             {
@@ -406,6 +438,22 @@ namespace Tetra.Comm.CccProxy
             }
             radio.SetIdentity(record != null ? record.TargetCPVersion : devInfo.CodeplugVersion,
                 devInfo.ModelNumber, record != null ? record.TargetSerialNumber : devInfo.SerialNumber);
+        }
+
+        /// <summary>
+        /// Writes software: a firmware file (*.z19) goes into the flash as the radio's firmware and
+        /// packs (LoadFirmware), any other file as it is from address 0.
+        /// </summary>
+        private void WriteSoftwareFile(SimulatedRadio radio, string path)
+        {
+            if (string.IsNullOrEmpty(path) || !path.EndsWith(".z19", StringComparison.OrdinalIgnoreCase) || !File.Exists(path))
+            {
+                FlashFile(radio, path, 0);
+                return;
+            }
+            Progress(0, ProgressStatus.Writing);
+            radio.LoadFirmware(path);
+            Progress(100, ProgressStatus.Succeeded);
         }
 
         /// <summary>Writes a firmware or flashstrap file into the flash at the address (as far as it fits).</summary>
