@@ -20,8 +20,9 @@ namespace BELVEVEX.Controls
             ((DataGridViewNumberEditBox)DataGridView.EditingControl).EditDataType = ((DataGridViewNumberEditBoxColumn)OwningColumn).CurrentEditDataType;
             ((DataGridViewNumberEditBox)DataGridView.EditingControl).MaxValue = ((DataGridViewNumberEditBoxColumn)OwningColumn).CurrentMaxValue;
             ((DataGridViewNumberEditBox)DataGridView.EditingControl).BaseType = ((DataGridViewNumberEditBoxColumn)OwningColumn).NumberBaseType;
-            // The base call then loads this cell's formatted value into the prepared control.
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // The prepared control then takes this cell's formatted value; the text-box base is not
+            // called, as Mono's would put its own plain text box in the number box's place.
+            ((DataGridViewNumberEditBox)DataGridView.EditingControl).EditingControlFormattedValue = initialFormattedValue;
 
         }
 

@@ -14,7 +14,7 @@ namespace Tetra.RadioOperation
             Text = ResourceServiceSingleton.LanguageResource().GetString("__RadioOperation_PackManager_Title");
         }
 
-        /// <summary>Adds the pack choice column.</summary>
+        /// <summary>Adds the pack choice column, whose cells offer the packs of their radio.</summary>
         protected override void UpdateGUIElementStr(DataGridView gridView)
         {
             base.UpdateGUIElementStr(gridView);
@@ -28,6 +28,20 @@ namespace Tetra.RadioOperation
             column.HeaderText = ResourceServiceSingleton.LanguageResource().GetString("__RadioOperation_PackManager_Packs");
             column.Width = 200;
             gridView.Columns.Add(column);
+            // Each radio offers its own packs, with the mandatory ones kept checked.
+            gridView.DataBindingComplete += delegate
+            {
+                foreach (DataGridViewRow row in gridView.Rows)
+                {
+                    PackManagerInfo info = row.DataBoundItem as PackManagerInfo;
+                    DataGridViewCheckBoxComboBoxExCell cell = row.Cells["SelLanString"] as DataGridViewCheckBoxComboBoxExCell;
+                    if (info != null && cell != null && info.LanChoices != null)
+                    {
+                        cell.DataSource = info.LanChoices;
+                        cell.ForceCheckItems = info.MandatoryLanguage;
+                    }
+                }
+            };
         }
     }
 }

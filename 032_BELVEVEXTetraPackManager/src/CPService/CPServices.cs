@@ -44,6 +44,9 @@ namespace BELVEVEX.CPService
         public void UnpackData(byte[] image, IDLDocument doc, bool enableDependencyCode = true)
         {
             DLDocument dl = AsDL(doc);
+            // A document that holds changes not yet saved (lab edits unpacked when lab mode ends)
+            // keeps its modified mark; any other one is clean after the unpack.
+            bool modified = dl.IsDocumentDirty();
             if (dl.Definition != definition || dl.Root == null)
             {
                 dl.Build(definition, model);
@@ -51,6 +54,10 @@ namespace BELVEVEX.CPService
             dl.Unpack(image, enableDependencyCode);
             Run(doc, e => e.OnUnpackedData(doc));
             dl.SetDocumentClean();
+            if (modified)
+            {
+                dl.SetModifyFlag();
+            }
         }
 
         public void Dispose()

@@ -55,6 +55,8 @@ namespace BELVEVEX.Gui
         private ILeftView leftView;
         private IRightView rightView;
         private ISubView activeView;
+        private Rectangle normalBounds;
+        private FormWindowState lastWindowState;
 
         #endregion
 
@@ -336,6 +338,25 @@ namespace BELVEVEX.Gui
             base.OnLoad(e);
             viewSplit.SplitterDistance = Math.Max(200, viewSplit.Width / 3);
             mainSplit.SplitterDistance = Math.Max(100, mainSplit.Height * 3 / 4);
+        }
+
+        /// <summary>
+        /// Under Mono a window set back from minimised to normal through WindowState keeps the size
+        /// of its icon (its views then show nothing); it gets back the bounds it had before.
+        /// </summary>
+        protected override void OnResize(EventArgs e)
+        {
+            if (WindowState == FormWindowState.Normal && lastWindowState == FormWindowState.Minimized && !normalBounds.IsEmpty)
+            {
+                lastWindowState = WindowState;
+                Bounds = normalBounds;
+            }
+            else if (WindowState == FormWindowState.Normal)
+            {
+                normalBounds = Bounds;
+            }
+            lastWindowState = WindowState;
+            base.OnResize(e);
         }
 
         protected override void OnActivated(EventArgs e)

@@ -58,6 +58,19 @@ namespace BELVEVEX.ConfigManager.Modules
             }
         }
 
+        /// <summary>
+        /// A shortcut key runs the command only while it is enabled now: the state is brought up to
+        /// date first (otherwise it is only refreshed when the menu opens).
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message m, Keys keyData)
+        {
+            if (ShortcutKeys != Keys.None && keyData == ShortcutKeys)
+            {
+                UpdateStatus();
+            }
+            return base.ProcessCmdKey(ref m, keyData);
+        }
+
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
