@@ -1897,14 +1897,17 @@ namespace Tetra.Comm.Proxy
         }
 
         /// <summary>
-        /// This overload never touches the radio or the session; it always reports healthy, with a
-        /// start address and size of 0.
+        /// The flash region an FDT entry of the radio describes: its start address in the entry's
+        /// first field (as the base address of SwInFlashSw) and its size in the last, both hex;
+        /// 0 for a field the entry leaves empty.
         /// </summary>
         public virtual void GetFdtInfo(FDTType fdtType, out bool healthState, out uint startAddress, out uint size)
         {
-            healthState = true;
-            startAddress = 0;
-            size = 0;
+            string address, length;
+            ushort modelType;
+            GetFdtInfo(fdtType, out healthState, out address, out modelType, out length);
+            startAddress = string.IsNullOrEmpty(address) ? 0 : Convert.ToUInt32(address, 16);
+            size = string.IsNullOrEmpty(length) ? 0 : Convert.ToUInt32(length, 16);
         }
 
         public CommRC GetRPVersionInfo(out RPVersionInfo versionInfo)

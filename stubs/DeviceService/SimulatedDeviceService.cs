@@ -155,6 +155,7 @@ namespace Stubs.DeviceService
             Thread reboot = new Thread(() =>
             {
                 Thread.Sleep(RebootDelayMs);
+                radio.LogReset("switch to " + mode);
                 radio.Mode = mode;
                 if (radio.PoweredOn)
                 {

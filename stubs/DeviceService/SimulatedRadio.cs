@@ -19,6 +19,8 @@ namespace Stubs.DeviceService
         private readonly byte[] _flash;
         private readonly Dictionary<uint, byte[]> _keys = new Dictionary<uint, byte[]>();
         private readonly Dictionary<string, string[]> _fdt = new Dictionary<string, string[]>();
+        /// <summary>FDT type of the reset log entry.</summary>
+        private const string ResetLogFdt = "application_reset_log";
         private byte[] _passwordHash;
 
         #region Settings
@@ -121,6 +123,38 @@ namespace Stubs.DeviceService
             if (firmware != null)
             {
                 LoadFirmware(Path.Combine(Path.Combine(baseDirectory, "Firmware"), firmware), ParseUInt(Attr(radio, "packAddress", "0")));
+            }
+            // The reset log: a flash region that its FDT entry names by address and size (hex).
+            string resetLog = Attr(radio, "resetLogAddress", null);
+            if (resetLog != null)
+            {
+                SetFdt(ResetLogFdt, resetLog, 0, Attr(radio, "resetLogSize", "0x0"), true);
+            }
+            PartitionHealth = (int)ParseUInt(Attr(radio, "partitionHealth", "0"));
+        }
+
+        /// <summary>
+        /// Appends a line on a reset to the reset log, at its first erased byte; a full log (or a
+        /// radio without one) takes no more.
+        /// </summary>
+        public void LogReset(string reason)
+        {
+            string[] entry = GetFdt(ResetLogFdt);
+            if (entry == null)
+            {
+                return;
+            }
+            uint start = ParseUInt(entry[0]);
+            uint end = start + ParseUInt(entry[2]);
+            byte[] line = Encoding.ASCII.GetBytes(string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm:ss} reset: {1}\n", DateTime.Now, reason));
+            uint at = start;
+            while (at < end && _flash[at] != 0xFF)
+            {
+                at++;
+            }
+            if (at + line.Length <= end)
+            {
+                Write(at, line);
             }
         }
 

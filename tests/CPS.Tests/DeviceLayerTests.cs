@@ -141,9 +141,9 @@ namespace CPS.Tests
                 FlashAttribute flash;
                 Assert.IsTrue(CommUtil.GetFlashAttributes(known, out flash));
                 Assert.AreEqual(0u, flash.startAddr);
-                Assert.AreEqual(0xFFFFFu, flash.lastAddr);
+                Assert.AreEqual(0x1FFFFFu, flash.lastAddr);
                 Assert.AreEqual("7301", known.CommonModelNumber);
-                Assert.AreEqual(0x80000u, known.MemoryMap.MapDefinition[CommConstants.MEM_MAP_CP_SECTION][0].Address);
+                Assert.AreEqual(0x100000u, known.MemoryMap.MapDefinition[CommConstants.MEM_MAP_CP_SECTION][0].Address);
 
                 Assert.AreEqual(string.Empty, unknown.CpuType);
                 Assert.AreEqual(ByteOrder.Undefine, unknown.ByteOrder);

@@ -135,6 +135,9 @@ namespace Tetra.Functional.Basic.SDS
             // Entries read "ModelType(MarketingName)" and are sorted so the combo list is
             // alphabetical. The list is built once per form instance.
             _allModelList.Sort();
+            // The column offers the list from the start: Mono leaves cells without items when the
+            // list only arrives as their edit begins.
+            colModelList.DataSource = _allModelList;
         }
 
         private void InitCtrlsTextProperty()

@@ -62,9 +62,12 @@ namespace Tetra.Comm.CccProxy
                     return TestFdt(radio, (TestFDTCmdInfo)input);
                 case TetraGeneralCommandCode.CLEAN_CORRUPTED_FLAG:
                     radio.PartitionHealth &= ~1;
+                    // The radio restarts in its mode and is announced with its new health.
+                    service.SwitchMode(radio.RadioId, radio.Mode);
                     return null;
                 case TetraGeneralCommandCode.SET_CORRUPTED_FLAG:
                     radio.PartitionHealth |= 1;
+                    service.SwitchMode(radio.RadioId, radio.Mode);
                     return null;
                 #endregion
 
