@@ -24,6 +24,7 @@ namespace BELVEVEX.Controls
         {
             ReadOnly = true;
             listBox.CheckOnClick = true;
+            listBox.IntegralHeight = false;
             listBox.BorderStyle = BorderStyle.None;
             listBox.ItemCheck += new ItemCheckEventHandler(listBox_ItemCheck);
             listBox.MouseMove += new MouseEventHandler(listBox_MouseMove);
@@ -136,6 +137,8 @@ namespace BELVEVEX.Controls
             listBox.Size = new Size(Width, Math.Min(listBox.Items.Count, 12) * listBox.ItemHeight + 4);
             dropDown.Items[0].Size = listBox.Size;
             dropDown.Show(this, 0, Height);
+            // Mono lays the hosted list out below the drop-down's area, where it is not seen.
+            listBox.Bounds = new Rectangle(Point.Empty, dropDown.Items[0].Size);
         }
 
         protected override void OnMouseClick(MouseEventArgs e)

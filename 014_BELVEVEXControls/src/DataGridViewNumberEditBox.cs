@@ -78,6 +78,9 @@ namespace BELVEVEX.Controls
         }
         public void PrepareEditingControlForEdit(bool selectAll)
         {
+            // The box takes the keyboard as the grid's own text box does; Mono's grid does not
+            // hand its focus to an editing control.
+            Focus();
             if (selectAll)
             { 
                 SelectAll();

@@ -28,18 +28,16 @@ namespace Tetra.RadioOperation
             column.HeaderText = ResourceServiceSingleton.LanguageResource().GetString("__RadioOperation_PackManager_Packs");
             column.Width = 200;
             gridView.Columns.Add(column);
-            // Each radio offers its own packs, with the mandatory ones kept checked.
-            gridView.DataBindingComplete += delegate
+            // Each radio offers its own packs, with the mandatory ones kept checked; they are
+            // given as an edit starts, since a radio's packs are read after its row is bound.
+            gridView.CellBeginEdit += delegate(object sender, DataGridViewCellCancelEventArgs e)
             {
-                foreach (DataGridViewRow row in gridView.Rows)
+                PackManagerInfo info = e.RowIndex < 0 ? null : gridView.Rows[e.RowIndex].DataBoundItem as PackManagerInfo;
+                DataGridViewCheckBoxComboBoxExCell cell = info == null ? null : gridView[e.ColumnIndex, e.RowIndex] as DataGridViewCheckBoxComboBoxExCell;
+                if (cell != null)
                 {
-                    PackManagerInfo info = row.DataBoundItem as PackManagerInfo;
-                    DataGridViewCheckBoxComboBoxExCell cell = row.Cells["SelLanString"] as DataGridViewCheckBoxComboBoxExCell;
-                    if (info != null && cell != null && info.LanChoices != null)
-                    {
-                        cell.DataSource = info.LanChoices;
-                        cell.ForceCheckItems = info.MandatoryLanguage;
-                    }
+                    cell.DataSource = info.LanChoices;
+                    cell.ForceCheckItems = info.MandatoryLanguage;
                 }
             };
         }
