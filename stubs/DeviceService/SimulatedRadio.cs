@@ -129,6 +129,7 @@ namespace Stubs.DeviceService
             if (resetLog != null)
             {
                 SetFdt(ResetLogFdt, resetLog, 0, Attr(radio, "resetLogSize", "0x0"), true);
+                LogReset("power on");
             }
             PartitionHealth = (int)ParseUInt(Attr(radio, "partitionHealth", "0"));
         }
