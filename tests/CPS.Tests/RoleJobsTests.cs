@@ -215,14 +215,14 @@ namespace CPS.Tests
 
                 ToggleLabMode();
                 DataGridView grid = RootDataGrid(window);
-                grid.CurrentCell = ValueCell(grid, "model_type");
+                grid.CurrentCell = ValueCell(grid, "issi");
                 copy.PerformClick();
                 grid.CurrentCell = ValueCell(grid, "home_mcc");
                 Assert.IsTrue(((AbstractMenuCommand)paste.Command).IsEnabled);
                 paste.PerformClick();
 
-                Assert.AreEqual(ValueCell(grid, "model_type").Value, ValueCell(grid, "home_mcc").Value);
-                CollectionAssert.AreEqual(ImageBytes(window, RootData + "/model_type", 2), ImageBytes(window, RootData + "/home_mcc", 2));
+                Assert.AreEqual(ValueCell(grid, "issi").Value, ValueCell(grid, "home_mcc").Value);
+                CollectionAssert.AreEqual(ImageBytes(window, Issi, 4), ImageBytes(window, RootData + "/home_mcc", 4));
             }
         }
 

@@ -297,8 +297,9 @@ namespace CPS.Tests
         public void RadioWindowShowsTheShippedRadiosSwitchedToProgrammingModeWithThePanelMenu()
         {
             // The shipped radios attach in their user mode; the auto-start indicator switches them.
+            // (The third, of the BFON line, has no codeplug definition here to read.)
             System.Collections.Generic.List<Tetra.RadioOperation.RadioPanel> panels = null;
-            RunMainUntilWorkbench(new[] { "-multi" }, workbench => (panels = RadioPanels(workbench)).Count == 2 && panels.TrueForAll(p => p.RadInfo.IsProgrammable), workbench =>
+            RunMainUntilWorkbench(new[] { "-multi" }, workbench => (panels = RadioPanels(workbench).FindAll(p => p.RadInfo.ModelType != 7401)).Count == 2 && panels.TrueForAll(p => p.RadInfo.IsProgrammable), workbench =>
             {
                 Assert.AreEqual(2, panels.Count, "a panel per attached radio");
                 foreach (Tetra.RadioOperation.RadioPanel panel in panels)
