@@ -61,10 +61,10 @@ namespace Tetra.Comm.CccProxy
                 case TetraGeneralCommandCode.TEST_FDT_COMMAND:
                     return TestFdt(radio, (TestFDTCmdInfo)input);
                 case TetraGeneralCommandCode.CLEAN_CORRUPTED_FLAG:
-                    radio.PartitionHealth &= ~1;
+                    SetPartitionHealth(service, radio, radio.PartitionHealth & ~1);
                     return null;
                 case TetraGeneralCommandCode.SET_CORRUPTED_FLAG:
-                    radio.PartitionHealth |= 1;
+                    SetPartitionHealth(service, radio, radio.PartitionHealth | 1);
                     return null;
                 #endregion
 
@@ -102,6 +102,16 @@ namespace Tetra.Comm.CccProxy
 
                 default:
                     return AtCommand(service, radio, code, input);
+            }
+        }
+
+        /// <summary>A radio whose partition health changes restarts in its mode and is announced with the new health.</summary>
+        private static void SetPartitionHealth(SimulatedDeviceService service, SimulatedRadio radio, int health)
+        {
+            if (radio.PartitionHealth != health)
+            {
+                radio.PartitionHealth = health;
+                service.SwitchMode(radio.RadioId, radio.Mode);
             }
         }
 
