@@ -63,23 +63,6 @@ namespace BELVEVEX.DL
                 Root = NodeDef.Parse(rootSet, null)
             };
         }
-
-        /// <summary>Reads just the version and models of a definition file, without its tree.</summary>
-        public static bool ReadHeader(string path, out string version, out string models)
-        {
-            version = null;
-            models = null;
-            using (XmlReader reader = XmlReader.Create(path))
-            {
-                if (reader.MoveToContent() != XmlNodeType.Element || reader.LocalName != "Codeplug")
-                {
-                    return false;
-                }
-                version = reader.GetAttribute("version");
-                models = reader.GetAttribute("models");
-                return !string.IsNullOrEmpty(version);
-            }
-        }
         #endregion
 
         public override string ToString()

@@ -50,21 +50,6 @@ namespace BELVEVEX.DL
             InvalidNodesListWhenLoading = new List<INode>();
         }
 
-        /// <summary>A new document with every field at its default.</summary>
-        public DLDocument(CodeplugDefinition definition, string model)
-            : this()
-        {
-            Build(definition, model);
-        }
-
-        /// <summary>A document holding the values of a codeplug image.</summary>
-        public DLDocument(CodeplugDefinition definition, string model, byte[] image)
-            : this()
-        {
-            Build(definition, model);
-            Unpack(image, true);
-        }
-
         /// <summary>Builds the tree of a definition for a model, every field at its default, and checks it.</summary>
         public void Build(CodeplugDefinition definition, string model)
         {
@@ -226,9 +211,7 @@ namespace BELVEVEX.DL
         public virtual bool IsPureCodeplugDocument { get { return true; } }
         public int ModifyFlag { get { return modifyCount; } }
         public bool IsLocked { get { return lockOwners.Count > 0; } }
-        public void Lock() { Lock(this); }
         public void Lock(object owner) { lockOwners.Add(owner ?? this); }
-        public void Unlock() { Unlock(this); }
         public void Unlock(object owner) { lockOwners.Remove(owner ?? this); }
         public bool IsDocumentDirty() { return modified; }
         public void SetModifyFlag() { modified = true; modifyCount++; }

@@ -60,16 +60,6 @@ namespace BELVEVEX.DL
             }
         }
 
-        /// <summary>Forgets the methods found so far (after more assemblies were loaded).</summary>
-        public static void Reset()
-        {
-            lock (SyncRoot)
-            {
-                byName = null;
-                Cache.Clear();
-            }
-        }
-
         private static bool Fits(MethodInfo m, string className, Type nodeType, int parameterCount)
         {
             ParameterInfo[] ps = m.GetParameters();

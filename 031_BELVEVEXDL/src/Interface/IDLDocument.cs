@@ -31,10 +31,8 @@ namespace BELVEVEX.DL.Interface
         /// <summary>Counts the modifications: a view that kept the count sees whether the document changed since.</summary>
         int ModifyFlag { get; }
         bool IsLocked { get; }
-        void Lock();
         /// <summary>Locks the document for <paramref name="owner"/> (e.g. a radio task writing it).</summary>
         void Lock(object owner);
-        void Unlock();
         void Unlock(object owner);
         bool IsDocumentDirty();
         void SetModifyFlag();

@@ -16,6 +16,5 @@ namespace BELVEVEX.DL.Interface
         IList<string> GetCpValueDiffs();
         IEnumerable<IDependencyBlock> ShowAllDependencies();
         void RemoveBlock(string rootFieldPath);
-        bool IsAnyWarning();
     }
 }

@@ -188,11 +188,6 @@ namespace BELVEVEX.FileHandler
             File.Move(temp, path);
         }
 
-        /// <summary>Writes the header values and items of the archive read last to <paramref name="path"/>.</summary>
-        public void Save(string path)
-        {
-            Write(path, Model, Version, AppImage, Header("protected") == "1", items);
-        }
         #endregion
 
         public override string ToString()

@@ -8,6 +8,5 @@ namespace BELVEVEX.Tetra.PackManager
         string ProductLine { get; }
         /// <summary>Comma-separated model types of the group.</summary>
         string ModelList { get; }
-        string PlatformIDList { get; }
     }
 }

@@ -100,8 +100,6 @@ namespace BELVEVEX.Tetra.PackManager.Util.Packer
         /// <summary>The Metadata entries of the packet as it is on disk.</summary>
         internal IEnumerable<XmlElement> MetadataElements { get { return packet.Metadata; } }
 
-        internal string WorkFolder { get { return workFolder; } }
-
         internal CPSMetadata ToMetadata(XmlElement e)
         {
             return new CPSMetadata
