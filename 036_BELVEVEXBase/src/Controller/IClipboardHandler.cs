@@ -9,18 +9,10 @@ namespace BELVEVEX.Controller
     {
         bool EnableCopy { get; }
 
-        bool EnableCut { get; }
-
         bool EnablePaste { get; }
-
-        bool EnableDelete { get; }
 
         void Copy(object sender, EventArgs e);
 
-        void Cut(object sender, EventArgs e);
-
         void Paste(object sender, EventArgs e);
-
-        void Delete(object sender, EventArgs e);
     }
 }

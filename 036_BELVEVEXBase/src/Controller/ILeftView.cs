@@ -20,8 +20,6 @@ namespace BELVEVEX.Controller
         /// <summary>The node of the GUI path, or null.</summary>
         ICPSTreeNode FindNodeByGuiPath(string guiPath);
 
-        /// <summary>The nodes of the language-string IDs.</summary>
-        IList<ICPSTreeNode> FindNodeById(IList<string> stringIdList);
         /// <summary>The first node of the string ID, or null.</summary>
         ICPSTreeNode FindNodeById(string stringId);
 

@@ -13,16 +13,8 @@ namespace BELVEVEX.Controller
 
         event FieldSelEventHandler FieldSelEventHandler;
 
-        event NavChangeEventHandler NavChangeEventHandler;
-
-        /// <summary>Selects the field of the data-layer full name.</summary>
-        void FindFieldByFullName(string fullName);
-
         /// <summary>Selects the field of the GUI path.</summary>
         void FindfieldByGuiPath(string guiPath);
-
-        /// <summary>Sets or clears every (boolean) field shown.</summary>
-        void ChangeAllFieldValue(ChangeOptions option);
 
         /// <summary>GUI path of a field of the layout.</summary>
         string GetGuiPath(XmlNode layoutInfo, string uiText, string[] cursor, string fieldDlPath);

@@ -8,10 +8,6 @@ namespace BELVEVEX.Controller
     /// </summary>
     public interface ISubView
     {
-        string Name { get; }
-
-        string Text { get; }
-
         /// <summary>The control showing the view.</summary>
         Control View { get; }
 

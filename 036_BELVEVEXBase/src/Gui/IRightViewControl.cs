@@ -21,8 +21,6 @@ namespace BELVEVEX.Gui
 
         event FieldSelEventHandler FieldSelEventHandler;
 
-        event NavChangeEventHandler NavChangeEventHandler;
-
         event DocumentContentChangedEventHandler DocumentContentChangedEventHandler;
 
         /// <summary>Raised when the control becomes the active view.</summary>

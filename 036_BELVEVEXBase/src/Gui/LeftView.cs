@@ -58,16 +58,6 @@ namespace BELVEVEX.Gui
 
         #region Properties
 
-        public string Name
-        {
-            get { return treeView.Name; }
-        }
-
-        public string Text
-        {
-            get { return treeView.SelectedNode == null ? string.Empty : treeView.SelectedNode.Text; }
-        }
-
         public Control View
         {
             get { return treeView; }

@@ -75,23 +75,11 @@ namespace BELVEVEX.Gui
 
         public event FieldSelEventHandler FieldSelEventHandler;
 
-        public event NavChangeEventHandler NavChangeEventHandler;
-
         public event DocumentContentChangedEventHandler DocumentContentChangedEventHandler;
 
         #endregion
 
         #region Properties
-
-        public string Name
-        {
-            get { return view.Name; }
-        }
-
-        public string Text
-        {
-            get { return layout == null ? string.Empty : LayOutCons.GetTitle(layout); }
-        }
 
         public Control View
         {
@@ -202,44 +190,11 @@ namespace BELVEVEX.Gui
             control.CommitValue();
         }
 
-        public void FindFieldByFullName(string fullName)
-        {
-            control.FindFieldByGuiName(fullName, -1);
-        }
-
         public void FindfieldByGuiPath(string guiPath)
         {
             if (!string.IsNullOrEmpty(guiPath))
             {
                 control.FindFieldByGuiName(guiPath, -1);
-            }
-        }
-
-        /// <summary>Checks (<see cref="ChangeOptions.True"/>) or clears every editable check box shown.</summary>
-        public void ChangeAllFieldValue(ChangeOptions option)
-        {
-            if (control != grid)
-            {
-                ((dynamic)control).ChangeAllFieldValue(option);
-                return;
-            }
-            bool value = (ChangeOptions.True & option) == ChangeOptions.True;
-            foreach (DataGridViewRow row in grid.Rows)
-            {
-                foreach (DataGridViewCell cell in row.Cells)
-                {
-                    GuiField field = cell.Tag as GuiField;
-                    if (field != null && field.Editable && !cell.ReadOnly && field.BindFieldList.Count > 0 && field.BindFieldList[0] is IBoolField)
-                    {
-                        field.BindFieldList[0].SetFieldValue(value);
-                    }
-                }
-            }
-            grid.UpdateData();
-            DocumentContentChangedEventHandler handler = DocumentContentChangedEventHandler;
-            if (handler != null)
-            {
-                handler(this, new DocumentContentEventArgs());
             }
         }
 
@@ -309,14 +264,6 @@ namespace BELVEVEX.Gui
             shown.FieldSelEventHandler += (sender, e) =>
             {
                 FieldSelEventHandler handler = FieldSelEventHandler;
-                if (handler != null)
-                {
-                    handler(sender, e);
-                }
-            };
-            shown.NavChangeEventHandler += (sender, e) =>
-            {
-                NavChangeEventHandler handler = NavChangeEventHandler;
                 if (handler != null)
                 {
                     handler(sender, e);

@@ -36,17 +36,7 @@ namespace BELVEVEX.Utility.TrackedDocument
             get { return false; }
         }
 
-        public bool EnableCut
-        {
-            get { return false; }
-        }
-
         public bool EnablePaste
-        {
-            get { return false; }
-        }
-
-        public bool EnableDelete
         {
             get { return false; }
         }
@@ -55,20 +45,12 @@ namespace BELVEVEX.Utility.TrackedDocument
 
         #region Methods
 
-        // Disabled actions: nothing is copied, cut, pasted or deleted.
+        // Disabled actions: nothing is copied or pasted.
         public void Copy(object sender, EventArgs e)
         {
         }
 
-        public void Cut(object sender, EventArgs e)
-        {
-        }
-
         public void Paste(object sender, EventArgs e)
-        {
-        }
-
-        public void Delete(object sender, EventArgs e)
         {
         }
 
