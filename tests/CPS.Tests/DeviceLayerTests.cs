@@ -136,7 +136,6 @@ namespace CPS.Tests
             IRadio unknown = DeviceManagerSingleton.Instance.ConnectRadio(SwitchRadio, 1000);
             try
             {
-                Assert.AreEqual("Finland", known.CpuType);
                 Assert.AreEqual(ByteOrder.BigEndian, known.ByteOrder);
                 FlashAttribute flash;
                 Assert.IsTrue(CommUtil.GetFlashAttributes(known, out flash));
@@ -145,7 +144,6 @@ namespace CPS.Tests
                 Assert.AreEqual("7301", known.CommonModelNumber);
                 Assert.AreEqual(0x100000u, known.MemoryMap.MapDefinition[CommConstants.MEM_MAP_CP_SECTION][0].Address);
 
-                Assert.AreEqual(string.Empty, unknown.CpuType);
                 Assert.AreEqual(ByteOrder.Undefine, unknown.ByteOrder);
                 Assert.IsFalse(CommUtil.GetFlashAttributes(unknown, out flash));
             }

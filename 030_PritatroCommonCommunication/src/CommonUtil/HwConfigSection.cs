@@ -9,10 +9,6 @@ namespace Pritatro.Common.Communication.CommonUtil
     [Serializable]
     public class HwConfigSection
     {
-        public HwConfigSection()
-        {
-        }
-
         public HwConfigSection(HwConfigSectionType sectionType, string value)
         {
             SectionType = sectionType;

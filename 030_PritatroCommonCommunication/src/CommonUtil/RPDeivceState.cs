@@ -9,7 +9,5 @@ namespace Pritatro.Common.Communication.CommonUtil
     public class RPDeivceState
     {
         public DeviceMode Mode { get; set; }
-
-        public bool Enabled { get; set; }
     }
 }

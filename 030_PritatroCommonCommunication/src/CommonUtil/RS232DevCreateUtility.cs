@@ -70,15 +70,6 @@ namespace Pritatro.Common.Communication.CommonUtil
 
         #region Opening ports
 
-        /// <summary>Records the open handle of a port a creation is working on.</summary>
-        public void AddOpeningRS232Port(string portName, IDisposable port)
-        {
-            lock (_openingPorts)
-            {
-                _openingPorts[portName] = port;
-            }
-        }
-
         /// <summary>
         /// Closes the port a creation holds open, which makes the creation fail; true when it is
         /// closed (or none is open), false when closing failed.

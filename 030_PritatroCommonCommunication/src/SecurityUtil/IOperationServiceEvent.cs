@@ -7,10 +7,5 @@ namespace Pritatro.Common.Communication.SecurityUtil
     {
         /// <summary>Progress of the running operation, 0..100.</summary>
         void OnProgress(int percentComplete, ProgressStatus status);
-
-        void OnAtCmdNotification(AtCmdNotificationType type, string[] parameters);
-
-        /// <summary>Keep-alive check of the client.</summary>
-        void OnClientStatusCheck();
     }
 }

@@ -28,13 +28,11 @@ namespace Pritatro.Common.Communication.SequenceManager
         List<CpsDeviceInfoEventArgs> GetDeviceInfoList();
         List<CpsDeviceInfoEventArgs> GetAllDeviceInfoList();
         CpsDeviceInfoEventArgs GetPairDevice(string cpuID);
-        string FindOneDummyRPRadioId(string radioIdPrefix);
         #endregion
 
         #region Connect and release
         /// <summary>The radio with its session open, or null when absent, busy past the time-out or changing mode.</summary>
         IRadio ConnectRadio(string cpuID, int millisecondsTimeout);
-        IRadio ConnectRadio(string cpuID, int millisecondsTimeout, RadioOperation operation);
         void DisconnectRadio(IRadio radio);
         void MarkRadioToIdleStatus(string cpuID);
         void RemoveRadioFromSystem(IRadio radio);
@@ -48,17 +46,10 @@ namespace Pritatro.Common.Communication.SequenceManager
         #region Turn-off and programming-mode bookkeeping
         void AddRadioToTurnoffList(string cpuId);
         bool IsRadioInTurnoffList(string cpuId);
-        void DisallowRadioToProgMode(string cpuId);
-        void AllowRadioToProgMode(string cpuId);
-        void AllowAllRadiosToProgMode();
         bool IsRadioDisallowToProgMode(string cpuId);
-        void IncreaseAuthenticateTimes(string cpuId);
         #endregion
 
         #region Device service
-        /// <summary>Starts discovery in the background; devices are announced through DeviceChangedEvent.</summary>
-        void StartCCC();
-
         /// <summary>Starts discovery and waits for it; false when the device service is unavailable.</summary>
         bool SynStartCCC();
         #endregion

@@ -12,11 +12,6 @@ namespace Pritatro.Common.Communication.SequenceManager
         /// </summary>
         public static class CommLoggerManager
         {
-            public static ILog GetLogger(string name)
-            {
-                return Tetra.Comm.Interfaces.CommLoggerManager.GetLogger(name);
-            }
-
             public static ILog GetLogger(object owner, string name)
             {
                 return Tetra.Comm.Interfaces.CommLoggerManager.GetLogger(owner, name);

@@ -10,7 +10,5 @@ namespace Pritatro.Common.Communication.ServiceContract
     public class CommonExceptionData
     {
         public CommonErrorCode ErrorCode { get; set; }
-
-        public string Message { get; set; }
     }
 }

@@ -12,9 +12,5 @@ namespace Pritatro.Common.Communication.ServiceContract
 
         /// <summary>A device was detached (unplugged, powered off, rebooting).</summary>
         void OnDeviceLost(DeviceEventArgs args);
-
-        void OnDeviceSwitchOver(SwitchOverEventArgs args);
-
-        void OnMasterSystemLost(DeviceEventArgs args);
     }
 }

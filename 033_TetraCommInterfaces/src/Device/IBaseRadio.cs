@@ -15,8 +15,6 @@ namespace Tetra.Comm.Interfaces
         /// <summary>USB profile of the interface (location, PID, mode, radio type...).</summary>
         IHwProfile Profile { get; }
 
-        CpsDeviceInfoEventArgs DevInfo { get; set; }
-
         /// <summary>Progress (0..100) of the running operation.</summary>
         event ProgressChangedEventHandler ProgressChanged;
 

@@ -5,8 +5,5 @@ namespace Tetra.Comm.Interfaces
     /// </summary>
     public interface IDeviceInfo
     {
-        string CpuID { get; }
-
-        string DisplayName { get; }
     }
 }

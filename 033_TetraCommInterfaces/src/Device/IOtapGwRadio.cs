@@ -10,7 +10,5 @@ namespace Tetra.Comm.Interfaces
         string OtapSend(string addrType, string address, string payload);
         void OtapChangePort(string newPortName);
         bool OtapAuthenticate();
-        int IsUserPassphraseRecordCreated();
-        int OtapLogin(string passphrase, bool createPassword);
     }
 }

@@ -23,7 +23,6 @@ namespace Tetra.Comm.Interfaces
         string CPVersion { get; }
         string RadioVersion { get; }
         uint HwID { get; }
-        string CpuType { get; }
         ByteOrder ByteOrder { get; }
         uint HomeMCC { get; }
         uint HomeMNC { get; }
@@ -31,15 +30,12 @@ namespace Tetra.Comm.Interfaces
         string HwConfigString { get; }
         MemMapRecord MemoryMap { get; }
         int PartionHealthState { get; }
-        int OriginalHealthState { get; }
         void GetFlashType(out uint vendorID, out uint flashID);
         IDictionary<string, string> GetGemstonePlatformInfo();
         #endregion
 
         #region Password
         RadioPwdAuthState PwdAuthState { get; }
-        bool IsCodeplugAuthenticationEnabled { get; }
-        int AuthenticatedTimes { get; set; }
         byte[] ARP { get; }
         byte[] DUP { get; set; }
         /// <summary>Authenticates with the password hash; bNotify announces the refreshed info.</summary>
@@ -48,8 +44,6 @@ namespace Tetra.Comm.Interfaces
         void Dr();
         /// <summary>Changes the password; a wrong old one fails with ErrorID CommRC.PWD_VERIFY_FAIL.</summary>
         void SetRadioPasswd(byte[] passwd, byte[] oldPasswd);
-        /// <summary>Powers the radio off after too many failed authentications.</summary>
-        void CkPowerOff();
         byte GetSBEPStatus();
         #endregion
 
@@ -58,8 +52,6 @@ namespace Tetra.Comm.Interfaces
         void WriteData(List<KeyValuePair<ushort, byte[]>> fdiblockList, byte[] llpData, AudioFilesHolder audioFilesHolder, string serialNum, string toCPVer, string toModelNum, string toUniqueModelNum, bool forceWrite);
         byte[] ReadCPData(string blockID, uint offset, ushort size);
         void CancelReadingOperation(string operationID);
-        byte[] ReadLLP();
-        void WriteLLP(byte[] data);
         bool IsLLPAvailable();
         void FlashDevice(List<KeyValuePair<ushort, byte[]>> fdiBlockList, byte[] llpData, AudioFilesHolder audioFilesHolder, string swFilePath, List<PackHeader> packs, string fsFilePath, string toModelNum, string toCPVer, string serialNum, bool forceWrite);
         #endregion
@@ -84,7 +76,6 @@ namespace Tetra.Comm.Interfaces
         void ReadRadioPackHeader(out List<PackHeader> packs);
         void ReadRadioFWDefinedPackheader(out List<PackHeader> packs);
         void ReadRadioInfo(out Dictionary<uint, PackHeader> packHeaders, out List<uint> emptySlots);
-        void ReadRadioLLPHeader(out PackHeader packHeader);
         void WriteLanguagePacks(List<PackHeader> packs, string swUrl);
         void BackupFlashRegion(GemstoneFlashType regionType, out string backupFilePath);
         void RestoreFlashRegion(string filePath);
@@ -98,8 +89,6 @@ namespace Tetra.Comm.Interfaces
         void MigrateFDT(ushort srcModelType, ushort dstModelType, string srcCPVer, string dstCPVer);
         void TestFdtCmd(TestFDTCmdInfo fdtInfo, ProgressChangedEventHandler handler, out string strResult);
         void CleanCorruptedFlag();
-        void SetCorruptedFlag();
-        void RestorePDV2Radio();
         #endregion
 
         #region Mode and power
@@ -108,9 +97,6 @@ namespace Tetra.Comm.Interfaces
         void SwitchModeNoWait(DeviceMode mode);
         bool TurnOffRadio();
         void RemoveNonPnPRadio();
-        void OpenPipe();
-        void ClosePipe();
-        void CancelOp();
         #endregion
     }
 }

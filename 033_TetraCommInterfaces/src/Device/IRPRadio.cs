@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Pritatro.Common.Communication.CommonUtil;
 
 namespace Tetra.Comm.Interfaces
@@ -12,6 +11,5 @@ namespace Tetra.Comm.Interfaces
         CommRC SendVerReqReply();
         CommRC GetRPIndication(out DeviceMode devMode, out string terminalID, out RPTerminalStatus terminalStatus, out bool isMRC);
         CommRC RPGetTerminalID(out string cpuID, out string pairedCpuID, out string chSN, out string chDieID, out RPTerminalType terminalType);
-        CommRC RPGetMultipleId(out List<RPMultipleUnit> listId);
     }
 }

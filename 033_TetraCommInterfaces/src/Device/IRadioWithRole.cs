@@ -5,6 +5,5 @@ namespace Tetra.Comm.Interfaces
     /// </summary>
     public interface IRadioWithRole
     {
-        RadioRole RadioRole { get; }
     }
 }
