@@ -8,13 +8,7 @@ namespace CefSharp
     [Flags]
     public enum CefEventFlags
     {
-        /// <summary>Nothing down.</summary>
-        None = 0,
-
         /// <summary>The left mouse button.</summary>
-        LeftMouseButton = 1 << 4,
-
-        /// <summary>The right mouse button.</summary>
-        RightMouseButton = 1 << 6
+        LeftMouseButton = 1 << 4
     }
 }

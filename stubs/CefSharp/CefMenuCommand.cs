@@ -5,9 +5,6 @@ namespace CefSharp
     /// <summary>The commands of the browser's own context menu.</summary>
     public enum CefMenuCommand
     {
-        /// <summary>No command.</summary>
-        NotFound = -1,
-
         /// <summary>Loads the page again.</summary>
         Reload = 102,
 

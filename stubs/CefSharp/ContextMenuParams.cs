@@ -5,17 +5,5 @@ namespace CefSharp
     /// <summary>Where a browser control's context menu was asked for.</summary>
     public class ContextMenuParams : IContextMenuParams
     {
-        /// <summary>A request at the point (control coordinates).</summary>
-        public ContextMenuParams(int xCoord, int yCoord)
-        {
-            XCoord = xCoord;
-            YCoord = yCoord;
-        }
-
-        /// <inheritdoc/>
-        public int XCoord { get; private set; }
-
-        /// <inheritdoc/>
-        public int YCoord { get; private set; }
     }
 }

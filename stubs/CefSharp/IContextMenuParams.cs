@@ -5,10 +5,5 @@ namespace CefSharp
     /// <summary>Where a context menu was asked for.</summary>
     public interface IContextMenuParams
     {
-        /// <summary>X of the click, in the control's coordinates.</summary>
-        int XCoord { get; }
-
-        /// <summary>Y of the click, in the control's coordinates.</summary>
-        int YCoord { get; }
     }
 }

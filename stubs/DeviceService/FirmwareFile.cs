@@ -16,14 +16,7 @@ namespace Stubs.DeviceService
     /// </summary>
     public static class FirmwareFile
     {
-        /// <summary>The records of the firmware and the data of each pack, in name order.</summary>
-        public static void Read(string path, out List<KeyValuePair<uint, byte[]>> firmware, out List<byte[]> packs)
-        {
-            string release;
-            Read(path, out firmware, out packs, out release);
-        }
-
-        /// <summary>As Read; release is the "v=" item of the firmware's signature (its S0 header), empty without one.</summary>
+        /// <summary>The records of the firmware and the data of each pack, in name order; release is the "v=" item of the firmware's signature (its S0 header), empty without one.</summary>
         public static void Read(string path, out List<KeyValuePair<uint, byte[]>> firmware, out List<byte[]> packs, out string release)
         {
             firmware = null;

@@ -11,7 +11,7 @@ namespace Stubs.DeviceService
     /// <summary>
     /// The boot ROM on a radio's serial line, the target side of an AIS boot: it says BOOTME when
     /// the line opens, answers the start word and the pings, acknowledges each command (0x58.. with
-    /// 0x52..), keeps the sections loaded into its memory and, at Jump &amp; Close, answers DONE
+    /// 0x52..), takes the sections loaded and, at Jump &amp; Close, answers DONE
     /// and runs the loaded kernel. Words are little-endian.
     /// </summary>
     public class SimulatedBootRom
@@ -31,19 +31,12 @@ namespace Stubs.DeviceService
         private readonly object _sync = new object();
         private readonly List<byte> _input = new List<byte>();
         private readonly Queue<byte> _output = new Queue<byte>();
-        private readonly Dictionary<uint, byte[]> _memory = new Dictionary<uint, byte[]>();
         private uint _command;
         private int _pings = -1;
         private bool _synchronised;
 
         /// <summary>True once a kernel was loaded and started (Jump &amp; Close).</summary>
         public bool KernelBooted { get; set; }
-
-        /// <summary>The sections loaded by the last boot, by address.</summary>
-        public Dictionary<uint, byte[]> Memory
-        {
-            get { lock (_sync) { return new Dictionary<uint, byte[]>(_memory); } }
-        }
 
         /// <summary>The host opened the line (the radio is reset): the ROM starts over and says BOOTME.</summary>
         public void Reset()
@@ -185,13 +178,7 @@ namespace Stubs.DeviceService
             {
                 return false;
             }
-            if (_command == OpSectionLoad)
-            {
-                uint size = Word(4);
-                byte[] section = _input.GetRange(8, (int)size).ToArray();
-                _memory[Word(0)] = section;
-            }
-            else if (_command == OpJumpClose)
+            if (_command == OpJumpClose)
             {
                 KernelBooted = true;
                 foreach (byte b in Encoding.ASCII.GetBytes("   DONE "))

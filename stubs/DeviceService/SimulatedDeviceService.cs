@@ -248,20 +248,6 @@ namespace Stubs.DeviceService
             return true;
         }
 
-        /// <summary>Powers a radio of the settings on again; it is attached in its last mode.</summary>
-        public void PowerOn(string radioId)
-        {
-            SimulatedRadio radio;
-            lock (_radios)
-            {
-                radio = _radios.Find(r => r.RadioId == radioId || r.CpuId == radioId);
-            }
-            if (radio != null && !radio.PoweredOn)
-            {
-                radio.PoweredOn = true;
-                Raise(RadioAttached, radio.Describe(true));
-            }
-        }
         #endregion
 
         #region SDS OTAP gateway
@@ -269,7 +255,7 @@ namespace Stubs.DeviceService
         /// Sends an OTAP payload from the listening gateway radio to the radio addressed by its
         /// SSI (addrType "Ssi"), or by TSI/extended TSI, whose last digits are the SSI. Returns
         /// "reference;status": status "00" (message received) when a powered-on simulated radio
-        /// has that identity and took the payload, else empty (no delivery report).
+        /// has that identity, else empty (no delivery report).
         /// </summary>
         public string OtapSend(string gatewayRadioId, string addrType, string address, string payload)
         {
@@ -288,10 +274,6 @@ namespace Stubs.DeviceService
             {
                 target = _radios.Find(r => r.PoweredOn && r != gateway && r.Issi != 0 &&
                     (addrType == "Ssi" ? address == r.Issi.ToString(CultureInfo.InvariantCulture) : address.EndsWith(r.Issi.ToString("D8", CultureInfo.InvariantCulture), StringComparison.Ordinal)));
-            }
-            if (target != null)
-            {
-                target.ReceiveOtap(payload);
             }
             return reference.ToString(CultureInfo.InvariantCulture) + ";" + (target != null ? "00" : string.Empty);
         }

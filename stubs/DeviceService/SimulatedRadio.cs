@@ -330,11 +330,6 @@ namespace Stubs.DeviceService
         {
             _fdt[type] = new[] { version, modelType.ToString(CultureInfo.InvariantCulture), info, healthy ? "1" : "0" };
         }
-
-        public IEnumerable<string> FdtTypes
-        {
-            get { return new List<string>(_fdt.Keys); }
-        }
         #endregion
 
         #region Password
@@ -405,7 +400,6 @@ namespace Stubs.DeviceService
         #endregion
 
         #region SDS OTAP gateway
-        private readonly List<string> _otapInbox = new List<string>();
         private int _lastOtapReference;
 
         /// <summary>True while the radio works as SDS OTAP gateway (between OtapListen and OtapStopListen).</summary>
@@ -413,12 +407,6 @@ namespace Stubs.DeviceService
 
         /// <summary>The port the gateway link uses.</summary>
         public string OtapPort { get; private set; }
-
-        /// <summary>The OTAP payloads this radio received over the air, oldest first.</summary>
-        public List<string> OtapInbox
-        {
-            get { lock (_otapInbox) { return new List<string>(_otapInbox); } }
-        }
 
         public void OtapListen()
         {
@@ -445,14 +433,6 @@ namespace Stubs.DeviceService
         {
             _lastOtapReference = _lastOtapReference % 255 + 1;
             return _lastOtapReference;
-        }
-
-        internal void ReceiveOtap(string payload)
-        {
-            lock (_otapInbox)
-            {
-                _otapInbox.Add(payload);
-            }
         }
         #endregion
 

@@ -27,17 +27,8 @@ namespace Stubs.LicenceServer
     /// <summary>The licence server on this machine: answers every request with a refusal.</summary>
     public class LicenceServerStandIn
     {
-        private readonly string _address;
-
-        private LicenceServerStandIn(string address)
+        private LicenceServerStandIn()
         {
-            _address = address;
-        }
-
-        /// <summary>The address this connection was opened with.</summary>
-        public string Address
-        {
-            get { return _address; }
         }
 
         /// <summary>
@@ -64,7 +55,7 @@ namespace Stubs.LicenceServer
             {
                 local = IPAddress.IsLoopback(ip);
             }
-            return local ? new LicenceServerStandIn(address) : null;
+            return local ? new LicenceServerStandIn() : null;
         }
 
         /// <summary>Asks for the licence state of a feature on a host: never activated.</summary>

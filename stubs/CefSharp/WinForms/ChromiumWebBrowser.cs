@@ -133,8 +133,7 @@ namespace CefSharp.WinForms
         /// <summary>Builds the menu, lets the handler change it, and shows it unless the handler shows it or it is empty.</summary>
         private void OnMenuOpening(object sender, CancelEventArgs e)
         {
-            System.Drawing.Point at = PointToClient(Cursor.Position);
-            menuParams = new ContextMenuParams(at.X, at.Y);
+            menuParams = new ContextMenuParams();
             MenuModel model = new MenuModel();
             model.AddItem(CefMenuCommand.Reload, "Reload");
             model.AddItem(CefMenuCommand.ViewSource, "View page source");
