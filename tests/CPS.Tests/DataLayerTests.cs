@@ -88,21 +88,6 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void DeletedRecordGivesWayToTheNextAndUndoBringsItBack()
-        {
-            IDLDocument doc = NewDoc();
-            var adds = (DLRecSet)doc.Root.GetSet("/cp_all_t/cp_hwconst_block/hwconst_data/ADD_table");
-            ((IStrField)adds[3, "model_number"]).Value = "A3";
-            ((IStrField)adds[4, "model_number"]).Value = "A4";
-            adds.DeleteRecord(3);
-            Assert.AreEqual("A4", ((IStrField)doc.Root.GetField(AddModel)).Value);
-            Assert.AreEqual(adds.MaxNum, adds.TotalNum);
-            Assert.AreEqual(string.Empty, ((IStrField)adds[adds.TotalNum - 1, "model_number"]).Value);
-            doc.Undo();
-            Assert.AreEqual("A3", ((IStrField)doc.Root.GetField(AddModel)).Value);
-        }
-
-        [Test]
         public void EditRefusedByValidConstraintKeepsTheOldValue()
         {
             IDLDocument doc = NewDoc();

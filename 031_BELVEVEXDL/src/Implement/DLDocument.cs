@@ -255,9 +255,6 @@ namespace BELVEVEX.DL
             OnContentChanged();
         }
 
-        /// <summary>Starts a modification made of several changes: one undo step until <see cref="EndModification"/>.</summary>
-        public void BeginModification() { undo.Begin(); }
-        public void EndModification() { undo.End(); OnContentChanged(); }
 
         public void ClearUndoRedo() { undo.Clear(); }
         public void DisableUndoRedo() { undo.Disable(); }

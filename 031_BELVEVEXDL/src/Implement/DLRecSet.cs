@@ -177,34 +177,7 @@ namespace BELVEVEX.DL
             return InsertRecord(records.Count);
         }
 
-        /// <summary>Deletes record <paramref name="index"/>: the records after it move up.</summary>
-        public void DeleteRecord(int index)
-        {
-            if (index < 0 || index >= records.Count)
-            {
-                return;
-            }
-            Doc.BeginModification();
-            try
-            {
-                List<DLRecord> before = records.ToList();
-                DLRecord rec = records[index];
-                records.RemoveAt(index);
-                if (!Def.Variable)
-                {
-                    rec.ResetValues();
-                    records.Add(rec);
-                }
-                Reindex();
-                Doc.RecordOrderChanged(this, before);
-            }
-            finally
-            {
-                Doc.EndModification();
-            }
-        }
-
-        /// <summary>Puts back an earlier order of records (undo and redo of moves, inserts and deletes).</summary>
+        /// <summary>Puts back an earlier order of records (undo and redo of moves and inserts).</summary>
         internal void RestoreOrder(IList<DLRecord> order)
         {
             records.Clear();

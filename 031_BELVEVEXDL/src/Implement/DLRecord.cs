@@ -16,18 +16,5 @@ namespace BELVEVEX.DL
         {
             get { return this[(object)fieldName]; }
         }
-
-        /// <summary>Sets every field of the record (and of its inner sets) to its default.</summary>
-        public void ResetValues()
-        {
-            foreach (DLNode n in Descendants())
-            {
-                DLField f = n as DLField;
-                if (f != null)
-                {
-                    f.Reset();
-                }
-            }
-        }
     }
 }
