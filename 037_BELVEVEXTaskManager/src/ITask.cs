@@ -15,18 +15,8 @@ namespace BELVEVEX.TaskManager
 
         TaskState State { get; }
 
-        /// <summary>Text shown for the task in the task list.</summary>
-        string Description { get; set; }
-
-        /// <summary>Warning for the user after the task ran, or empty.</summary>
-        string Warning { get; }
-
-        bool SupportCancellation { get; }
-
         /// <summary>Hands the task its parameters; call before RunTaskAsync.</summary>
         void Init(params object[] args);
-
-        void Cancel();
 
         /// <summary>Progress of the work; raised on the thread that started the task.</summary>
         event ProgressChangedEventHandler ProgressChanged;

@@ -65,7 +65,7 @@ namespace CPS.Tests
 
         private static FieldGrid Grid(ChildFrame window)
         {
-            return ((RightView)window.RightView).Grid;
+            return (FieldGrid)window.RightView.View.Controls[0];
         }
 
         /// <summary>Sends a key to the grid as the keyboard would.</summary>
@@ -229,7 +229,7 @@ namespace CPS.Tests
                 {
                     window.Initialize(doc, false);
                     window.FindByGuiPath("cp_all_t/menu_cfg");
-                    TreeView tree = (TreeView)((RightView)window.RightView).Control.Control;
+                    TreeView tree = (TreeView)window.RightView.View.Controls[0];
                     TreeNode setup = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "setup");
                     setup.Checked = true;
                     Raise(tree, "OnAfterCheck", new TreeViewEventArgs(setup, TreeViewAction.ByMouse));

@@ -153,7 +153,7 @@ namespace CPS.Tests
         {
             // Programming -> user mode, then user -> kernel mode with a read and a write there.
             BELVEVEX.TaskManager.ITask task = RunTask("stress_test_task_switch_mode", Radios["Stress"], false, false, false, false, 0, 0, 0, 2);
-            StringAssert.EndsWith("[2/2]", task.Description);
+            StringAssert.EndsWith("[2/2]", ((BELVEVEX.TaskManager.AbstractTask)task).Description);
         }
 
         [Test]

@@ -41,8 +41,6 @@ namespace CPS.Tests
             // The imported packs of the tests and of the CPS processes they start (LocalApplicationData is XDG_DATA_HOME under Mono).
             childDataFolder = Directory.CreateDirectory(Path.Combine(optionsFolder, "data")).FullName;
             BELVEVEX.Tetra.PackManager.PackStore.RepositoryFolder = Path.Combine(Path.Combine(childDataFolder, "CPS"), "PackRepository");
-            File.Copy(Path.Combine(dataFolder, OptionsDatabaseSingleton.DefaultOptionsFileName), Path.Combine(optionsFolder, OptionsDatabaseSingleton.DefaultOptionsFileName));
-            OptionsDatabaseSingleton.Instance.OptionsFolder = optionsFolder;
             // The user has already been offered the activation window once (the licence check
             // itself still refuses: the account stays Guest).
             OptionsDatabaseSingleton.Instance.SetValue("LicenseOptions", "CPSNeedActivateDialogue", false.ToString());
@@ -74,9 +72,12 @@ namespace CPS.Tests
         [Test]
         public void MessageOfAKeyIsFormattedWithItsArguments()
         {
-            CMsgDialog dialog = new CMsgDialog("__profileFeature_warnMsg_file_opened", "a.prl");
-            Assert.AreEqual("The file a.prl is already open.", dialog.Message);
-            Assert.AreEqual("plain text", new CMsgDialog("plain text", null).Message);
+            // The shown text goes to the GUI log (the set-up answers dialogs without a user).
+            string log = Path.Combine(Path.Combine(Pritatro.Common.LogUtility.LogManager.LogDirectory, DateTime.Now.ToString("yyyy-MM-dd")), "GUI_Logger.log");
+            new CMsgDialog("__profileFeature_warnMsg_file_opened", "a.prl").Show(null, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+            StringAssert.EndsWith("Message [Warning]: The file a.prl is already open." + Environment.NewLine, File.ReadAllText(log));
+            new CMsgDialog("plain text", null).Show(null, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+            StringAssert.EndsWith("Message [Warning]: plain text" + Environment.NewLine, File.ReadAllText(log));
         }
 
         [Test]
@@ -101,7 +102,7 @@ namespace CPS.Tests
             Assert.IsInstanceOf<ICommand>(autoStart[autoStart.Count - 1]);
             Assert.AreEqual("StartWorkbenchCommand", autoStart[autoStart.Count - 1].GetType().Name);
             foreach (string path in new[] { PlugInPath.ChildFrameOpenExt, PlugInPath.ChildFrameReadCPExt, PlugInPath.ChildFrameWriteCPExt,
-                                            PlugInPath.LeftViewLabMenu, PlugInPath.RightViewMenu, TetraPlugInPath.RadioPanelCtxMenu, TetraPlugInPath.FeatureAutoIt, PlugInPath.MainMenu })
+                                            PlugInPath.LeftViewLabMenu, PlugInPath.RightViewMenu, "/Tetra/RadioPanel/CtxMenu", TetraPlugInPath.FeatureAutoIt, PlugInPath.MainMenu })
             {
                 Assert.IsNotNull(tree.GetTreeNode(path), path);
             }
@@ -113,13 +114,15 @@ namespace CPS.Tests
             XmlDocument doc = new XmlDocument();
             doc.LoadXml("<PlugInTree><Path name='/T'><MenuItem id='Exit' label='__frmDefaultWorkbench_TopMenu_File_Exit' class='BELVEVEX.Gui.ExitCmd' />"
                         + "<Class id='Gone' class='No.Such.Class' /><MenuSeparator /></Path></PlugInTree>");
+            string file = Path.Combine(optionsFolder, "PlugInTree.xml");
+            doc.Save(file);
             object owner = new object();
-            ArrayList items = new PlugInTree(doc).GetTreeNode("/T").BuildChildItems(owner);
+            ArrayList items = new PlugInTree(file).GetTreeNode("/T").BuildChildItems(owner);
             Assert.AreEqual(2, items.Count);
             BELVEVEX.ConfigManager.Modules.MenuCommandItem item = (BELVEVEX.ConfigManager.Modules.MenuCommandItem)items[0];
             Assert.AreEqual("Exit", item.Text);
             Assert.AreSame(owner, item.Command.Owner);
-            ICommand built = (ICommand)((BELVEVEX.ConfigManager.Modules.MenuCommandItem)new PlugInTree(doc).GetTreeNode("/T").BuildChildItem("Exit", null)).Command;
+            ICommand built = (ICommand)((BELVEVEX.ConfigManager.Modules.MenuCommandItem)new PlugInTree(file).GetTreeNode("/T").BuildChildItem("Exit", null)).Command;
             Assert.IsNull(built.Owner);
         }
 

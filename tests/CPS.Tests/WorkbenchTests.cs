@@ -50,7 +50,7 @@ namespace CPS.Tests
 
         private static DataGridViewCell Cell(ChildFrame window, string title)
         {
-            foreach (DataGridViewRow row in ((RightView)window.RightView).Grid.Rows)
+            foreach (DataGridViewRow row in ((FieldGrid)window.RightView.View.Controls[0]).Rows)
             {
                 foreach (DataGridViewCell cell in row.Cells)
                 {
@@ -115,7 +115,7 @@ namespace CPS.Tests
             using (ChildFrame window = NewWindow(out doc))
             {
                 window.FindByGuiPath("cp_all_t/cp_ergo_block/ergo_data/ro/rms/rms_aliases");
-                Assert.AreEqual(16, ((RightView)window.RightView).Grid.Rows.Count);
+                Assert.AreEqual(16, ((FieldGrid)window.RightView.View.Controls[0]).Rows.Count);
                 Cell(window, "alias[3]").Value = "DISPATCH";
                 Assert.AreEqual("DISPATCH", doc.Root.GetField("/cp_all_t/cp_ergo_block/ergo_data/ro/rms/rms_aliases[3]/alias").StrValue);
                 var paths = window.FindUiFieldsGuiPathByDLPathList(new[] { "/cp_all_t/cp_ergo_block/ergo_data/ro/rms/rms_aliases[3]/alias", "/no/such" });

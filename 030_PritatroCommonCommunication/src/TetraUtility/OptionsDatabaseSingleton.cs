@@ -32,7 +32,7 @@ namespace Pritatro.Common.Communication.TetraUtility
         private readonly Dictionary<string, Dictionary<string, string>> sections =
             new Dictionary<string, Dictionary<string, string>>(StringComparer.Ordinal);
 
-        private string optionsFolder;
+        private readonly string optionsFolder;
 
         #endregion
 
@@ -61,17 +61,6 @@ namespace Pritatro.Common.Communication.TetraUtility
                     }
                     return instance;
                 }
-            }
-        }
-
-        /// <summary>Folder holding the options file and the shipped defaults.</summary>
-        public string OptionsFolder
-        {
-            get { return optionsFolder; }
-            set
-            {
-                optionsFolder = value;
-                Load();
             }
         }
 

@@ -67,12 +67,6 @@ namespace BELVEVEX.Base
 
         #region Properties
 
-        /// <summary>The text the dialog shows.</summary>
-        public string Message
-        {
-            get { return message; }
-        }
-
         /// <summary>
         /// When set, dialogs are not shown: each is logged and answered with this result (unattended
         /// runs without a user).

@@ -22,12 +22,6 @@ namespace BELVEVEX.ConfigManager
             Load(doc);
         }
 
-        /// <summary>Reads the tree from a loaded document.</summary>
-        public PlugInTree(XmlDocument doc)
-        {
-            Load(doc);
-        }
-
         public IPlugInTreeNode GetTreeNode(string path)
         {
             PlugInTreeNode node;

@@ -7,8 +7,5 @@ namespace BELVEVEX.ConfigManager
     {
         /// <summary>Automated feature test cases run from the command line.</summary>
         public const string FeatureAutoIt = "/Tetra/FeatureAutoIt";
-
-        /// <summary>Context menu of a radio panel in the radio window.</summary>
-        public const string RadioPanelCtxMenu = "/Tetra/RadioPanel/CtxMenu";
     }
 }

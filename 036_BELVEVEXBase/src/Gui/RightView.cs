@@ -86,18 +86,6 @@ namespace BELVEVEX.Gui
             get { return view; }
         }
 
-        /// <summary>The grid control of the view.</summary>
-        public FieldGrid Grid
-        {
-            get { return grid; }
-        }
-
-        /// <summary>The control that shows the current node's fields (the grid unless the node names another).</summary>
-        public IRightViewControl Control
-        {
-            get { return control; }
-        }
-
         public IChildWindow ParentView
         {
             get { return parentView; }
