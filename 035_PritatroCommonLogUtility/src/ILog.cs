@@ -7,9 +7,6 @@ namespace Pritatro.Common.LogUtility
     /// </summary>
     public interface ILog
     {
-        /// <summary>Name of the logger (one file per name and day).</summary>
-        string Name { get; }
-
         void Error(string format, params object[] args);
 
         void Error(Exception exception, string format, params object[] args);

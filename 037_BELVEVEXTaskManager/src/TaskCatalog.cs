@@ -37,15 +37,6 @@ namespace BELVEVEX.TaskManager
             { "write_flash_task", "Tetra.RadioOperation.WriteFlashImageTask" },
         };
 
-        /// <summary>Registers (or replaces) the class of a task name.</summary>
-        public static void Register(string taskId, string className)
-        {
-            lock (_classes)
-            {
-                _classes[taskId] = className;
-            }
-        }
-
         /// <summary>The task class of the name, or null when none is known.</summary>
         public static Type GetTaskType(string taskId)
         {

@@ -25,12 +25,6 @@ namespace Tetra
         /// <summary>True when the case runs unattended (no dialogs wait for a user).</summary>
         public bool IsAutoTest { get; set; }
 
-        /// <summary>The parameters given after the case name on the command line.</summary>
-        public IList<string> Params
-        {
-            get { return _params; }
-        }
-
         /// <summary>The exception the case ended with, or null when it passed.</summary>
         public Exception Failure { get; private set; }
 

@@ -10,8 +10,6 @@ namespace Tetra.Comm.Interfaces
     [Serializable]
     public class fp_font_pack_info_t
     {
-        public const int SIZE = 28;
-
         public uint font_id;
         public uint font_height;
         public uint blk_char_width;

@@ -10,8 +10,6 @@ namespace Tetra.Comm.Interfaces
     [Serializable]
     public class fp_language_pack_info_t
     {
-        public const int SIZE = 24;
-
         public uint language_id;
         public uint size_prompt_data;
         public uint size_decode_table;

@@ -50,16 +50,6 @@ namespace BELVEVEX.Base
 
         #endregion
 
-        #region Properties
-
-        /// <summary>Index of the section that reports now.</summary>
-        public int CurrentSection
-        {
-            get { return currentSection; }
-        }
-
-        #endregion
-
         #region Methods
 
         /// <summary>Reports the progress (0–100) of the current section.</summary>

@@ -7,9 +7,6 @@ namespace BELVEVEX.ConfigManager
     /// </summary>
     public interface IPlugInTreeNode
     {
-        /// <summary>The node's path, e.g. "/Workspace/AutoStart".</summary>
-        string Path { get; }
-
         /// <summary>
         /// Builds every item of the node in order (commands, objects, menu items) for the owner;
         /// items whose class is not in the program are left out.

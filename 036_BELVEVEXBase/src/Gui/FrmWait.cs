@@ -62,17 +62,6 @@ namespace BELVEVEX.Gui
 
         #endregion
 
-        #region Properties
-
-        /// <summary>The text shown in the window.</summary>
-        public string Message
-        {
-            get { return messageLabel.Text; }
-            set { messageLabel.Text = value; }
-        }
-
-        #endregion
-
         #region Methods
 
         /// <summary>

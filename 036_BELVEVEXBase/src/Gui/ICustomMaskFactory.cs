@@ -10,6 +10,5 @@ namespace BELVEVEX.Gui
     {
         bool IsSupportedMaskID(string maskId);
         MaskEdit CreateCustomMask(string maskId);
-        MaskEdit CreateDefaultMask(IField dlField);
     }
 }

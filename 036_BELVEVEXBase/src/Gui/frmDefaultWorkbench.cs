@@ -89,12 +89,6 @@ namespace BELVEVEX.Gui
 
         #region Properties
 
-        /// <summary>The docking area of the tool windows.</summary>
-        public DockPanel DockPanel
-        {
-            get { return dockPanel; }
-        }
-
         public IChildWindow ActiveChildWindow
         {
             get { return ActiveMdiChild as IChildWindow; }
@@ -123,13 +117,6 @@ namespace BELVEVEX.Gui
                 }
                 return windows.ToArray();
             }
-        }
-
-        /// <summary>Text of the status bar.</summary>
-        public string StatusText
-        {
-            get { return statusLabel.Text; }
-            set { statusLabel.Text = value; }
         }
 
         #endregion

@@ -65,15 +65,6 @@ namespace BELVEVEX.GuiLayout
             }
         }
 
-        /// <summary>Forgets the layouts read so far (after packs are imported or removed).</summary>
-        public static void Reset()
-        {
-            lock (Cache)
-            {
-                Cache.Clear();
-            }
-        }
-
         private static IGuiLayoutInfo LoadProductLayout(string product)
         {
             string[] files = PackManagerSingleton.Instance.GetMetadata(MetadataType.GUIIntegration, null, "*.xml", product, null, null);

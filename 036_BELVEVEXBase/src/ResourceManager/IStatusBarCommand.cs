@@ -9,9 +9,6 @@ namespace BELVEVEX.ResourceManager
     /// </summary>
     public interface IStatusBarCommand
     {
-        /// <summary>The workbench showing the item.</summary>
-        object Owner { get; set; }
-
         /// <summary>Text shown in the status bar.</summary>
         string Text { get; }
 

@@ -44,12 +44,6 @@ namespace Tetra.Comm.DeviceController.UsbPnpMonitor
         /// <summary>Milliseconds between two looks at the ports.</summary>
         public int PollInterval { get; set; }
 
-        /// <summary>True while the detector runs.</summary>
-        public bool IsStarted
-        {
-            get { return timer != null; }
-        }
-
         #endregion
 
         #region Methods
@@ -86,19 +80,6 @@ namespace Tetra.Comm.DeviceController.UsbPnpMonitor
                 }
                 timer = new Timer(Poll, null, PollInterval, PollInterval);
                 return true;
-            }
-        }
-
-        /// <summary>Stops watching.</summary>
-        public void Stop()
-        {
-            lock (stateLock)
-            {
-                if (timer != null)
-                {
-                    timer.Dispose();
-                    timer = null;
-                }
             }
         }
 

@@ -16,7 +16,7 @@ namespace Tetra.Functional.Util
     /// </summary>
     public static class ReverseCpByteOrderUtil
     {
-        private const int VersionOffset = 0, VersionLength = 8, ModelTypeOffset = 8;
+        private const int ModelTypeOffset = 8;
 
         /// <summary>
         /// Reverses the numbers of <paramref name="image"/> in place. <paramref name="fromRadio"/>: the

@@ -1,5 +1,3 @@
-using System.ComponentModel;
-
 namespace Tetra.RadioOperation.AtomOperation
 {
     /// <summary>
@@ -7,13 +5,5 @@ namespace Tetra.RadioOperation.AtomOperation
     /// </summary>
     public interface IAtomOp
     {
-        /// <summary>Takes the step's parameters (the radio first).</summary>
-        void Init(params object[] args);
-
-        /// <summary>Runs the step, reporting 0-100 through progHandler.</summary>
-        void Run(ProgressChangedEventHandler progHandler);
-
-        /// <summary>Relative weight of the step in a task's progress.</summary>
-        double Cost { get; }
     }
 }

@@ -11,12 +11,8 @@ namespace Tetra.SdsOtap.GatewayManager
         /// <summary>Key of the operation in the gateway manager.</summary>
         string Id { get; }
 
-        AddressIdentityType AddressType { get; }
-
         /// <summary>The called party identity.</summary>
         string Address { get; }
-
-        string Payload { get; }
 
         SdsOtapSendOperationState State { get; }
 
