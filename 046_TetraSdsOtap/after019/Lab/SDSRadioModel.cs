@@ -1,5 +1,3 @@
-using System.Text.RegularExpressions;
-
 namespace Tetra.Functional.Basic.Lab
 {
     /// <summary>
@@ -18,12 +16,6 @@ namespace Tetra.Functional.Basic.Lab
         public string Model { get; private set; }
 
         public string CpRange { get; private set; }
-
-        /// <summary>The model type without the parenthesised marketing name.</summary>
-        public string ModelType
-        {
-            get { return Regex.Replace(Model ?? string.Empty, @"\(([^;:|])+\)", string.Empty).Trim(); }
-        }
 
         /// <summary>"model:range", one entry of the ModelVersion list of an XFH file.</summary>
         public override string ToString()
