@@ -33,7 +33,7 @@ namespace Tetra.Functional.Basic
                     using (ManagementObjectCollection instances = mngClass.GetInstances())
                     {
                         // Each field is read from the WMI object; a missing property makes
-                        // ToString throw, which is logged and rethrown below.
+                        // ToString throw, which is logged below.
                         foreach (ManagementObject obj in instances)
                         {
                            
@@ -89,8 +89,9 @@ namespace Tetra.Functional.Basic
             {
                 var exLog = Pritatro.Common.LogUtility.LogManager.GetLogger("Exp_Logger");
                 exLog.Error(ex, "Failed to get operation system information");
-                // The failure is logged and then passed on, so callers still see the exception.
-                throw;
+                // The failure is logged and the report keeps what was gathered before it (none of
+                // it where the runtime has no WMI, as Mono).
+                return sb.ToString();
             }
         }
 

@@ -86,7 +86,7 @@ namespace CPS.Tests
                     workbench.Show();
                     workbench.ShowDocument(doc);
 
-                    new GenerateIssueReport().GenerateReportArchiveFiles(zipPath, "me", "it failed", false, false, true, true, false);
+                    new GenerateIssueReport().GenerateReportArchiveFiles(zipPath, "me", "it failed", true, false, true, true, false);
 
                     Assert.AreEqual(own, doc.ArchFilePath);
                     Assert.IsTrue(doc.IsDocumentDirty());
