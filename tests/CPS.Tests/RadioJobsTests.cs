@@ -173,6 +173,25 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void WriteSoftwareRowOffersTheShippedFirmwareOnceItsRowIsFilled()
+        {
+            using (WriteSWSelectRadioDlg dlg = new WriteSWSelectRadioDlg())
+            {
+                DataGridView grid = (DataGridView)dlg.Controls.Find("_radioSelDataGridView", true)[0];
+                dlg.Show();
+                for (int i = 0; i < 100 && (grid.Rows.Count == 0 || !((Button)dlg.Controls.Find("_btnOK", true)[0]).Enabled); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                grid.CurrentCell = grid.Rows[0].Cells["SelectedSW"];
+                Assert.IsTrue(grid.BeginEdit(false));
+                Assert.AreEqual(Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Firmware"), "*.z19").Length + 1,
+                    ((ComboBox)grid.EditingControl).Items.Count, "the firmware files of the platform and Browse");
+            }
+        }
+
+        [Test]
         public void TheRadioOnASerialPortIsFoundThereAndRead()
         {
             Assert.Throws<Pritatro.Common.Communication.TetraUtility.CCustomException>(() => BELVEVEX.Base.RadioUtilFactory.Instance.CreateUartRadio("COM9"));

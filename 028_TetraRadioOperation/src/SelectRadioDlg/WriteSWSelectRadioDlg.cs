@@ -39,7 +39,9 @@ namespace Tetra.RadioOperation
             column.DataPropertyName = "SelectedSW";
             column.HeaderText = ResourceServiceSingleton.LanguageResource().GetString("__RadioOperation_WriteSoftware_Software");
             gridView.Columns.Add(column);
-            gridView.DataBindingComplete += delegate
+            // Mono raises DataBindingComplete only at the first binding, not when the rows are
+            // filled again, so the choices are given to the cells again when one is edited.
+            System.Action fillChoices = delegate
             {
                 foreach (DataGridViewRow row in gridView.Rows)
                 {
@@ -51,6 +53,8 @@ namespace Tetra.RadioOperation
                     }
                 }
             };
+            gridView.DataBindingComplete += delegate { fillChoices(); };
+            gridView.CellBeginEdit += delegate { fillChoices(); };
             gridView.CellValueChanged += delegate(object sender, DataGridViewCellEventArgs e)
             {
                 if (e.RowIndex < 0 || gridView.Columns[e.ColumnIndex].Name != "SelectedSW")
