@@ -40,6 +40,8 @@ namespace Tetra.RadioOperation
             _infoProvider.UpdateStatusChanged += _infoProvider_UpdateStatusChanged;
             _radioSelDataGridView.CellValueChanged += _radioSelDataGridView_CellValueChanged;
             _radioSelDataGridView.CurrentCellDirtyStateChanged += _radioSelDataGridView_CurrentCellDirtyStateChanged;
+            // Mono never raises CurrentCellDirtyStateChanged, so a click on a check box commits its tick here.
+            _radioSelDataGridView.CellContentClick += delegate { if (_radioSelDataGridView.CurrentCell is DataGridViewCheckBoxCell) _radioSelDataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             _radioSelDataGridView.DataBindingComplete += _radioSelDataGridView_DataBindingComplete;
             _btnOK.Enabled = false;
         }
