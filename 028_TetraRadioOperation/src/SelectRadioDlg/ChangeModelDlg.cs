@@ -26,7 +26,9 @@ namespace Tetra.RadioOperation
             column.DataPropertyName = "ConvertToModelType";
             column.HeaderText = ResourceServiceSingleton.LanguageResource().GetString("__RadioOperation_ChangeModel_TargetModel");
             gridView.Columns.Add(column);
-            gridView.DataBindingComplete += delegate
+            // Mono raises DataBindingComplete only at the first binding, not when the rows are
+            // filled again, so the choices are given to the cells again when one is edited.
+            System.Action fillChoices = delegate
             {
                 foreach (DataGridViewRow row in gridView.Rows)
                 {
@@ -38,6 +40,8 @@ namespace Tetra.RadioOperation
                     }
                 }
             };
+            gridView.DataBindingComplete += delegate { fillChoices(); };
+            gridView.CellBeginEdit += delegate { fillChoices(); };
         }
     }
 }

@@ -63,7 +63,9 @@ namespace Tetra.RadioOperation
             file.BtnClickHandler += BrowseExportFile;
             gridView.Columns.Add(file);
             // Each row offers the regions of its own radio.
-            gridView.DataBindingComplete += delegate
+            // Mono raises DataBindingComplete only at the first binding, not when the rows are
+            // filled again, so the choices are given to the cells again when one is edited.
+            System.Action fillChoices = delegate
             {
                 foreach (DataGridViewRow row in gridView.Rows)
                 {
@@ -75,6 +77,8 @@ namespace Tetra.RadioOperation
                     }
                 }
             };
+            gridView.DataBindingComplete += delegate { fillChoices(); };
+            gridView.CellBeginEdit += delegate { fillChoices(); };
         }
 
         private static DataGridViewTextBoxColumn TextColumn(string property, string header)

@@ -40,7 +40,9 @@ namespace Tetra.RadioOperation
             languages.ReadOnly = true;
             languages.HeaderText = lang.GetString("__RadioOperation_Migration_Languages");
             gridView.Columns.Add(languages);
-            gridView.DataBindingComplete += delegate
+            // Mono raises DataBindingComplete only at the first binding, not when the rows are
+            // filled again, so the choices are given to the cells again when one is edited.
+            System.Action fillChoices = delegate
             {
                 foreach (DataGridViewRow row in gridView.Rows)
                 {
@@ -61,6 +63,8 @@ namespace Tetra.RadioOperation
                     }
                 }
             };
+            gridView.DataBindingComplete += delegate { fillChoices(); };
+            gridView.CellBeginEdit += delegate { fillChoices(); };
         }
     }
 }
