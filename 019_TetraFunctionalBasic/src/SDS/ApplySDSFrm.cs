@@ -288,7 +288,9 @@ namespace Tetra.Functional.Basic.SDS
                         }
                     }
                 }
-                else
+                // Mono commits a value typed into the new row while that row still reads empty
+                // (it becomes a row of its own only afterwards); nothing was cleared there.
+                else if (!dataGridView_TerminalSpec.Rows[e.RowIndex].IsNewRow)
                 {
                     // Reached when a cell is cleared. This warning is owned by the workbench
                     // window, not by this form.
@@ -329,7 +331,7 @@ namespace Tetra.Functional.Basic.SDS
                         }
                     }
                 }
-                else
+                else if (!dataGridView_FieldsDef.Rows[e.RowIndex].IsNewRow)
                 {
                     var msgDialog = new CMsgDialog(ErrorMsgCellValueIsNull);
                     msgDialog.Show(BELVEVEX.Base.WorkbenchSingleton.Workbench as Form, MessageBoxButtons.OK,
