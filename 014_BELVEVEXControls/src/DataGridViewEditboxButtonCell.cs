@@ -120,6 +120,9 @@ namespace BELVEVEX.Controls
             {
                 bClickHanding = true;
                 btnClicked();
+                // The handler may have set the cell's value (a picked file): the editing control
+                // takes it, so ending the edit keeps it instead of writing the old text back.
+                DataGridView.RefreshEdit();
             }
 
             bClickHanding = false;

@@ -67,7 +67,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void EditboxButtonInCellCallsColumnHandler()
+        public void EditboxButtonInCellCallsColumnHandlerWhoseValueOutlastsTheEdit()
         {
             using (Form form = new Form())
             {
@@ -75,7 +75,7 @@ namespace CPS.Tests
                 grid.AllowUserToAddRows = false;
                 DataGridViewEditboxButtonColumn column = new DataGridViewEditboxButtonColumn();
                 int clicks = 0;
-                column.BtnClickHandler += () => clicks++;
+                column.BtnClickHandler += () => { clicks++; grid[0, 0].Value = "picked.s19"; };
                 grid.Columns.Add(column);
                 form.Controls.Add(grid);
                 form.Show();
@@ -85,6 +85,8 @@ namespace CPS.Tests
                 Control host = grid.EditingControl.Parent as Panel ?? grid.EditingControl;
                 ((Button)host.Controls.Find("btn_in_cell", false)[0]).PerformClick();
                 Assert.AreEqual(1, clicks);
+                Assert.IsTrue(grid.EndEdit());
+                Assert.AreEqual("picked.s19", grid[0, 0].Value, "the value the handler set is kept when the edit ends");
             }
         }
 
