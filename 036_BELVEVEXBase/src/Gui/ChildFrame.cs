@@ -80,6 +80,8 @@ namespace BELVEVEX.Gui
             viewSplit.Dock = DockStyle.Fill;
             viewSplit.FixedPanel = FixedPanel.Panel1;
             outputTabs.Dock = DockStyle.Fill;
+            // The panes have no titles; Mono sizes a tab strip by its titles' text (3 px for none).
+            outputTabs.ItemSize = new Size(0, outputTabs.Font.Height + 5);
             mainSplit.Panel1.Controls.Add(viewSplit);
             mainSplit.Panel2.Controls.Add(outputTabs);
             Controls.Add(mainSplit);
