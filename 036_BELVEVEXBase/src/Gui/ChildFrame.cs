@@ -332,6 +332,14 @@ namespace BELVEVEX.Gui
                 title = string.Format("Codeplug_{0}_{1}", document.RadioInfor.Model, document.RadioInfor.Version);
             }
             Text = document.IsDocumentDirty() ? title + "*" : title;
+            // Mono draws a document window's caption itself and repaints it on a resize or an
+            // activation, not for a new Text; its caption area is repainted here.
+            System.Reflection.MethodInfo invalidateCaption = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI")?.GetMethod("InvalidateNC",
+                System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+            if (invalidateCaption != null && IsHandleCreated)
+            {
+                invalidateCaption.Invoke(null, new object[] { Handle });
+            }
         }
 
         protected override void WndProc(ref Message m)
