@@ -152,6 +152,17 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void ReferenceChoicesFollowARecordRenamedOnTheSamePage()
+        {
+            IDLDocument doc;
+            using (ChildFrame window = NewWindow(out doc, Fixed + "nam1_zone_list"))
+            {
+                Cell(window, "alias[0]").Value = "FoldA";
+                CollectionAssert.Contains(((DataGridViewComboBoxCell)Cell(window, "parent_folder[1]")).Items, "FoldA");
+            }
+        }
+
+        [Test]
         public void UnsoldFeatureFlagIsColouredByTheNodesColourHandler()
         {
             IDLDocument doc;
