@@ -336,7 +336,7 @@ namespace BELVEVEX.Gui
             // activation, not for a new Text; its caption area is repainted here.
             System.Reflection.MethodInfo invalidateCaption = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI")?.GetMethod("InvalidateNC",
                 System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
-            if (invalidateCaption != null && IsHandleCreated)
+            if (invalidateCaption != null && IsHandleCreated && !InvokeRequired)
             {
                 invalidateCaption.Invoke(null, new object[] { Handle });
             }
