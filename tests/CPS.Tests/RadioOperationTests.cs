@@ -153,6 +153,7 @@ namespace CPS.Tests
             Assert.AreEqual("7500", doc.RadioInfor.Version);
             Assert.AreEqual(model, doc.RadioInfor.Model);
             Assert.AreEqual("1", doc.Root.GetField("/cp_all_t/cp_root_block/header/ID").CPValue.ToString(), "block headers as in a new codeplug");
+            Assert.IsFalse(doc.IsDocumentDirty(), "a codeplug read from the radio opens unmodified");
             // Written as from the workbench (the write checks look at its active window), with no window to refresh.
             using (BELVEVEX.Gui.frmDefaultWorkbench workbench = new BELVEVEX.Gui.frmDefaultWorkbench())
             {

@@ -273,8 +273,9 @@ namespace BELVEVEX.DL
             {
                 return;
             }
-            // A set that leaves the stored value as it was is no modification.
-            if (!IsLoading && !SameValue(oldCp, field.RawCP))
+            // A set that leaves the stored value as it was is no modification, nor is one made while
+            // undo is off (values loaded into the virtual fields, the virtual tables written back at pack).
+            if (!IsLoading && undo.Enabled && !SameValue(oldCp, field.RawCP))
             {
                 modified = true;
                 modifyCount++;
