@@ -78,7 +78,7 @@ namespace Tetra.Functional.Basic
                         checkBoxLogFiles, checkBoxOpenedCP, false);
                     m.Attachments.Add(new Attachment(fileFullName));
 
-                    using (SmtpClient smtp = new SmtpClient("smtp.mail.example"))
+                    using (SmtpClient smtp = new SmtpClient())
                     {
                         smtp.Send(m);
 

@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using BELVEVEX.Base;
 using BELVEVEX.DL.Interface;
@@ -86,13 +90,17 @@ namespace CPS.Tests
                     workbench.Show();
                     workbench.ShowDocument(doc);
 
-                    new GenerateIssueReport().GenerateReportArchiveFiles(zipPath, "me", "it failed", true, false, true, true, false);
+                    CMsgDialog.UnattendedResult = DialogResult.OK;
+                    Task<string> mail = Task.Run(() => ReceiveOneMail(2526));
+                    Assert.IsTrue(new GenerateIssueReport().GenerateReportEmail(zipPath, "me", "it failed", true, false, true, true));
+                    StringAssert.Contains("report.zip", mail.Result, "the report goes to the mail setting's server with its zip");
 
                     Assert.AreEqual(own, doc.ArchFilePath);
                     Assert.IsTrue(doc.IsDocumentDirty());
                 }
                 finally
                 {
+                    CMsgDialog.UnattendedResult = null;
                     doc.SetDocumentClean();
                     WorkbenchSingleton.Workbench = null;
                     workbench.Close();
@@ -103,6 +111,41 @@ namespace CPS.Tests
                 List<string> names = zip.Cast<ZipEntry>().Select(e => e.Name.Replace('\\', '/')).ToList();
                 CollectionAssert.Contains(names, DateTime.Now.ToString("yyyy-MM-dd") + "/GUI_Logger.log");
                 Assert.IsTrue(names.Any(n => n.StartsWith("cps/", StringComparison.Ordinal) && n.EndsWith(".cpe", StringComparison.Ordinal)));
+            }
+        }
+
+        /// <summary>Answers one SMTP session on the port of the tests' mail setting and returns its DATA.</summary>
+        private static string ReceiveOneMail(int port)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            try
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                using (StreamReader reader = new StreamReader(client.GetStream()))
+                using (StreamWriter writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+                {
+                    StringBuilder data = new StringBuilder();
+                    writer.WriteLine("220 test");
+                    for (string line = reader.ReadLine(); line != null && !line.StartsWith("QUIT", StringComparison.Ordinal); line = reader.ReadLine())
+                    {
+                        if (line.StartsWith("DATA", StringComparison.Ordinal))
+                        {
+                            writer.WriteLine("354 go");
+                            for (string body = reader.ReadLine(); body != "."; body = reader.ReadLine())
+                            {
+                                data.AppendLine(body);
+                            }
+                        }
+                        writer.WriteLine("250 ok");
+                    }
+                    writer.WriteLine("221 bye");
+                    return data.ToString();
+                }
+            }
+            finally
+            {
+                listener.Stop();
             }
         }
 

@@ -69,7 +69,7 @@ namespace Tetra.Functional.Basic.IssueReport
                     GenerateFeedbackArchiveFiles(fileFullName, featureOrFieldNameText, descriptionText, cpsRunInfoChecked, checkBoxOpenedCP, false);
                     message.Attachments.Add(new Attachment(fileFullName));
 
-                    using (SmtpClient smtpClient = new SmtpClient("smtp.mail.example"))
+                    using (SmtpClient smtpClient = new SmtpClient())
                     {
                         smtpClient.Send(message);
                         CMsgDialog feedbackSendSuccessful = new CMsgDialog(ResourceServiceSingleton.LanguageResource().GetString("__IssueReport_SendMailSuccessful"));
