@@ -183,6 +183,8 @@ namespace Tetra.Functional.Basic.SDS
                     fbd.RootFolder = Environment.SpecialFolder.MyComputer;
                     fbd.Description = _selectFolderDescription;
                     fbd.ShowNewFolderButton = true;
+                    // Opens at a folder: Mono's dialog answers OK with an empty path when none was picked.
+                    fbd.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 
                     if (fbd.ShowDialog() == DialogResult.OK)
                     {
