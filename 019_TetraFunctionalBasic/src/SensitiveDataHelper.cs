@@ -157,7 +157,7 @@ namespace Tetra.Functional.Basic
             List<string> resultValues = new List<string>();
 
             //load config, format CpVer, value, value may be a range
-            string[] SensitiveFieldsPaths = PackManagerSingleton.Instance.GetMetadata(MetadataType.SensitiveFields, null, SensitiveConfigFileName, null, null, null);
+            string[] SensitiveFieldsPaths = PackManagerSingleton.Instance.GetMetadata(MetadataType.First, null, SensitiveConfigFileName, null, null, null);
             if (SensitiveFieldsPaths.Length == 0) return resultValues;
 
             string fileFullName = SensitiveFieldsPaths[0];

@@ -38,20 +38,20 @@ namespace BELVEVEX.Tetra.PackManager
 
         #region Queries
         /// <summary>
-        /// The paths of the data files of a kind (AllFiles: every file), narrowed by codeplug version, file
-        /// name pattern (wildcards * and ?) and product when those are given.
+        /// The paths of the data files of a kind (AllFiles: every file; First: the first file of any kind), narrowed by
+        /// codeplug version, file name pattern (wildcards * and ?) and product when those are given.
         /// </summary>
         public string[] GetMetadata(MetadataType type, string cpVersion, string fileName, string product, string model, string language)
         {
             Regex pattern = string.IsNullOrEmpty(fileName) ? null
                 : new Regex("^" + Regex.Escape(fileName).Replace("\\*", ".*").Replace("\\?", ".") + "$", RegexOptions.IgnoreCase);
             return PackStore.Instance.AllMetadata.Where(m =>
-                    (type == MetadataType.AllFiles || m.DataType == type)
+                    (type == MetadataType.AllFiles || type == MetadataType.First || m.DataType == type)
                     && (string.IsNullOrEmpty(cpVersion) || CPVersion.Compare(m.CPVersion, cpVersion) == 0)
                     && (pattern == null || pattern.IsMatch(m.FileName))
                     && (string.IsNullOrEmpty(product) || string.IsNullOrEmpty(m.Product) || ModelHandlerFactorySingleton.GetInstance().InModelList(product, m.Product) || m.Product == product)
                     && (string.IsNullOrEmpty(model) || string.IsNullOrEmpty(m.Product) || ModelHandlerFactorySingleton.GetInstance().InModelList(model, m.Product)))
-                .Select(m => m.LinkPath).Where(File.Exists).Distinct().ToArray();
+                .Select(m => m.LinkPath).Where(File.Exists).Distinct().Take(type == MetadataType.First ? 1 : int.MaxValue).ToArray();
         }
 
         /// <summary>Copies the data files that match <paramref name="filter"/> (kind, import, file name, version) into a folder; returns the copies.</summary>

@@ -12,6 +12,7 @@ using BELVEVEX.Tetra.PackManager.Util.Packer;
 using BELVEVEX.Tetra.PackManager.Util.Super;
 using NUnit.Framework;
 using Pritatro.Common.Communication.TetraUtility;
+using Tetra.Functional.Basic;
 using Tetra.Functional.Util;
 
 namespace CPS.Tests
@@ -54,6 +55,17 @@ namespace CPS.Tests
 
             File.WriteAllText(cpv, File.ReadAllText(cpv).Replace("cp_all_t.cp_root_block.root_data.issi 0012D687", "cp_all_t.cp_root_block.root_data.issi 0012D688"));
             Assert.IsFalse(new CpvHandler(false).IsValidCpv(cpv));
+        }
+
+        [Test]
+        public void SensitiveOnlyCpvHoldsTheFieldsOfTheShippedSensitiveList()
+        {
+            string cpv = Path.Combine(folder, "all.cpv"), sensitive = Path.Combine(folder, "sensitive.cpv");
+            new CpvHandler(false).ExportCPV(FileNewUtility.CreateDocument("7500", "7301"), cpv);
+            Assert.IsTrue(new SensitiveDataHelper().CreateNewCpvForSensitiveOnly("7500", "7301", cpv, sensitive));
+            string text = File.ReadAllText(sensitive);
+            StringAssert.Contains("cp_all_t.cp_root_block.root_data.serial_num ", text);
+            StringAssert.DoesNotContain("root_data.issi ", text);
         }
 
         [Test]
