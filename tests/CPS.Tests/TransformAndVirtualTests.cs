@@ -79,6 +79,17 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void MacTheTransformCannotPackIsRefusedAndTheFileSaves()
+        {
+            IDLDocument doc = FileNewUtility.CreateDocument("7500", Model);
+            string mac = "/cp_all_t/cp_bluetooth_block/bluetooth_data/ro/pre_approved_devices[1]/bd_address";
+            Enter(doc, mac, "0A0B-0C0D-0E0F");
+            Enter(doc, mac, "ZZ12-34AB-CDEF");
+            Assert.AreEqual("0A0B-0C0D-0E0F", Field(doc, mac).StrValue);
+            Assert.AreEqual("0A0B-0C0D-0E0F", Field(SaveAndOpen(doc), mac).StrValue);
+        }
+
+        [Test]
         public void VirtualContactLandsInItsTablesAndComesBack()
         {
             IDLDocument doc = FileNewUtility.CreateDocument("7500", Model);

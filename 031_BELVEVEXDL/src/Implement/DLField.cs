@@ -101,7 +101,17 @@ namespace BELVEVEX.DL
                 }
                 else
                 {
-                    cpValue = Packed();
+                    try
+                    {
+                        cpValue = Packed();
+                    }
+                    catch (FormatException ex)
+                    {
+                        // Neither the transform nor the plain conversion packs the value: it is refused.
+                        Log.Error(ex, "Value {0} of {1} refused", v, FullName);
+                        editorValue = oldValue;
+                        return;
+                    }
                 }
                 Doc.RecordChange(this, oldCp, oldValue);
             }
