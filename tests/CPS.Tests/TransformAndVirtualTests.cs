@@ -90,6 +90,15 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void VirtualToneLevelSetHandlerWritesTheValueBeingSet()
+        {
+            IDLDocument doc = FileNewUtility.CreateDocument("7500", Model);
+            ((IListField)Field(doc, "/cp_all_t/cp_hwconst_block/hwconst_data/audio_tones/audio_tones_level_table[0]/file_level")).Value = 5;
+            IDLDocument reopened = SaveAndOpen(doc);
+            Assert.AreEqual(5, Convert.ToInt32(Field(reopened, "/cp_all_t/cp_hwconst_block/hwconst_data/audio_tones_level_table[0]").CPValue));
+        }
+
+        [Test]
         public void VirtualContactLandsInItsTablesAndComesBack()
         {
             IDLDocument doc = FileNewUtility.CreateDocument("7500", Model);

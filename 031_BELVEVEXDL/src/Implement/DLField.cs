@@ -94,6 +94,8 @@ namespace BELVEVEX.DL
                 {
                     if (Def.Attr("set") != null && Doc.IsReady)
                     {
+                        // The set handler reads the value being set (its field counts as held).
+                        held = true;
                         Doc.CallHandler(this, "set", v);
                     }
                     held = Def.Attr("set") == null && Doc.IsReady;
