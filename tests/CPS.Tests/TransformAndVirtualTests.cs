@@ -90,6 +90,17 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void ChecksumWrittenIntoItsDeviceValueIsShownAndSaved()
+        {
+            IDLDocument doc = FileNewUtility.CreateDocument("7500", Model);
+            string sum = "/cp_all_t/cp_hwconst_block/hwconst_data/audio_tones/user_imported_tones[0]/tone_check_sum";
+            // As 024's tone import does: the MD5 is copied into the array CPValue gives.
+            Array.Copy(new byte[] { 0xAB, 0xCD }, (byte[])Field(doc, sum).CPValue, 2);
+            Assert.AreEqual("ABCD" + new string('0', 28), Field(doc, sum).StrValue);
+            Assert.AreEqual(0xCD, ((byte[])Field(SaveAndOpen(doc), sum).CPValue)[1]);
+        }
+
+        [Test]
         public void VirtualToneLevelSetHandlerWritesTheValueBeingSet()
         {
             IDLDocument doc = FileNewUtility.CreateDocument("7500", Model);

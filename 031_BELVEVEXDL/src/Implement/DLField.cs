@@ -24,6 +24,7 @@ namespace BELVEVEX.DL
         private bool inTransform;
         private bool inVirtualGet;
         private bool held;
+        private byte[] lent, lentCopy;
         private ITransform transform;
         #endregion
 
@@ -62,6 +63,7 @@ namespace BELVEVEX.DL
         {
             get
             {
+                TakeChangeInPlace();
                 if (Def.Attr("get") != null && !inVirtualGet && !held && Doc.IsReady)
                 {
                     inVirtualGet = true;
@@ -121,7 +123,19 @@ namespace BELVEVEX.DL
 
         public object CPValue
         {
-            get { return IsComputed ? EditorValue : cpValue; }
+            get
+            {
+                if (IsComputed)
+                {
+                    return EditorValue;
+                }
+                if (!inTransform && lent == null && cpValue is byte[])
+                {
+                    lent = (byte[])cpValue;
+                    lentCopy = (byte[])lent.Clone();
+                }
+                return cpValue;
+            }
             set
             {
                 if (inTransform)
@@ -195,9 +209,27 @@ namespace BELVEVEX.DL
         /// <summary>Runs the named pack transform again (the document is written): it may read other fields.</summary>
         internal void Repack()
         {
+            TakeChangeInPlace();
             if (!IsComputed && Def.Attr("pack") != null)
             {
                 cpValue = Packed();
+            }
+        }
+
+        /// <summary>
+        /// Bytes changed in place in the array CPValue gave (024's tone import writes its checksum so)
+        /// are taken as a new device value: the editor value is unpacked from them.
+        /// </summary>
+        private void TakeChangeInPlace()
+        {
+            byte[] copy = lentCopy;
+            bool changed = lent != null && ReferenceEquals(lent, cpValue) && !lent.SequenceEqual(copy);
+            lent = lentCopy = null;
+            if (changed)
+            {
+                object oldValue = editorValue;
+                editorValue = ToEditor(RunTransform(false));
+                Doc.RecordChange(this, copy, oldValue);
             }
         }
 
