@@ -79,6 +79,37 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void MacTheTransformCannotPackIsRefusedAndTheFileSaves()
+        {
+            IDLDocument doc = FileNewUtility.CreateDocument("7500", Model);
+            string mac = "/cp_all_t/cp_bluetooth_block/bluetooth_data/ro/pre_approved_devices[1]/bd_address";
+            Enter(doc, mac, "0A0B-0C0D-0E0F");
+            Enter(doc, mac, "ZZ12-34AB-CDEF");
+            Assert.AreEqual("0A0B-0C0D-0E0F", Field(doc, mac).StrValue);
+            Assert.AreEqual("0A0B-0C0D-0E0F", Field(SaveAndOpen(doc), mac).StrValue);
+        }
+
+        [Test]
+        public void ChecksumWrittenIntoItsDeviceValueIsShownAndSaved()
+        {
+            IDLDocument doc = FileNewUtility.CreateDocument("7500", Model);
+            string sum = "/cp_all_t/cp_hwconst_block/hwconst_data/audio_tones/user_imported_tones[0]/tone_check_sum";
+            // As 024's tone import does: the MD5 is copied into the array CPValue gives.
+            Array.Copy(new byte[] { 0xAB, 0xCD }, (byte[])Field(doc, sum).CPValue, 2);
+            Assert.AreEqual("ABCD" + new string('0', 28), Field(doc, sum).StrValue);
+            Assert.AreEqual(0xCD, ((byte[])Field(SaveAndOpen(doc), sum).CPValue)[1]);
+        }
+
+        [Test]
+        public void VirtualToneLevelSetHandlerWritesTheValueBeingSet()
+        {
+            IDLDocument doc = FileNewUtility.CreateDocument("7500", Model);
+            ((IListField)Field(doc, "/cp_all_t/cp_hwconst_block/hwconst_data/audio_tones/audio_tones_level_table[0]/file_level")).Value = 5;
+            IDLDocument reopened = SaveAndOpen(doc);
+            Assert.AreEqual(5, Convert.ToInt32(Field(reopened, "/cp_all_t/cp_hwconst_block/hwconst_data/audio_tones_level_table[0]").CPValue));
+        }
+
+        [Test]
         public void VirtualContactLandsInItsTablesAndComesBack()
         {
             IDLDocument doc = FileNewUtility.CreateDocument("7500", Model);
