@@ -125,6 +125,11 @@ namespace CPS.Tests
         {
             IDLDocument doc = KeyDoc();
             IRecSet tgs = (IRecSet)doc.Root.GetSet(Fixed + "nam1_dmo_tg_list");
+            // A DMO talkgroup is programmed only in a folder (the range it takes from it).
+            IRecSet folders = (IRecSet)doc.Root.GetSet(Fixed + "nam1_dmo_zone_list");
+            ((IStrField)folders[0, "alias"]).Value = "DMO";
+            ((IBoolField)folders[0, "programmed_entry"]).Value = true;
+            ((IRangeField)folders[0, "talkgroup_list_entries"]).Value = 2;
             SetTalkgroup(tgs, 0, 0x30, 1);
             SetTalkgroup(tgs, 1, 0x40, 1);
             // Key groups are taken by encrypted (class 2) talkgroups with DMO security on.

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Text;
+using BELVEVEX.Base;
 using BELVEVEX.Controller;
 using BELVEVEX.DL.Interface;
 using BELVEVEX.Gui;
@@ -132,6 +133,49 @@ namespace CPS.Tests
             DataGridInsert.InsertBlankAction(folders, 4, new List<IField> { folders[0, "alias"], folders[1, "alias"] });
             Assert.AreEqual(string.Empty, ((IStrField)folders[1, "alias"]).Value);
             Assert.AreEqual("F1", ((IStrField)folders[2, "alias"]).Value);
+        }
+
+        /// <summary>Folder 0 holds the entry of talkgroup 0, folder 1 that of talkgroup 1.</summary>
+        private static IRecSet TwoFoldersWithEntries(IDLDocument doc)
+        {
+            IRecSet folders = (IRecSet)doc.Root.GetSet(Fixed + "nam1_zone_list");
+            IRecSet entries = (IRecSet)doc.Root.GetSet(Fixed + "nam1_tg_in_zone_list");
+            for (int i = 0; i < 2; i++)
+            {
+                doc.Root.GetField(Fixed + "nam1_tg_list[" + i + "]/alias").SetFieldValue("T" + i);
+                doc.Root.GetField(Fixed + "nam1_tg_list[" + i + "]/id").SetFieldValue(100 + i);
+                folders[i, "alias"].SetFieldValue("F" + i);
+                folders[i, "programmed_entry"].SetFieldValue(true);
+                folders[i, "talkgroup_list_entries"].SetFieldValue(1);
+                entries[i, "index_of_tg"].SetFieldValue(i + 1);
+            }
+            return entries;
+        }
+
+        [Test]
+        public void X5_DeletingATalkgroupDisablesTheFolderEntriesThatUsedIt()
+        {
+            IDLDocument doc = NewDoc();
+            IRecSet entries = TwoFoldersWithEntries(doc);
+            Assert.AreEqual(1, ((IListField)entries[0, "programmed_entry"]).Value);
+            IRightView view = Fake.Of<IRightView>((name, args) => name == "get_ParentView" ? WindowOf(doc) : null);
+            CMsgDialog.UnattendedResult = System.Windows.Forms.DialogResult.OK;
+            new DeleteHandlerMap().Run(view, new DataGridExtHandlerArgs { NodeId = "11", StartRow = 0, EndRow = 0, StartCol = 0, EndCol = 0, ViewTotalCol = 1 });
+            Assert.AreEqual(0, ((IRefField)entries[0, "index_of_tg"]).AbsIndex);
+            Assert.AreEqual(0, ((IListField)entries[0, "programmed_entry"]).Value);
+            Assert.AreEqual(1, ((IListField)entries[1, "programmed_entry"]).Value);
+        }
+
+        [Test]
+        public void X6_MovedFoldersKeepTheirEntriesLinked()
+        {
+            IDLDocument doc = NewDoc();
+            IRecSet entries = TwoFoldersWithEntries(doc);
+            IRecSet folders = (IRecSet)doc.Root.GetSet(Fixed + "nam1_zone_list");
+            new DragDropFolderList().DragDropFolderAction(folders, folders.MaxNum, 1, 0, 1);
+            entries.MoveRecord(1, 1, -1);
+            Assert.AreEqual("F1", ((IRefField)entries[0, "folder"]).SelRecord["alias"].StrValue);
+            Assert.AreEqual("F0", ((IRefField)entries[1, "folder"]).SelRecord["alias"].StrValue);
         }
 
         [Test]

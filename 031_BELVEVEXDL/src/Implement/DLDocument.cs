@@ -273,6 +273,14 @@ namespace BELVEVEX.DL
             {
                 return;
             }
+            if (IsOwnModification)
+            {
+                // A value set through the API is that field's own edit, as the first commit's
+                // handlers expect (a talkgroup's delete unlinks the folder entries and their Valid
+                // constraint disables them).
+                Modify(field, oldCp, oldValue, () => RecordChange(field, oldCp, oldValue), false);
+                return;
+            }
             // A set that leaves the stored value as it was is no modification, nor is one made while
             // undo is off (values loaded into the virtual fields, the virtual tables written back at pack).
             if (!IsLoading && undo.Enabled && !SameValue(oldCp, field.RawCP))
@@ -302,8 +310,26 @@ namespace BELVEVEX.DL
             {
                 return;
             }
+            if (IsOwnModification)
+            {
+                Modify(null, null, null, () => RecordOrderChanged(set, before), false);
+                return;
+            }
             modified = true;
             undo.RecordOrder(set, before);
+            // The records that took other numbers are validated again with the nodes that read them:
+            // constraints read record numbers (the folder links of the talkgroup entries).
+            if (cascade != null)
+            {
+                foreach (DLNode n in set.Records.Where((r, i) => i >= before.Count || !ReferenceEquals(before[i], r)).SelectMany(r => r.Descendants()).Where(IsValidated))
+                {
+                    cascade.Enqueue(n);
+                    foreach (DLNode d in n.Dependents)
+                    {
+                        cascade.Enqueue(d);
+                    }
+                }
+            }
         }
         #endregion
 
@@ -373,6 +399,12 @@ namespace BELVEVEX.DL
             return invalid.Contains(node);
         }
 
+        /// <summary>A field, or a node with a Valid constraint other than a field collection.</summary>
+        private static bool IsValidated(DLNode n)
+        {
+            return n is DLField || (n.Def.Attr("valid") != null && !(n is DLFieldCollection));
+        }
+
         /// <summary>Checks every field (not as the user's own edit); returns the invalid nodes.</summary>
         public IList<INode> ValidateAll()
         {
@@ -381,7 +413,7 @@ namespace BELVEVEX.DL
             try
             {
                 invalid.Clear();
-                foreach (DLNode n in RootNode.Descendants().Where(n => n is DLField || (n.Def.Attr("valid") != null && !(n is DLFieldCollection))))
+                foreach (DLNode n in RootNode.Descendants().Where(IsValidated))
                 {
                     ValidateNode(n, false);
                 }
@@ -414,29 +446,53 @@ namespace BELVEVEX.DL
             {
                 return;
             }
+            Modify(field, field.RawCP, field.RawValue, () => field.EditorValue = value, true);
+        }
+
+        /// <summary>
+        /// True for a change made through the API outside an edit and outside the constraints (a delete
+        /// handler's reset, a command's move of records): it is validated as an edit of its own.
+        /// </summary>
+        private bool IsOwnModification
+        {
+            get { return cascade == null && modificationDepth == 0 && evaluating.Count == 0 && !IsLoading && undo.Enabled && constraintsSuspended == 0; }
+        }
+
+        /// <summary>
+        /// Runs <paramref name="change"/> as one modification: <paramref name="field"/> (when given)
+        /// is validated as its own edit, then every node whose constraints read a changed field (or
+        /// that <paramref name="change"/> queued) and the handlers queued with AppendLastValidHandler.
+        /// A user's edit that its own check refuses is not taken.
+        /// </summary>
+        private void Modify(DLField field, object oldCp, object oldValue, Action change, bool userEdit)
+        {
             bool outer = modificationDepth++ == 0;
             Queue<DLNode> outerCascade = cascade;
             undo.Begin();
             try
             {
-                if (!legacy.ContainsKey(field))
+                if (field != null && !legacy.ContainsKey(field))
                 {
-                    legacy[field] = new KeyValuePair<object, object>(field.RawCP, field.RawValue);
+                    legacy[field] = new KeyValuePair<object, object>(oldCp, oldValue);
                 }
                 cascade = new Queue<DLNode>();
-                field.EditorValue = value;
-                cascade.Clear();
-                foreach (DLNode d in field.Dependents)
+                change();
+                var done = new HashSet<DLNode>();
+                if (field != null)
                 {
-                    cascade.Enqueue(d);
+                    cascade.Clear();
+                    foreach (DLNode d in field.Dependents)
+                    {
+                        cascade.Enqueue(d);
+                    }
+                    if (!ValidateNode(field, true) && userEdit)
+                    {
+                        // A value its own check refuses is not taken: the field gets its value back.
+                        RestoreLegacyValue(field);
+                        ValidateNode(field, false);
+                    }
+                    done.Add(field);
                 }
-                if (!ValidateNode(field, true))
-                {
-                    // A value its own check refuses is not taken: the field gets its value back.
-                    RestoreLegacyValue(field);
-                    ValidateNode(field, false);
-                }
-                var done = new HashSet<DLNode> { field };
                 int budget = 100000;
                 while (cascade.Count > 0 && budget-- > 0)
                 {
@@ -461,7 +517,10 @@ namespace BELVEVEX.DL
                     legacy.Clear();
                 }
             }
-            modified = true;
+            if (userEdit)
+            {
+                modified = true;
+            }
             if (outer)
             {
                 OnContentChanged();

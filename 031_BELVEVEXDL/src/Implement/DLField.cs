@@ -287,7 +287,15 @@ namespace BELVEVEX.DL
 
         public void SetFieldValueWithoutValidating(object value)
         {
-            EditorValue = value;
+            Doc.SuspendConstraint();
+            try
+            {
+                EditorValue = value;
+            }
+            finally
+            {
+                Doc.ResumeConstraint();
+            }
         }
 
         public void Reset()
