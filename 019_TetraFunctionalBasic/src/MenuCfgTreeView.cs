@@ -498,9 +498,7 @@ namespace Tetra.Functional.Basic
             {
                 MenuCfgTreeNode node = e.Node as MenuCfgTreeNode;
                 Document.SetModifyFlag();
-                // The user's edit, validated as such: MenuCfgConstraint updates parents and
-                // children from the field that validates itself.
-                node.Field.SetFieldValue(node.Checked);
+                node.Field.Value = node.Checked;
                 UpdateFieldValue();
             }
         }
