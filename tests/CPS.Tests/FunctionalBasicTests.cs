@@ -59,6 +59,23 @@ namespace CPS.Tests
 
         #endregion
 
+        #region Menu configuration (B10)
+
+        [Test]
+        public void UntickingAMenuOfANewCodeplugUnticksItsEntries()
+        {
+            const string Menu = "/cp_all_t/cp_ergo_block/ergo_data/ro/menu_cfg/";
+            IDLDocument doc = FileNewUtility.CreateDocument("7500", "7301");
+            IBoolField entry = (IBoolField)doc.Root.GetField(Menu + "group_setup_operations_parameters");
+            Assert.IsTrue(entry.Value);
+
+            ((IBoolField)doc.Root.GetField(Menu + "group_setup")).Value = false;
+
+            Assert.IsFalse(entry.Value);
+        }
+
+        #endregion
+
         #region KAR / KAG files (B4)
 
         [Test]

@@ -43,6 +43,9 @@ namespace BELVEVEX.CPService
                 dl.Unpack(defaultImage, true);
             }
             Run(doc, e => e.OnCreatedDefaultData(doc));
+            // The default data is the document's first content: what attaches to unpacked data (the
+            // menu configuration's constraints) attaches to it too.
+            Run(doc, e => e.OnUnpackedData(doc));
             dl.SetDocumentClean();
         }
 
