@@ -333,10 +333,10 @@ namespace Stubs.DeviceService
         #endregion
 
         #region Password
-        /// <summary>NOT_PROTECTED without a password, else Required until authenticated (AUTH_OK).</summary>
+        /// <summary>NOT_PROTECTED without a password, else Locked until authenticated (AUTH_OK).</summary>
         public string PasswordState
         {
-            get { return _passwordHash == null ? "NOT_PROTECTED" : (Authenticated ? "AUTH_OK" : "Required"); }
+            get { return _passwordHash == null ? "NOT_PROTECTED" : (Authenticated ? "AUTH_OK" : "Locked"); }
         }
 
         /// <summary>Checks the SHA-256 hash (of the UTF-8 password) against the radio's password.</summary>

@@ -15,8 +15,9 @@ namespace CPS.Tests
     /// <summary>
     /// 028's own code over the stand-in device service: the auto-start indicator, switching all
     /// radios to application mode, the read selection and ESN rows, the radio panel's context
-    /// menu, partner highlight and detach delay of the radio window, and the SUK choice of a
-    /// migration. Needs the data files (Packs, Languages, PlugInTree.xml) next to the tests.
+    /// menu, partner highlight and detach delay of the radio window, the SUK choice of a
+    /// migration and authenticating a locked radio. Needs the data files (Packs, Languages,
+    /// PlugInTree.xml) next to the tests.
     /// </summary>
     [TestFixture]
     public class RadioOperationTests
@@ -24,6 +25,7 @@ namespace CPS.Tests
         private const string AppModeRadio = "ROT0000000000001";
         private const string IndicatorRadio = "ROT0000000000002";
         private const string PowerOffRadio = "ROT0000000000003";
+        private const string LockedRadio = "ROT0000000000004";
         private static readonly string[] ShippedRadios = new string[2];
 
         [TestFixtureSetUp]
@@ -42,7 +44,7 @@ namespace CPS.Tests
                 radios += radio.OuterXml;
             }
             string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RadioOperationTests_radios.xml");
-            File.WriteAllText(settings, "<SimulatedRadios rebootDelayMs='100'>" + Radio(AppModeRadio) + Radio(IndicatorRadio) + Radio(PowerOffRadio) + radios + "</SimulatedRadios>");
+            File.WriteAllText(settings, "<SimulatedRadios rebootDelayMs='100'>" + Radio(AppModeRadio) + Radio(IndicatorRadio) + Radio(PowerOffRadio) + Radio(LockedRadio).Replace("password=''", "password='secret'") + radios + "</SimulatedRadios>");
             DeviceServiceManager.SettingsFile = settings;
             // The radios are announced from the service's thread once identified.
             for (int i = 0; i < 100 && DeviceManagerSingleton.Instance.GetDeviceInfo(ShippedRadios[1]) == null; i++)
@@ -164,6 +166,19 @@ namespace CPS.Tests
             doc = RunTask("read_task", ShippedRadios[radio]).Result as BELVEVEX.DL.Interface.IDLDocument;
             Assert.AreEqual(model, doc.RadioInfor.Model, "the written codeplug reads back");
             Assert.IsFalse(doc.IsDocumentDirty(), "a codeplug read from a radio opens unmodified");
+        }
+
+        [Test]
+        public void AuthenticateOffersARadioWhosePasswordWasNotGivenAndItsPasswordUnlocksIt()
+        {
+            using (UnknownRadioInfoBase row = new UnknownRadioInfoBase())
+            {
+                row.CPUID = LockedRadio;
+                row.Initialize();
+                Assert.IsNull(row.InitException, "the locked radio is a row of Radio > Authenticate Radio");
+            }
+            RunTask("authenticate_radio_task", LockedRadio, "secret");
+            Assert.AreEqual(RadioPwdAuthState.AUTH_OK, DeviceManagerSingleton.Instance.GetDeviceInfo(LockedRadio).PwdAuthState);
         }
 
         [Test]

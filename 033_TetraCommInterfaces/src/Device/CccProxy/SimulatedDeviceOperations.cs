@@ -338,7 +338,7 @@ namespace Tetra.Comm.CccProxy
         public void OtapStopListen(DeviceInfo devInfo) { Call(() => Radio(devInfo).OtapStopListen()); }
         public string OtapSend(DeviceInfo devInfo, string addrType, string address, string payload) { return Call(() => _service.OtapSend(devInfo.RadioID, addrType, address, payload)); }
         public void OtapChangePort(DeviceInfo devInfo, string newPortName) { Call(() => Radio(devInfo).OtapChangePort(newPortName)); }
-        public bool OtapAuthenticate(DeviceInfo devInfo) { return Call(() => Radio(devInfo).OtapListening && Radio(devInfo).PasswordState != "Required"); }
+        public bool OtapAuthenticate(DeviceInfo devInfo) { return Call(() => Radio(devInfo).OtapListening && Radio(devInfo).PasswordState != "Locked"); }
         public int IsUserPassphraseRecordCreated(DeviceInfo devInfo) { return Call(() => Radio(devInfo).PasswordState == "NOT_PROTECTED" ? 0 : 1); }
         public int OtapLogin(DeviceInfo devInfo, string passphrase, bool createPassword)
         {
