@@ -16,8 +16,8 @@ namespace CPS.Tests
     /// 028's own code over the stand-in device service: the auto-start indicator, switching all
     /// radios to application mode, the read selection and ESN rows, the radio panel's context
     /// menu, partner highlight and detach delay of the radio window, the SUK choice of a
-    /// migration and authenticating a locked radio. Needs the data files (Packs, Languages,
-    /// PlugInTree.xml) next to the tests.
+    /// migration, authenticating a locked radio and setting a radio password. Needs the data
+    /// files (Packs, Languages, PlugInTree.xml) next to the tests.
     /// </summary>
     [TestFixture]
     public class RadioOperationTests
@@ -26,6 +26,7 @@ namespace CPS.Tests
         private const string IndicatorRadio = "ROT0000000000002";
         private const string PowerOffRadio = "ROT0000000000003";
         private const string LockedRadio = "ROT0000000000004";
+        private const string PasswordRadio = "ROT0000000000005";
         private static readonly string[] ShippedRadios = new string[2];
 
         [TestFixtureSetUp]
@@ -43,6 +44,13 @@ namespace CPS.Tests
                 ShippedRadios[i] = radio.GetAttribute("cpuId");
                 radios += radio.OuterXml;
             }
+            // A copy of the 7301 on its own port, whose radio password is set.
+            System.Xml.XmlElement copy = (System.Xml.XmlElement)shipped.DocumentElement.GetElementsByTagName("Radio")[0].Clone();
+            foreach (string attribute in new[] { "radioId", "cpuId", "location" })
+            {
+                copy.SetAttribute(attribute, PasswordRadio);
+            }
+            radios += copy.OuterXml;
             string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RadioOperationTests_radios.xml");
             File.WriteAllText(settings, "<SimulatedRadios rebootDelayMs='100'>" + Radio(AppModeRadio) + Radio(IndicatorRadio) + Radio(PowerOffRadio) + Radio(LockedRadio).Replace("password=''", "password='secret'") + radios + "</SimulatedRadios>");
             DeviceServiceManager.SettingsFile = settings;
@@ -179,6 +187,26 @@ namespace CPS.Tests
             }
             RunTask("authenticate_radio_task", LockedRadio, "secret");
             Assert.AreEqual(RadioPwdAuthState.AUTH_OK, DeviceManagerSingleton.Instance.GetDeviceInfo(LockedRadio).PwdAuthState);
+        }
+
+        [Test]
+        public void SetRadioPasswordDialogTakesAPasswordWithoutAScopeToChooseAndItsTaskSetsItOnTheRadio()
+        {
+            object[] args;
+            bool closed = false;
+            using (SetRadioPasswordDlg dlg = new SetRadioPasswordDlg())
+            {
+                dlg.FormClosed += (s, e) => closed = true;
+                dlg.Show();
+                dlg.Controls.Find("textBoxNewPassword", true)[0].Text = "abc";
+                dlg.Controls.Find("textBoxConfirmNewPassword", true)[0].Text = "abc";
+                args = new object[] { dlg.TextBoxNewRadioPassword, dlg.OldCodeplugPassword, dlg.pFlag, false, dlg.MixedProtectionMode };
+                dlg.DialogResult = System.Windows.Forms.DialogResult.OK;
+                dlg.Close();
+            }
+            Assert.IsTrue(closed, "OK is accepted");
+            RunTask("set_radio_password_task", PasswordRadio, args);
+            Assert.AreEqual(RadioPwdAuthState.AUTH_OK, DeviceManagerSingleton.Instance.GetDeviceInfo(PasswordRadio).PwdAuthState, "the radio holds the password");
         }
 
         [Test]

@@ -19,6 +19,8 @@ namespace Tetra.RadioOperation
             Text = ResourceServiceSingleton.LanguageResource().GetString("__RadioOperation_SetPassword_Dlg_Title");
             _passwordControl.Dock = DockStyle.Top;
             Controls.Add(_passwordControl);
+            // NonProtection offers no scope (the control hides it): the password set is the radio's.
+            _passwordControl.CheckBoxProtectRadioChecked = SecurityOptions.RetrieveProtectionMode() == ProtectionMode.NonProtection;
         }
 
         public string TextBoxNewRadioPassword
