@@ -11,6 +11,7 @@ namespace Pritatro.Common.Communication.CommonUtil
         Frodo,
         BFON,
         RFON,
+        MILAN2,
         Other,
     }
 }
