@@ -66,9 +66,10 @@ namespace Tetra.Functional.Basic
                 if (!row.IsNewRow && row.Cells["CalledPartyType"].Value != null &&
                     row.Cells["CalledPartyIdentity"].Value != null)
                 {
-                    // The cell holds the combo's ValueMember ("Value"), so it unboxes straight to
-                    // AddressIdentityType rather than to the display name.
-                    AddressIdentityType type = (AddressIdentityType)row.Cells["CalledPartyType"].Value;
+                    // The cell holds the combo's ValueMember ("Value"); under Mono it holds the shown
+                    // name of the chosen item.
+                    object value = row.Cells["CalledPartyType"].Value;
+                    AddressIdentityType type = value is string ? CalledPartyTypeMap.List.First(m => m.Name == (string)value).Value : (AddressIdentityType)value;
                     addresses.Add(Tuple.Create(type, row.Cells["CalledPartyIdentity"].Value.ToString()));
                 }
             }
@@ -95,8 +96,8 @@ namespace Tetra.Functional.Basic
             }
             else
             {
-                // SendButton.DialogResult is OK, which would close the dialog on click; resetting
-                // it to None keeps the window open so the user can correct the flagged cells.
+                // None keeps the window open so the user can correct the flagged cells (the button
+                // has no DialogResult: Mono closes a dialog on a button's OK even when this resets it).
                 DialogResult = DialogResult.None;
             }
         }
@@ -123,6 +124,11 @@ namespace Tetra.Functional.Basic
                 combo.DataSource = CalledPartyTypeMap.List;
                 combo.DisplayMember = "Name";
                 combo.ValueMember = "Value";
+                // Mono gives a column's list only to its cell template, not to the new row already there.
+                DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)AddressListDataGridView.Rows[0].Cells[combo.Index];
+                cell.DataSource = combo.DataSource;
+                cell.DisplayMember = combo.DisplayMember;
+                cell.ValueMember = combo.ValueMember;
             }
         }
 
@@ -255,7 +261,6 @@ namespace Tetra.Functional.Basic
             PayloadSize.Size = new System.Drawing.Size(288, 20);
 
             // SendButton
-            SendButton.DialogResult = DialogResult.OK;
             SendButton.Location = new System.Drawing.Point(180, 217);
             SendButton.Name = "SendButton";
             SendButton.Size = new System.Drawing.Size(75, 23);
@@ -351,6 +356,9 @@ namespace Tetra.Functional.Basic
             public string Name { get; }
 
             public AddressIdentityType Value { get; }
+
+            /// <summary>Mono's combo cell may show and commit an item by this before its DisplayMember is applied.</summary>
+            public override string ToString() => Name;
 
             /// <summary>
             /// Builds a new list on every read, so labels reflect the language at the time the

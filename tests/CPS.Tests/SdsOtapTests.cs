@@ -7,11 +7,14 @@ using System.Threading;
 using System.Windows.Forms;
 using BELVEVEX.DL.Interface;
 using NUnit.Framework;
+using Pritatro.Common.Communication.CommonUtil;
 using Tetra.Comm.CccProxy;
 using Tetra.Comm.Interfaces;
 using Tetra.Functional.Basic;
 using Tetra.Functional.Util;
 using Tetra.ProfileHandler;
+using Tetra.RadioOperation;
+using Tetra.RadioOperation.RadioPanelMenuCmd;
 using Tetra.SdsOtap.GatewayManager;
 
 namespace CPS.Tests
@@ -123,6 +126,47 @@ namespace CPS.Tests
             Assert.AreEqual("cp_all_t.cp_gps_app_block.gps_app_data.lip_max_data_age=12\n", Encoding.UTF8.GetString(Convert.FromBase64String(otap)));
             Assert.AreEqual(SdsOtapSendOperationState.Delivered, Send(otap, "2002")[0].State);
             Directory.Delete(dir, true);
+        }
+
+        [Test]
+        public void A7302IsOfferedAsGatewayAndTheAddressChosenInTheSendDialogIsDelivered()
+        {
+            using (RadioPanel panel = new RadioPanel())
+            {
+                panel.RadInfo = new RadioPanelInfor { ModelType = 7302, RadioMode = DeviceMode.CP };
+                Assert.IsTrue(new OtapGatewayCmd { Owner = panel }.IsVisible);
+            }
+            SendOtapWindow window = new SendOtapWindow();
+            DataGridView grid = (DataGridView)window.Controls["AddressListDataGridView"];
+            Button ok = (Button)window.Controls["SendButton"];
+            string emptyError = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                timer.Stop();
+                if (emptyError == null)
+                {
+                    ok.PerformClick();
+                    emptyError = grid.Rows[0].Cells[1].ErrorText;
+                    timer.Start();
+                    return;
+                }
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                grid.BeginEdit(true); // Mono's first edit of the new row only adds the next one
+                grid.BeginEdit(true);
+                ((ComboBox)grid.EditingControl).SelectedIndex = 0;
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "2002";
+                grid.EndEdit();
+                ok.PerformClick();
+            };
+            window.Shown += delegate { timer.Start(); };
+            Assert.AreEqual(DialogResult.OK, window.ShowDialog());
+            Assert.IsNotEmpty(emptyError, "no address: the dialog stays open with its error");
+            Tuple<AddressIdentityType, string> address = window.GetAddressList().Single();
+            Assert.AreEqual(AddressIdentityType.Ssi, address.Item1);
+            Assert.AreEqual(SdsOtapSendOperationState.Delivered, Send("b3RhcA==", address.Item2)[0].State);
         }
 
         [Test]
