@@ -163,6 +163,19 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void TableCellOfAHiddenFieldIsEmptyUntilAChangeShowsIt()
+        {
+            IDLDocument doc;
+            using (ChildFrame window = NewWindow(out doc, "cp_all_t/cp_ergo_block/ergo_data/rw/gpio_ch_table"))
+            {
+                Assert.IsNull(Cell(window, "prog_gpio_ch_function[0]"));
+                Cell(window, "status[0]").Value = "Input";
+                Assert.IsNotNull(Cell(window, "prog_gpio_ch_function[0]"));
+                Assert.IsNull(Cell(window, "prog_gpio_ch_function[1]"));
+            }
+        }
+
+        [Test]
         public void UnsoldFeatureFlagIsColouredByTheNodesColourHandler()
         {
             IDLDocument doc;
