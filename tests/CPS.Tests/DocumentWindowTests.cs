@@ -176,6 +176,20 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void WideTableColumnsKeepTheirTitlesAndChoicesReadable()
+        {
+            IDLDocument doc;
+            using (ChildFrame window = NewWindow(out doc, "cp_all_t/cp_ergo_block/ergo_data/rw/one_touch_table"))
+            {
+                DataGridViewComboBoxCell function = (DataGridViewComboBoxCell)Cell(window, "function_ID[0]");
+                foreach (string text in function.Items.Cast<string>().Concat(new[] { function.OwningColumn.HeaderText }))
+                {
+                    Assert.Greater(function.OwningColumn.Width, TextRenderer.MeasureText(text, Grid(window).Font).Width, text);
+                }
+            }
+        }
+
+        [Test]
         public void UnsoldFeatureFlagIsColouredByTheNodesColourHandler()
         {
             IDLDocument doc;
