@@ -163,6 +163,33 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void TableCellOfAHiddenFieldIsEmptyUntilAChangeShowsIt()
+        {
+            IDLDocument doc;
+            using (ChildFrame window = NewWindow(out doc, "cp_all_t/cp_ergo_block/ergo_data/rw/gpio_ch_table"))
+            {
+                Assert.IsNull(Cell(window, "prog_gpio_ch_function[0]"));
+                Cell(window, "status[0]").Value = "Input";
+                Assert.IsNotNull(Cell(window, "prog_gpio_ch_function[0]"));
+                Assert.IsNull(Cell(window, "prog_gpio_ch_function[1]"));
+            }
+        }
+
+        [Test]
+        public void WideTableColumnsKeepTheirTitlesAndChoicesReadable()
+        {
+            IDLDocument doc;
+            using (ChildFrame window = NewWindow(out doc, "cp_all_t/cp_ergo_block/ergo_data/rw/one_touch_table"))
+            {
+                DataGridViewComboBoxCell function = (DataGridViewComboBoxCell)Cell(window, "function_ID[0]");
+                foreach (string text in function.Items.Cast<string>().Concat(new[] { function.OwningColumn.HeaderText }))
+                {
+                    Assert.Greater(function.OwningColumn.Width, TextRenderer.MeasureText(text, Grid(window).Font).Width, text);
+                }
+            }
+        }
+
+        [Test]
         public void UnsoldFeatureFlagIsColouredByTheNodesColourHandler()
         {
             IDLDocument doc;
