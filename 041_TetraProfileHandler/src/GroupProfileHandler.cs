@@ -88,22 +88,23 @@ namespace Tetra.ProfileHandler
 
         /// <summary>
         /// A group or SDS profile takes the fields of the groups (null: every group offered); a
-        /// custom profile takes every value of the document and starts with no tracked field.
+        /// custom profile takes every value of the document and starts with no tracked field, its
+        /// groups showing the fields that may be added to it.
         /// </summary>
         public void GenProfile(IDLDocument doc, IList<string> groups, string fileName)
         {
             using (ProfileDocument profile = CreateDocument(profileType, doc.RadioInfor.Version, doc.RadioInfor.Model))
             {
+                IList<string> ids = groups ?? GetGroupQuery(doc.RadioInfor.Version, doc.RadioInfor.Model, ZeonUtility.IsZeonCodeplug(doc)).GroupList.Keys.ToList();
                 if (profileType == ProfileType.CustomProfile)
                 {
                     CopyCodeplug(doc, profile, null);
                 }
                 else
                 {
-                    IList<string> ids = groups ?? GetGroupQuery(doc.RadioInfor.Version, doc.RadioInfor.Model, ZeonUtility.IsZeonCodeplug(doc)).GroupList.Keys.ToList();
                     CopyGroups(doc, profile, ids, profileType);
-                    profile.SetGroups(ids);
                 }
+                profile.SetGroups(ids);
                 SaveProfile(profile, fileName);
             }
         }
@@ -172,13 +173,16 @@ namespace Tetra.ProfileHandler
             return freshDestination.GetInvalidNodeFullPathList().Where(p => !before.Contains(p)).ToList();
         }
 
-        /// <summary>Copies the fields under the destinations (and sale-feature flags) of the groups and the groups they need.</summary>
+        /// <summary>
+        /// Copies the fields under the destinations (and sale-feature flags) of the groups and the
+        /// groups they need; of a custom profile only the fields added to it (its groups only show).
+        /// </summary>
         private static void CopyGroups(IDLDocument source, IDLDocument destination, IList<string> groups, ProfileType kind)
         {
             ProfileGroupQuery query = new ProfileGroupQuery(source.RadioInfor.Version, source.RadioInfor.Model, ZeonUtility.IsZeonCodeplug(source), kind);
             List<string> includes = new List<string>();
             List<string> excludes = new List<string>();
-            foreach (string group in query.FilterCloneGroups(groups, true))
+            foreach (string group in query.FilterCloneGroups(groups, true).Where(g => kind != ProfileType.CustomProfile || g.StartsWith("/", StringComparison.Ordinal)))
             {
                 foreach (string path in query.GetDestinationList4Group(group))
                 {

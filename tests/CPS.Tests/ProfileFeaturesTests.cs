@@ -72,5 +72,33 @@ namespace CPS.Tests
                 }
             }
         }
+
+        [Test]
+        public void NewCustomProfileShowsTheCodeplugToAddFieldsFrom()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "cprl_open_" + Guid.NewGuid().ToString("N") + ProfileHandlerFactory.CustomProfileFileExt);
+            ProfileHandlerFactory.CreateHandler(ProfileType.CustomProfile).GenProfile(FileNewUtility.CreateDocument("7500", "7301"), null, file);
+            XmlDocument layout = new XmlDocument();
+            layout.LoadXml("<Field keyId='3'><fullName>" + LipMaxAge + "</fullName></Field>");
+            using (frmDefaultWorkbench workbench = new frmDefaultWorkbench())
+            {
+                WorkbenchSingleton.Workbench = workbench;
+                try
+                {
+                    workbench.Show();
+
+                    Assert.IsTrue(ProfileFileUtil.OpenFile(file, ProfileType.CustomProfile));
+
+                    Assert.IsNotNull(workbench.ActiveChildWindow.LeftView.TopNode);
+                    Assert.IsTrue(workbench.ActiveChildWindow.AccCtrl.GetVisible(layout.DocumentElement));
+                }
+                finally
+                {
+                    WorkbenchSingleton.Workbench = null;
+                    workbench.Close();
+                    File.Delete(file);
+                }
+            }
+        }
     }
 }

@@ -121,8 +121,11 @@ namespace CPS.Tests
             CustomProfileDocument reopened = (CustomProfileDocument)handler.LoadProfileFile(file);
 
             Assert.IsTrue(reopened.IsAnyDependencyBlockAdded());
-            CollectionAssert.AreEqual(new[] { LipMaxAge }, reopened.GroupList);
+            CollectionAssert.AreEqual(new[] { "389489", LipMaxAge }, reopened.GroupList);
             Assert.AreEqual(78, Value(reopened, LipMaxAge));
+            IDLDocument target = NewDoc(Set(ForceLogo, 3));
+            handler.CopyCodeplug(reopened, target);
+            Assert.AreEqual(new[] { 78, 3 }, new[] { Value(target, LipMaxAge), Value(target, ForceLogo) });
         }
 
         [Test]
