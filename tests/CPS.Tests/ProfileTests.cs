@@ -98,6 +98,27 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void TalkgroupsCopiedIntoACodeplugFileBringTheirFolders()
+        {
+            const string Fixed = "/cp_all_t/cp_call_block/fixed_struct/";
+            IDLDocument source = NewDoc(Set(TgId, 4711), Set(Fixed + "nam1_zone_list[0]/talkgroup_list_entries", 1), Set(Fixed + "nam1_zone_list[1]/talkgroup_list_entries", 1));
+            source.Root.GetField(Fixed + "nam1_zone_list[1]/alias").SetFieldValue("South");
+            source.Root.GetField(Fixed + "nam1_tg_in_zone_list[0]/index_of_tg").SetFieldValue(3);
+            source.Root.GetField(Fixed + "nam1_tg_in_zone_list[1]/index_of_tg").SetFieldValue(3);
+            FileSaveUtility.Run(NewDoc(), file, false, true);
+            IDLDocument target;
+            FileOpenUtility.OpenDoc(file, out target);
+
+            ProfileHandlerFactory.CreateHandler(ProfileType.Profile).CopyCodeplug(source, target, new List<string> { "6" });
+            FileSaveUtility.Run(target, file, true, true);
+            FileOpenUtility.OpenDoc(file, out target);
+
+            Assert.AreEqual("South", target.Root.GetField(Fixed + "nam1_tg_in_zone_list[1]/folder").StrValue);
+            Assert.AreEqual(4711, Value(target, TgId));
+            Assert.AreEqual(4711, Convert.ToInt32(((IRangeField)((IRefField)target.Root.GetField(Fixed + "nam1_tg_in_zone_list[1]/index_of_tg")).SelRecord["id"]).Value));
+        }
+
+        [Test]
         public void ConversionNeverGoesToALowerVersion()
         {
             IGroupQuery query = ProfileHandlerFactory.CreateHandler(ProfileType.CPProfile).GetGroupQuery(Version, Model, false);
