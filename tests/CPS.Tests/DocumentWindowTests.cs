@@ -126,7 +126,7 @@ namespace CPS.Tests
         public void ButtonCellRunsTheHandlerItsLayoutNames()
         {
             IDLDocument doc;
-            using (ChildFrame window = NewWindow(out doc, "cp_all_t/cp_ergo_block/ergo_data/rw/dynamic_addr_rw"))
+            using (ChildFrame window = NewWindow(out doc, "cp_all_t/cp_ergo_block/ergo_data/rw/dynamic_addr_rw/dynamic_addr_rw"))
             {
                 IRangeField ssi = (IRangeField)doc.Root.GetField("/cp_all_t/cp_ergo_block/ergo_data/rw/dynamic_addr_rw/tmo_remote_controllable_dynamic_addr");
                 ssi.Value = 1234;

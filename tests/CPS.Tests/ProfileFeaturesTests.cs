@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Xml;
 using BELVEVEX.Base;
 using BELVEVEX.Controller;
@@ -15,8 +16,9 @@ using Tetra.ProfileHandler;
 namespace CPS.Tests
 {
     /// <summary>
-    /// 027's own profile code: the profile editor's visibility by group (R9) and opening an
-    /// exported profile in the workbench (R6), on the shipped definition (7500, model 7301).
+    /// 027's own profile code: the profile editor's visibility by group (R9), opening an exported
+    /// profile in the workbench (R6) and the group field list (R7), on the shipped definition (7500,
+    /// model 7301).
     /// </summary>
     [TestFixture]
     public class ProfileFeaturesTests
@@ -42,6 +44,31 @@ namespace CPS.Tests
 
             Assert.IsTrue(accCtrl.GetNodeVisible(layout.DocumentElement.ChildNodes[0], false));
             Assert.IsFalse(accCtrl.GetNodeVisible(layout.DocumentElement.ChildNodes[1], false));
+        }
+
+        [Test]
+        public void GroupFieldListHoldsTheFieldsOfTheGroupsOwnPage()
+        {
+            using (frmDefaultWorkbench workbench = new frmDefaultWorkbench())
+            {
+                WorkbenchSingleton.Workbench = workbench;
+                try
+                {
+                    workbench.Show();
+                    workbench.ShowDocument(FileNewUtility.CreateDocument("7500", "7301"));
+                    ProfileEditorAccCtrl accCtrl = new ProfileEditorAccCtrl();
+                    accCtrl.InitDestinationList(new List<string> { "97" }, workbench.ActiveChildWindow.GetDocument());
+                    object[] args = { workbench.ActiveChildWindow.LeftView.TopNode, new List<string>(), accCtrl };
+
+                    typeof(ExportCopyWizardGroupFieldsCmd).GetMethod("GetDestinationList", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new ExportCopyWizardGroupFieldsCmd(), args);
+
+                    CollectionAssert.Contains((List<string>)args[1], "cp_all_t/cp_gps_app_block/gps_app_data/gps_app_data/lip_max_data_age");
+                }
+                finally
+                {
+                    WorkbenchSingleton.Workbench = null;
+                }
+            }
         }
 
         [Test]
