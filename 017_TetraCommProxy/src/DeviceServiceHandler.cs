@@ -29,18 +29,24 @@ namespace Tetra.Comm.Proxy
             {
                 if (value == null) return;
 
-                // The handler is rebuilt as a generic EventHandler over the same target and method
+                // Each handler of the list is rebuilt as a generic EventHandler over the same target and method
                 // so the weak event can hold it; remove rebuilds it the same way so the two
                 // compare equal.
-                EventHandler<ProgressChangedEventArgs> handlerDelegate = (EventHandler<ProgressChangedEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<ProgressChangedEventArgs>), value.Target, value.Method);
-                _progressChangedWeakEvent.Add(handlerDelegate);
+                foreach (ProgressChangedEventHandler single in value.GetInvocationList())
+                {
+                    EventHandler<ProgressChangedEventArgs> handlerDelegate = (EventHandler<ProgressChangedEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<ProgressChangedEventArgs>), single.Target, single.Method);
+                    _progressChangedWeakEvent.Add(handlerDelegate);
+                }
             }
             remove
             {
                 if (value == null) return;
 
-                EventHandler<ProgressChangedEventArgs> handlerDelegate = (EventHandler<ProgressChangedEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<ProgressChangedEventArgs>), value.Target, value.Method);
-                _progressChangedWeakEvent.Remove(handlerDelegate);
+                foreach (ProgressChangedEventHandler single in value.GetInvocationList())
+                {
+                    EventHandler<ProgressChangedEventArgs> handlerDelegate = (EventHandler<ProgressChangedEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<ProgressChangedEventArgs>), single.Target, single.Method);
+                    _progressChangedWeakEvent.Remove(handlerDelegate);
+                }
             }
         }
         

@@ -459,7 +459,7 @@ namespace Tetra.Comm.Proxy
 
         /// <summary>
         /// The weak event stores EventHandler&lt;ProgressChangedEventArgs&gt;, so each
-        /// ProgressChangedEventHandler is rebuilt from its target and method. Remove rebuilds an
+        /// ProgressChangedEventHandler of the invocation list is rebuilt from its target and method. Remove rebuilds an
         /// equal delegate, because delegate equality compares target and method, so the pair
         /// matches. Null handlers are ignored.
         /// </summary>
@@ -472,8 +472,11 @@ namespace Tetra.Comm.Proxy
                     return;
                 }
 
-                var add = (EventHandler<ProgressChangedEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<ProgressChangedEventArgs>), value.Target, value.Method);
-                _progressChangedWeakEvent.Add(add);
+                foreach (ProgressChangedEventHandler single in value.GetInvocationList())
+                {
+                    var add = (EventHandler<ProgressChangedEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<ProgressChangedEventArgs>), single.Target, single.Method);
+                    _progressChangedWeakEvent.Add(add);
+                }
             }
 
             remove
@@ -483,8 +486,11 @@ namespace Tetra.Comm.Proxy
                     return;
                 }
 
-                var remove = (EventHandler<ProgressChangedEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<ProgressChangedEventArgs>), value.Target, value.Method);
-                _progressChangedWeakEvent.Remove(remove);
+                foreach (ProgressChangedEventHandler single in value.GetInvocationList())
+                {
+                    var remove = (EventHandler<ProgressChangedEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<ProgressChangedEventArgs>), single.Target, single.Method);
+                    _progressChangedWeakEvent.Remove(remove);
+                }
             }
         }
 

@@ -233,11 +233,15 @@ namespace CPS.Tests
             using (EmptyRadioFlashTask task = new EmptyRadioFlashTask())
             {
                 task.Init(para, null, new TI.AISLib.LogFxnDelegate(log.Add));
+                int progress = 0;
+                task.progressChangesHandler += (s, e) => progress++; // as the dialog does: a multicast handler
                 task.OnDoWork(null, work);
+                Assert.Greater(progress, 0);
             }
             Assert.IsNull(work.Result, string.Join("\n", log));
             Assert.Contains("(AIS Parse): Synchronised.\n", log, "the factory upstart kernel was booted over the port");
             Assert.AreEqual("R07.001.0000", Release(SerialRadio, "R07.001.0000"));
+            Assert.AreEqual("7302", Read(SerialRadio).RadioInfor.Model, "the radio reads the codeplug written");
         }
     }
 }
