@@ -281,6 +281,28 @@ namespace CPS.Tests
             Assert.IsTrue(shown);
         }
 
+        [Test]
+        public void S1SplashClosesWhenTheWorkbenchHasLoadedWhileTheLicenceCheckWaitWindowIsModal()
+        {
+            bool closed = false;
+            Assert.IsTrue(OnMainThread(() =>
+            {
+                WorkbenchSingleton.WorkBenchLoadEvent.Reset();
+                new Tetra.Functional.Basic.SplashScreenCommand().Run();
+                for (int i = 0; i < 250 && !System.Linq.Enumerable.Any(System.Linq.Enumerable.OfType<frmSplashScreen>(System.Windows.Forms.Application.OpenForms), f => f.IsHandleCreated); i++)
+                {
+                    System.Threading.Thread.Sleep(20);
+                }
+                using (FrmWait wait = new FrmWait(null))
+                {
+                    wait.DoWork += (s, e) => { WorkbenchSingleton.WorkBenchLoadEvent.Set(); e.Result = WorkbenchSingleton.SplashClosedEvent.WaitOne(10000); };
+                    wait.RunWorkerCompleted += (s, e) => closed = (bool)e.Result;
+                    wait.ShowDialogEx();
+                }
+            }, 30000));
+            Assert.IsTrue(closed, "the splash closed");
+        }
+
         /// <summary>The radio panels in the control tree of the window.</summary>
         private static System.Collections.Generic.List<Tetra.RadioOperation.RadioPanel> RadioPanels(System.Windows.Forms.Control control)
         {

@@ -58,7 +58,9 @@ namespace BELVEVEX.ResourceManager
                 WorkbenchSingleton.WorkBenchLoadEvent.WaitOne();
                 try
                 {
-                    BeginInvoke((MethodInvoker)Close);
+                    // The result ends the modal splash even while a window of another thread is
+                    // modal: under Mono that disables every form, and Close is then ignored.
+                    BeginInvoke((MethodInvoker)(() => DialogResult = DialogResult.OK));
                 }
                 catch (InvalidOperationException)
                 {

@@ -57,7 +57,9 @@ namespace Tetra.SellingFeature
                 try
                 {
                     WorkbenchSingleton.WorkBenchLoadEvent.WaitOne();
-                    CheckApplicationAtStart();
+                    // Under Mono a message loop of a second thread races the workbench's on the X11
+                    // driver's one hover timer (KillTimer fails), so the check's windows use its thread.
+                    (WorkbenchSingleton.Workbench as Form).Invoke((Action)CheckApplicationAtStart);
                     LicenseExpireChecker();
                 }
                 catch (Exception exp)
