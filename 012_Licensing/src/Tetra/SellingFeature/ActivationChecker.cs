@@ -59,7 +59,16 @@ namespace Tetra.SellingFeature
                     WorkbenchSingleton.WorkBenchLoadEvent.WaitOne();
                     // Under Mono a message loop of a second thread races the workbench's on the X11
                     // driver's one hover timer (KillTimer fails), so the check's windows use its thread.
-                    (WorkbenchSingleton.Workbench as Form).Invoke((Action)CheckApplicationAtStart);
+                    Form workbench = WorkbenchSingleton.Workbench as Form;
+                    if (workbench != null)
+                    {
+                        workbench.Invoke((Action)CheckApplicationAtStart);
+                    }
+                    else
+                    {
+                        // No workbench yet (a failed pack start sets the event early): the check runs here.
+                        CheckApplicationAtStart();
+                    }
                     LicenseExpireChecker();
                 }
                 catch (Exception exp)
