@@ -96,6 +96,7 @@ namespace Tetra.ProfileHandler
             using (ProfileDocument profile = CreateDocument(profileType, doc.RadioInfor.Version, doc.RadioInfor.Model))
             {
                 IList<string> ids = groups ?? GetGroupQuery(doc.RadioInfor.Version, doc.RadioInfor.Model, ZeonUtility.IsZeonCodeplug(doc)).GroupList.Keys.ToList();
+                profile.IsInCopyMode = true;
                 if (profileType == ProfileType.CustomProfile)
                 {
                     CopyCodeplug(doc, profile, null);
@@ -104,6 +105,7 @@ namespace Tetra.ProfileHandler
                 {
                     CopyGroups(doc, profile, ids, profileType);
                 }
+                profile.IsInCopyMode = false;
                 profile.SetGroups(ids);
                 SaveProfile(profile, fileName);
             }

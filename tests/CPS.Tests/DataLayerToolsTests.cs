@@ -52,6 +52,10 @@ namespace CPS.Tests
             new CpvHandler(false).ImportCpv(other, cpv);
             Assert.AreEqual(1234567, ((IRangeField)other.Root.GetField(Issi)).Value);
             Assert.AreEqual("PMMN4062", ((IStrField)other.Root.GetField(AddModel)).Value);
+            CollectionAssert.IsEmpty(((BELVEVEX.DL.DLDocument)other).Warnings);
+            string again = Path.Combine(folder, "b.cpv");
+            new CpvHandler(false).ExportCPV(other, again);
+            Assert.AreEqual(File.ReadAllText(cpv), File.ReadAllText(again));
 
             File.WriteAllText(cpv, File.ReadAllText(cpv).Replace("cp_all_t.cp_root_block.root_data.issi 0012D687", "cp_all_t.cp_root_block.root_data.issi 0012D688"));
             Assert.IsFalse(new CpvHandler(false).IsValidCpv(cpv));

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using BELVEVEX.DL;
 using BELVEVEX.DL.Interface;
 using NUnit.Framework;
 using Tetra.Functional.Util;
@@ -116,6 +117,51 @@ namespace CPS.Tests
             Assert.AreEqual("South", target.Root.GetField(Fixed + "nam1_tg_in_zone_list[1]/folder").StrValue);
             Assert.AreEqual(4711, Value(target, TgId));
             Assert.AreEqual(4711, Convert.ToInt32(((IRangeField)((IRefField)target.Root.GetField(Fixed + "nam1_tg_in_zone_list[1]/index_of_tg")).SelRecord["id"]).Value));
+        }
+
+        /// <summary>Runs the action with the warning and question handlers recording what they would show.</summary>
+        private static List<string> Messages(Action action)
+        {
+            List<string> messages = new List<string>();
+            DLDocument.WarningHandler = (node, title, message) => messages.Add(message);
+            DLDocument.ConfirmHandler = (node, message) => { messages.Add(message); return true; };
+            try
+            {
+                action();
+            }
+            finally
+            {
+                DLDocument.WarningHandler = null;
+                DLDocument.ConfirmHandler = null;
+            }
+            return messages;
+        }
+
+        [Test]
+        public void CopyValidityCheckAndConversionTakeTheValuesAsTheyStand()
+        {
+            IDLDocument converted = FileNewUtility.CreateDocument(Version, "7302");
+            List<string> invalid = null;
+            List<string> messages = Messages(() =>
+            {
+                invalid = ProfileHandlerFactory.CreateHandler(ProfileType.NONE).GetCopyPotentialInvalidList(NewDoc(), NewDoc(), null);
+                ProfileHandlerFactory.CreateHandler(ProfileType.CPProfile).CopyCodeplug(NewDoc(), converted, null);
+            });
+
+            CollectionAssert.IsEmpty(messages);
+            CollectionAssert.IsEmpty(invalid);
+            CollectionAssert.IsEmpty(converted.GetInvalidNodeFullPathList());
+        }
+
+        [Test]
+        public void ExportedProfilesTakeTheValuesAsTheyStand()
+        {
+            CollectionAssert.IsEmpty(Messages(() =>
+            {
+                ProfileHandlerFactory.CreateHandler(ProfileType.Profile).GenProfile(NewDoc(), new List<string> { "6" }, file);
+                ProfileHandlerFactory.CreateHandler(ProfileType.Sds).GenProfile(NewDoc(), new List<string> { "166" }, file);
+                ProfileHandlerFactory.CreateHandler(ProfileType.CustomProfile).GenProfile(NewDoc(), null, file);
+            }));
         }
 
         [Test]

@@ -451,11 +451,12 @@ namespace BELVEVEX.DL
 
         /// <summary>
         /// True for a change made through the API outside an edit and outside the constraints (a delete
-        /// handler's reset, a command's move of records): it is validated as an edit of its own.
+        /// handler's reset, a command's move of records): it is validated as an edit of its own. Values
+        /// copied from another codeplug or imported (copy mode) are taken as they stand.
         /// </summary>
         private bool IsOwnModification
         {
-            get { return cascade == null && modificationDepth == 0 && evaluating.Count == 0 && !IsLoading && undo.Enabled && constraintsSuspended == 0; }
+            get { return cascade == null && modificationDepth == 0 && evaluating.Count == 0 && !IsLoading && undo.Enabled && constraintsSuspended == 0 && !IsInCopyMode; }
         }
 
         /// <summary>

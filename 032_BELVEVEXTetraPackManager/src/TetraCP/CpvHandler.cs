@@ -129,15 +129,25 @@ namespace BELVEVEX.Tetra.CP
         {
             Dictionary<string, string> trailer;
             int skipped = 0;
-            foreach (KeyValuePair<string, byte[]> line in Read(filePath, out trailer).Select(ParseLine).Where(l => l != null).Select(l => l.Value))
+            bool copyMode = doc.IsInCopyMode;
+            // The file's values are taken as they stand, as a copy's are.
+            doc.IsInCopyMode = true;
+            try
             {
-                DLField field = FindOrAddField(doc.Root, "/" + line.Key.Replace('.', '/')) as DLField;
-                if (field == null || field.Def.Storage == StorageType.None || field.Def.ItemSize != line.Value.Length)
+                foreach (KeyValuePair<string, byte[]> line in Read(filePath, out trailer).Select(ParseLine).Where(l => l != null).Select(l => l.Value))
                 {
-                    skipped++;
-                    continue;
+                    DLField field = FindOrAddField(doc.Root, "/" + line.Key.Replace('.', '/')) as DLField;
+                    if (field == null || field.Def.Storage == StorageType.None || field.Def.ItemSize != line.Value.Length)
+                    {
+                        skipped++;
+                        continue;
+                    }
+                    field.CPValue = ImageCodec.Decode(field.Def, line.Value, 0, field.Doc.BigEndian);
                 }
-                field.CPValue = ImageCodec.Decode(field.Def, line.Value, 0, field.Doc.BigEndian);
+            }
+            finally
+            {
+                doc.IsInCopyMode = copyMode;
             }
             if (skipped > 0)
             {
