@@ -306,7 +306,9 @@ namespace Tetra.ProfileHandler
         public IDLDocument GenProfileWithUpgrade(IDLDocument newDoc, IList<string> groups, string oldVersion)
         {
             ProfileDocument profile = CreateDocument(profileType, newDoc.RadioInfor.Version, newDoc.RadioInfor.Model);
+            profile.IsInCopyMode = true;
             CopyNode(newDoc.Root, profile.Root, new string[0]);
+            profile.IsInCopyMode = false;
             profile.SetGroups(GetGroupQuery(newDoc.RadioInfor.Version, newDoc.RadioInfor.Model, ZeonUtility.IsZeonCodeplug(newDoc))
                 .GroupList.Keys.Where(id => groups != null && groups.Contains(id)).ToList());
             profile.ArchFilePath = newDoc.ArchFilePath;

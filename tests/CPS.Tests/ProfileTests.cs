@@ -154,6 +154,16 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void ConversionOfAProfileTakesTheValuesAsTheyStand()
+        {
+            IProfileHandler handler = ProfileHandlerFactory.CreateHandler(ProfileType.CPProfile);
+            handler.GenProfile(NewDoc(), new List<string> { "6" }, file);
+            IProfileDocument profile = handler.LoadProfileFile(file);
+
+            CollectionAssert.IsEmpty(Messages(() => handler.CopyCodeplug(profile, handler.GenProfileWithUpgrade(FileNewUtility.CreateDocument(Version, "7302"), profile.GroupList, Version))));
+        }
+
+        [Test]
         public void ExportedProfilesTakeTheValuesAsTheyStand()
         {
             CollectionAssert.IsEmpty(Messages(() =>
