@@ -373,7 +373,7 @@ namespace Pritatro.CommonTool.CPSCore.StartUp
                     dlg.ShowWithSendmail(null, MessageBoxIcon.Error);
                 }
 
-                Environment.Exit(0);
+                Environment.Exit(clientInfo.IsBatchMode ? (int)Tetra.Functional.ITMClientErrCode.UNKNOWN_CPS_ERROR : 0);
             }
         }
 
