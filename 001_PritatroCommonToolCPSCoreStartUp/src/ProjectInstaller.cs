@@ -160,7 +160,7 @@ namespace Pritatro.CommonTool.CPSCore.StartUp
             {
                 //打开服务控制管理器 
                 SCMHandle = OpenSCManager(null, null, SC_MANAGER_ALL_ACCESS);//需要配置权限
-                if (SCMHandle.ToInt32() <= 0)
+                if (SCMHandle == IntPtr.Zero)
                 {
                     LogManager.GetLogger("Service_Logger").Error("Failed to Open Service Control Manager");
                     throw new CCustomException(RPErrorCode.MachineAndDeviceOperation_Error.ToString(), "Failed to Open Service Control Manager");
@@ -168,7 +168,7 @@ namespace Pritatro.CommonTool.CPSCore.StartUp
 
                 //为服务设置锁定数据库 
                 DatabaseLock = LockServiceDatabase(SCMHandle);
-                if (DatabaseLock.ToInt32() <= 0)
+                if (DatabaseLock == IntPtr.Zero)
                 {
                     LogManager.GetLogger("Service_Logger").Error("Failed to Lock Service Database for Write");
                     throw new CCustomException(RPErrorCode.MachineAndDeviceOperation_Error.ToString(), "Failed to Lock Service Database for Write");
@@ -176,7 +176,7 @@ namespace Pritatro.CommonTool.CPSCore.StartUp
 
                 //打开服务 
                 ServiceHandle = OpenService(SCMHandle, pandaServiceInstaller.ServiceName, SERVICE_ALL_ACCESS);
-                if (ServiceHandle.ToInt32() <= 0)
+                if (ServiceHandle == IntPtr.Zero)
                 {
                     LogManager.GetLogger("Service_Logger").Error("Failed to Open Service ");
                     throw new CCustomException(RPErrorCode.MachineAndDeviceOperation_Error.ToString(), "Failed to Open Service");
