@@ -55,22 +55,22 @@ namespace Tetra.Security
                 if (res.Entries.Count > 0)
                 {
                     SearchResultAttributeCollection _SRAC = res.Entries[0].Attributes;
-                    string[] result = (string[])_SRAC["department"].GetValues(typeof(string));
+                    string[] result = _SRAC["department"] != null ? (string[])_SRAC["department"].GetValues(typeof(string)) : new string[0];
                     if (result.Length > 0)
                     {
                         _U.Department = result[0];
                     }
-                    result = (string[])_SRAC["sn"].GetValues(typeof(string));
+                    result = _SRAC["sn"] != null ? (string[])_SRAC["sn"].GetValues(typeof(string)) : new string[0];
                     if (result.Length > 0)
                     {
                         _U.FullName = result[0];
-                        result = (string[])_SRAC["givenname"].GetValues(typeof(string));
+                        result = _SRAC["givenname"] != null ? (string[])_SRAC["givenname"].GetValues(typeof(string)) : new string[0];
                         if (result.Length > 0)
                         {
                             _U.FullName = _U.FullName + " " + result[0];
                         }
                     }
-                    result = (string[])_SRAC["motLocationCode"].GetValues(typeof(string));
+                    result = _SRAC["motLocationCode"] != null ? (string[])_SRAC["motLocationCode"].GetValues(typeof(string)) : new string[0];
                     if (result.Length > 0)
                     {
                         _U.Location = result[0];
