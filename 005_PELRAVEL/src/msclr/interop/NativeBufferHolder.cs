@@ -30,7 +30,11 @@ namespace msclr.interop
         {
             if (disposing)
             {
-                NativeMethods.FreeBuffer((void*)_ptr);
+                if (_ptr != null)
+                {
+                    NativeMethods.FreeBuffer((void*)_ptr);
+                    _ptr = null;
+                }
             }
             else
             {
