@@ -44,6 +44,8 @@ namespace msclr.interop
                     dispose.Dispose();
                 }
             }
+
+            _clean_up_list.Clear();
         }
 
         protected virtual void Dispose(bool disposing)
