@@ -206,9 +206,9 @@ namespace Tetra.Packet.VirtualValues
 
 							if( _totalLevelInSource != null && _totalLevelInTarget != null )
 							{
-								// Writes the range field's Value, not its CPValue, into the
+								// Writes the range field's CPValue into the
 								// target's CPValue.
-								_totalLevelInTarget.CPValue = _totalLevelInSource.Value ;
+								_totalLevelInTarget.CPValue = _totalLevelInSource.CPValue ;
 							}
 
 						}
@@ -249,7 +249,7 @@ namespace Tetra.Packet.VirtualValues
 		{
 			IRecord recordAudioToneLevelTable = self.Parent as IRecord ;
 
-			// self is assumed to be a list field; the selected Value is written as the real
+			// self is assumed to be a list field; the passed value is written as the real
 			// CPValue.
 			IListField _CastedField = self as IListField ;
 
@@ -260,7 +260,7 @@ namespace Tetra.Packet.VirtualValues
 											   "/cp_all_t/cp_hwconst_block/hwconst_data/audio_tones_level_table",
 											   recNum );
 
-			(self.GetField( fieldPath )).CPValue = _CastedField.Value ;
+			(self.GetField( fieldPath )).CPValue = val ;
 		}
 	}
 }
