@@ -442,6 +442,13 @@ namespace Tetra.Packet.VirtualValues
 
             ArrayList listInPool = new ArrayList();
             int dirtyIndex = 0;
+            object[] savedOffsets = new object[outBoxHeaderRecSet.TotalNum];
+            object[] savedSizes = new object[outBoxHeaderRecSet.TotalNum];
+            for (int savedIndex = 0; savedIndex < outBoxHeaderRecSet.TotalNum; savedIndex++)
+            {
+                savedOffsets[savedIndex] = outBoxHeaderRecSet[savedIndex, "offset"].CPValue;
+                savedSizes[savedIndex] = outBoxHeaderRecSet[savedIndex, "size"].CPValue;
+            }
             for (int usedIndex = 0; usedIndex < (recSet as IRecSet).TotalNum; usedIndex++)
             {
                 IRecord outBoxListRecord = recSet[usedIndex];
@@ -472,6 +479,11 @@ namespace Tetra.Packet.VirtualValues
                 // including those of earlier records.
                 if (predifineEmptyNumber && !emptyPredefinedAddressAllowed)
                 {
+                    for (int savedIndex = 0; savedIndex < usedIndex; savedIndex++)
+                    {
+                        outBoxHeaderRecSet[savedIndex, "offset"].CPValue = savedOffsets[savedIndex];
+                        outBoxHeaderRecSet[savedIndex, "size"].CPValue = savedSizes[savedIndex];
+                    }
                     return;
                 }
 
