@@ -46,18 +46,17 @@ namespace Tetra.Packet.VirtualValues
                 {
                     virtual_contact_record["programmed_entry"].CPValue = programmedEntryF.CPValue;
                     Encoding encoding = null;
+                    byte[] aliasBytes = (byte[])contact_record["alias"].CPValue;
                     // A programmed_entry value of 2 selects codepage 28605. Any other non-zero
                     // value selects big-endian UTF-16.
                     if (Convert.ToInt32(contact_record["programmed_entry"].CPValue) == 2)//if contact alisa type is 2, then it's PK, we use codepage 28605
                     {
                         encoding = CodepageUtil.GetEncoding(28605);
-                        // Runs only when the model's byte order is not big-endian. The reversed
-                        // bytes are written back into contact_record's alias, so the stored
-                        // contact list is changed by this read and not only the virtual record.
+                        // Runs only when the model's byte order is not big-endian. A copy of the
+                        // alias is reversed, so the stored contact list is not changed by this read.
                         if (!RadioIsBigendian(self.Document.RadioInfor.Model, self.Document.RadioInfor.Version))//only for big-end architecture, we must reverse contact alias's order, that means, we translate it to little-end
                         {
-                            byte[] temp_alias = ReverseByteOrder4Alias(contact_record["alias"].CPValue as byte[]);
-                            contact_record["alias"].CPValue = temp_alias;
+                            aliasBytes = ReverseByteOrder4Alias(aliasBytes == null ? null : (byte[])aliasBytes.Clone());
                         }
                     }
                     else
@@ -67,7 +66,7 @@ namespace Tetra.Packet.VirtualValues
                     // Leading and trailing NUL characters are trimmed first. Then any trailing
                     // 0xFF characters are trimmed, so padding in the fixed alias buffer does not
                     // show up in the text.
-                    virtual_contact_record["alias"].CPValue = encoding.GetString((byte[])contact_record["alias"].CPValue).Trim('\0').TrimEnd(new char[] { Convert.ToChar(0xFF) });
+                    virtual_contact_record["alias"].CPValue = encoding.GetString(aliasBytes).Trim('\0').TrimEnd(new char[] { Convert.ToChar(0xFF) });
 
                     //private_id_index = 0 notes this contact has no associated ITSI number._id.
                     int private_id_Idx = Convert.ToInt32(contact_record["private_id_index"].CPValue);
@@ -246,11 +245,12 @@ namespace Tetra.Packet.VirtualValues
                         }
 
                         // The alias is stored in a fixed 24-byte buffer. BigEndianUnicode uses two
-                        // bytes per character, so at most 12 characters fit. A longer string makes
-                        // GetBytes throw, and that ends the whole write-back at this contact.
+                        // bytes per character, so at most 12 characters fit. A longer string is
+                        // cut to the buffer size.
                         byte[] translatedAlias = new byte[24];
                         string aliasStr = (string)virtual_Contact_list_record["alias"].CPValue;
-                        encoding.GetBytes(aliasStr, 0, aliasStr.Length, translatedAlias, 0);
+                        byte[] encodedAlias = encoding.GetBytes(aliasStr);
+                        Array.Copy(encodedAlias, translatedAlias, Math.Min(encodedAlias.Length, translatedAlias.Length));
 
                         // Encoding.BigEndianUnicode returns a shared instance, so this reference
                         // comparison separates the two branches above. Only the codepage alias is
