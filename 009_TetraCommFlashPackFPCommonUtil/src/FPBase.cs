@@ -135,7 +135,7 @@ namespace Tetra.Comm.FlashPack.FPCommonUtil {
 
         public bool IsChecksumCorrect() {
             // The checksum is computed over _data as it stands, not the resized copy from Data,
-            // and the loop reads _size bytes.
+            // and the loop reads up to _size bytes, stopping at the end of the buffer.
             if (_header.checksum == ComputePackChecksum(_data)) {
                 return true;
             } else {
@@ -248,7 +248,7 @@ namespace Tetra.Comm.FlashPack.FPCommonUtil {
 
             if (rawData != null && rawData.Length != 0) {
                 // Compute the checksum
-                for (int i = 0; i < _size; i++) {
+                for (int i = 0; i < _size && i < rawData.Length; i++) {
                     sum += rawData[i];
                 }
 
