@@ -642,7 +642,7 @@ namespace Tetra.Comm.FlashPack.FPCommonUtil
             try
             {
                 // Reads length bytes from unmanaged memory. Running past the end of the
-                // destination throws, and the exception is swallowed, leaving a partial copy.
+                // destination throws, and the exception is passed on to the caller.
                 for (int i = 0; i < length; ++i)
                 {
                     des[i + desStartIndex] = *source;
@@ -651,6 +651,7 @@ namespace Tetra.Comm.FlashPack.FPCommonUtil
             }
             catch (System.Exception)
             {
+                throw;
             }
         }
         private static void RearrangeLLPDecodeTable(byte[] data, uint decodeTableIndex, uint byteSizeDecodeTab)
