@@ -102,7 +102,7 @@ namespace Tetra.Comm.FlashPack.FPHelper
             {
                 swfn = fullPath;
             }
-            else
+            else if (swVer.Length >= 6)
             {
                 //Optional SW must begin with a zero (0) followed by five (5) alphabetic variables 
                 //and one (1) or more numeric variables (9999) and ends with the variable .z19 
