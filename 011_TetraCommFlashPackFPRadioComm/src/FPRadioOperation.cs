@@ -514,7 +514,7 @@ namespace Tetra.Comm.FlashPack.FPRadioComm
             List<FPBase> radioPacks = null;
 
             ReadLLP(radio, out llp, resID);
-            if (llp != null)
+            if (llp != null && llp.PackSize == llpData.Length)
             {
                 MemoryImage image = new MemoryImage();
                 uint llpAddr = resID.FPInfo.pFPStartAdd;
@@ -540,6 +540,10 @@ namespace Tetra.Comm.FlashPack.FPRadioComm
 
                     foreach (FPBase pack in radioPacks)
                     {
+                        if ((byte)pack.PackType == (byte)PackType.PACK_TYPE_LOCAL_LANGUAGE)
+                        {
+                            continue;
+                        }
                         FlashMemoryUnit nextUnit = new FlashMemoryUnit();
                         nextUnit.ChargeUnit(llpAddr.ToString(), pack.Data);
                         image.AddItem(nextUnit);
