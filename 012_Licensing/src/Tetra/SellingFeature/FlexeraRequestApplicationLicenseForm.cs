@@ -412,7 +412,9 @@ namespace Tetra.SellingFeature
             {
                 // A host is reported as failed only when none of its entitlements activated. The
                 // success report appears if any host had at least one success.
-                if (!activationResult.ActivationResultObj.FeatureActivationTable.ContainsValue(true))
+                if (activationResult.ActivationResultObj == null ||
+                    activationResult.ActivationResultObj.FeatureActivationTable == null ||
+                    !activationResult.ActivationResultObj.FeatureActivationTable.ContainsValue(true))
                 {
                     enableSellingFeatureProperties.DisplaySupportInformation(SupportInformationType.FailedResult,
                         activationResult.TEI, Color.Red);////Forum Issue: 301-00001222, failure shoud be marked RED color.
