@@ -76,6 +76,8 @@ namespace BELVEVEX.Controls
         [SuppressMessage("Microsoft.Reliability", "CA2000:Dispose objects before losing scope")]
         void DataGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            // The subscription only serves the edit started on this cell.
+            DataGridView.EditingControlShowing -= new DataGridViewEditingControlShowingEventHandler(DataGridView_EditingControlShowing);
             int colIndex = DataGridView.CurrentCell.ColumnIndex;
             int rowIndex = DataGridView.CurrentCell.RowIndex;
             Button btncell = new Button();
