@@ -31,8 +31,9 @@ namespace BELVEVEX.Controls
         {
             if (this.Items != null)
             {
-                // Clearing Items while a DataSource is bound throws, so this only works before the
-                // first binding.
+                // Clearing Items while a DataSource is bound throws, so the binding is released
+                // first.
+                this.DataSource = null;
                 this.Items.Clear();
             }
 
@@ -54,8 +55,9 @@ namespace BELVEVEX.Controls
             // The byte is appended to the end of the filter expression, e.g. "Band = " and 3 give
             // "Band = 3".
             string strFliter = strQueryByBandFilter+bBandValue;
-            // CopyToDataTable throws when no row matches the filter.
-            DataTable dt = listBoxSource.Select(strFliter).CopyToDataTable();
+            // CopyToDataTable throws when no row matches the filter, so an empty clone is used then.
+            DataRow[] rows = listBoxSource.Select(strFliter);
+            DataTable dt = rows.Length > 0 ? rows.CopyToDataTable() : listBoxSource.Clone();
             InitListbox();
 
             this.DataSource = dt;
@@ -65,7 +67,8 @@ namespace BELVEVEX.Controls
         {
             // The filter is a format string whose {0} and {1} take the band and group values.
             string strFliter = String.Format(strQueryByBandFilter, iBandValue, iGroupValue);
-            DataTable dt = listBoxSource.Select(strFliter).CopyToDataTable();
+            DataRow[] rows = listBoxSource.Select(strFliter);
+            DataTable dt = rows.Length > 0 ? rows.CopyToDataTable() : listBoxSource.Clone();
             InitListbox();
 
             this.DataSource = dt;
