@@ -68,7 +68,7 @@ namespace BELVEVEX.Controls
         }
 
         [Description("Whether the control shall display the item in it in password mode.")]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         [Browsable(true)]
         public virtual bool PasswordMode
         {
