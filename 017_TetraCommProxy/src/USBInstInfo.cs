@@ -47,8 +47,7 @@ namespace Tetra.Comm.Proxy
         }
 
         /// <summary>
-        /// The map is written back only when the finalizer runs, so ports assigned since the last
-        /// load are lost if the process ends before finalization.
+        /// The map is written back whenever a new port is assigned, and again when the finalizer runs.
         /// </summary>
         ~USBInstInfo()
         {
@@ -76,6 +75,7 @@ namespace Tetra.Comm.Proxy
                     ++maxPort;
                     port = maxPort;
                     _loc2PortMap.Add(location, port);
+                    Save();
                 }
             }
             return port;
