@@ -420,8 +420,8 @@ namespace Tetra.Functional.Basic.ITMClient.Cmd
                 ngchZ19Crawler = new CrawlerWithFlashPacks(ngchZ19Crawler, ngchZ19, fpFacade);
 
                 IList<string> ngchModelList = GetNgchModelList();
-                // chZ19File is used here without a null check, unlike the line above.
-                if (GetModelGroupsSupportedByFeature(chZ19File, OtapPackagesWithDefaultCpFeatureName)
+                // chZ19File is checked for null here as well, like the line above.
+                if (chZ19File != null && GetModelGroupsSupportedByFeature(chZ19File, OtapPackagesWithDefaultCpFeatureName)
                         .Any((g) => g.GroupName.Equals(NgchGroupName)))
                 {
                     ngchZ19Crawler = new CrawlerWithDefaultCp(ngchZ19Crawler, ngchZ19, CPUType.RccUcf, ngchModelList);
