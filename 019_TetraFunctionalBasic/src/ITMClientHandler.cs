@@ -33,15 +33,14 @@ namespace Tetra.Functional.Basic
         #region Profile
         public static ITMClientResult GenerateProfile(ITMClientInfo info)
         {
-            // Lowering happens before GetExtension, so a null OutputFile throws here, before the
-            // input checks below ever run.
-            string outputFileConverted = info.OutputFile.ToLowerInvariant();
+            // Lowering happens before GetExtension; a null OutputFile is treated as an empty name.
+            string outputFileConverted = (info.OutputFile ?? string.Empty).ToLowerInvariant();
             string fileExtension = Path.GetExtension(outputFileConverted).ToLowerInvariant();
             // Swapping the extension on the lowered path gives the result's reported output name,
             // e.g. "C:\Out\A.PRL" becomes "c:\out\a.xml". Replace acts on every match in the path,
             // so a folder name that holds the extension text is changed too. The later routing and
             // file naming still use info.OutputFile, not this value.
-            string outputFile = outputFileConverted.Replace(fileExtension, ".xml");
+            string outputFile = string.IsNullOrEmpty(fileExtension) ? outputFileConverted : outputFileConverted.Replace(fileExtension, ".xml");
             ITMClientResult result = new ITMClientResult(info.InputFile, outputFile);
             if (string.IsNullOrEmpty(info.InputFile))
             {
@@ -482,6 +481,7 @@ namespace Tetra.Functional.Basic
             FrmWait dlg = new FrmWait(WorkbenchSingleton.Workbench as Form);
             bool open1 = false;
             bool open2 = false;
+            bool shown = false;
             dlg.DoWork += (sender, e) =>
             {
                 // Both documents are opened even if the first one fails. The failure is checked in
@@ -520,6 +520,7 @@ namespace Tetra.Functional.Basic
                 doc2.Lock(new object());
                 WorkbenchSingleton.Workbench.ShowDocument(doc1);
                 WorkbenchSingleton.Workbench.ShowDocument(doc2);
+                shown = true;
             };
 
             dlg.ShowDialogEx(null, null);
@@ -527,7 +528,7 @@ namespace Tetra.Functional.Basic
             // The compare form opens only when the workbench holds exactly two child windows. That
             // is the case after both documents were shown into an otherwise empty workbench; with
             // other windows already open, no comparison appears.
-            if (WorkbenchSingleton.Workbench.ChildWindows.Length == 2)
+            if (shown && WorkbenchSingleton.Workbench.ChildWindows.Length == 2)
             {
                 using (Tetra.Functional.LabView.CompareForm frm = new Tetra.Functional.LabView.CompareForm(WorkbenchSingleton.Workbench as Form, doc1, doc2, false))
                 {
