@@ -59,6 +59,10 @@ namespace Tetra.Functional.Basic
 
                 // Save new cpv to temp directory.
                 string filePath = Path.Combine(Path.GetTempPath(), Path.GetFileName(cpvFile));
+                if (string.Equals(Path.GetFullPath(filePath), Path.GetFullPath(cpvFile), StringComparison.OrdinalIgnoreCase))
+                {
+                    filePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + Path.GetExtension(cpvFile));
+                }
                 if (File.Exists(filePath))
                 {
                     File.Delete(filePath);
@@ -171,6 +175,10 @@ namespace Tetra.Functional.Basic
 
                 // Save new cpv to temp directory.
                 string filePath = Path.Combine(Path.GetTempPath(), Path.GetFileName(cpvFile));
+                if (string.Equals(Path.GetFullPath(filePath), Path.GetFullPath(cpvFile), StringComparison.OrdinalIgnoreCase))
+                {
+                    filePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + Path.GetExtension(cpvFile));
+                }
                 if (File.Exists(filePath))
                 {
                     File.Delete(filePath);
