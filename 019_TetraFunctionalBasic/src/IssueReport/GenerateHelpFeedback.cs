@@ -155,7 +155,8 @@ namespace Tetra.Functional.Basic.IssueReport
                         File.Delete(fileFullName);
                     }
                     // Archiving runs inside the wait form's background worker, and the completion
-                    // handler shows the tip only when showDialogInfo is true.
+                    // handler shows the tip only when showDialogInfo is true and the archive was made.
+                    Exception archiveError = null;
                     using (FrmWait frmWait = new FrmWait(WorkbenchSingleton.Workbench as Form))
                     {
                         frmWait.DoWork += (sender, e) =>
@@ -164,7 +165,8 @@ namespace Tetra.Functional.Basic.IssueReport
                          };
                         frmWait.RunWorkerCompleted += (sender, e) =>
                         {
-                            if (showDialogInfo)
+                            archiveError = e.Error;
+                            if (showDialogInfo && archiveError == null)
                             {
                                 CMsgDialog feedbackArchiveTips = new CMsgDialog(ResourceServiceSingleton.LanguageResource().GetString("__IssueFeedback_FeedbackArchiveTips") + ": " + fileFullName);
                                 feedbackArchiveTips.Show(WorkbenchSingleton.Workbench as IWin32Window, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -172,6 +174,12 @@ namespace Tetra.Functional.Basic.IssueReport
                         };
                         frmWait.ShowDialogEx(null, null);
 
+                    }
+
+                    // An archiving failure comes back in e.Error and is passed on to the caller.
+                    if (archiveError != null)
+                    {
+                        throw new InvalidOperationException(archiveError.Message, archiveError);
                     }
                 }
             }
@@ -230,6 +238,7 @@ namespace Tetra.Functional.Basic.IssueReport
             }
             catch (System.Exception)
             {
+                throw;
             }
             finally
             {
