@@ -59,7 +59,8 @@ namespace Tetra.Functional.Basic
                 // Removes the trailing ", " that was added after the last ID.
                 sb.Remove(sb.Length - 2, 2);
                 resultData[sb.ToString()] = new List<string>();
-                resultData[sb.ToString()].AddRange(hwIDMoldelNumberMap[currHWID]);
+                if (hwIDMoldelNumberMap[currHWID] != null)
+                    resultData[sb.ToString()].AddRange(hwIDMoldelNumberMap[currHWID]);
             }
 
             return resultData;
