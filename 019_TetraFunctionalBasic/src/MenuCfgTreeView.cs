@@ -377,9 +377,11 @@ namespace Tetra.Functional.Basic
                 node = node.ParentNode;
             }
 
-            // If no Field was found, field is empty and Substring throws
-            // ArgumentOutOfRangeException.
-            title = field.Substring(0, field.Length - " -> ".Length);
+            // If no Field was found, field is empty and the given title is kept.
+            if (field.Length >= " -> ".Length)
+            {
+                title = field.Substring(0, field.Length - " -> ".Length);
+            }
 
             return title;
         }
