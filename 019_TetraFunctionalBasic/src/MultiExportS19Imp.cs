@@ -212,7 +212,7 @@ namespace Tetra.Functional.Basic
                 string[] pathSections = tempFilePath.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
                 // hasValidSubFolder is reset to false in InitCPFiles, so only the else branch runs
                 // here. That branch indexes pathSections[0], so a file directly in the input root
-                // with no subfolder throws out of Start.
+                // with no subfolder keeps the output root as its group.
                 if(this.hasValidSubFolder && pathSections.Length > 1)
                 {
                     groupName = Path.Combine(groupName,pathSections[0]);
@@ -222,7 +222,7 @@ namespace Tetra.Functional.Basic
                     // same name.
                     groupName = Path.Combine(groupName, pathSections[1] + "_FDI_S3_FORMAT" + blockSize);
                 }
-                else
+                else if (pathSections.Length > 0)
                 {
                     groupName = Path.Combine(groupName, pathSections[0] + "_FDI_S3_FORMAT");
                     groupName = Path.Combine(groupName, pathSections[0] + "_FDI_S3_FORMAT" + blockSize);
