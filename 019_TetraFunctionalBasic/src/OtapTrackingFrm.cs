@@ -187,6 +187,15 @@ namespace Tetra.Functional.Basic
 
         private void OnNewSendOperation(object sender, SdsOtapGwOperationEventArgs e)
         {
+            var workbenchForm = WorkbenchSingleton.Workbench as Form;
+            if (workbenchForm != null && workbenchForm.InvokeRequired)
+            {
+                // The gateway raises this event on a worker thread. The call is marshalled to the
+                // UI thread and re-entered there.
+                workbenchForm.BeginInvoke((Action)(() => { OnNewSendOperation(sender, e); }));
+                return;
+            }
+
             lock (_updateRowLock)
             {
                 // Add returns the new row's index, which is used to attach the operation to that
