@@ -107,8 +107,13 @@ namespace Tetra.Functional.Basic
 
         private void ContextMenuStrip1_DeleteItemClick(object sender, EventArgs e)
         {
-            // Reads the first selected row and assumes a selection exists. Summary rows have no
+            // Reads the first selected row and returns if none is selected. Summary rows have no
             // tag and return here.
+            if (this.fieldList.SelectedItems.Count == 0)
+            {
+                return;
+            }
+
             string dataLayerPath = (String)(this.fieldList.SelectedItems[0]).Tag;
             if (dataLayerPath == null)
             {
