@@ -205,7 +205,7 @@ namespace Tetra.Functional.Basic
             {
                 if (!File.Exists(parameters[2]) || 
                     Path.GetExtension(parameters[2]) != ".cpe"
-                    || !Directory.Exists(Path.GetDirectoryName(parameters[3])))
+                    || !Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(parameters[3]))))
                 {
                     Environment.Exit(-1);
                     return;
@@ -213,7 +213,7 @@ namespace Tetra.Functional.Basic
             }
             else if (parameters[1] == "exportmodels" || parameters[1] == "createcodeplug")
             {
-                if (!Directory.Exists(Path.GetDirectoryName(parameters[2])))
+                if (!Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(parameters[2]))))
                 {
                     Environment.Exit(-1);
                 }
