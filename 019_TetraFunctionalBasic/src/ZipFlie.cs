@@ -104,7 +104,7 @@ namespace Tetra.Functional.Basic
             using (MemoryStream ms = new MemoryStream())
             {
                 fz.CreateZip(ms, folder, true, null, null);
-                return ms.GetBuffer().Length;
+                return ms.ToArray().Length;
             }
         }
         /// <summary>
