@@ -154,7 +154,7 @@ namespace Tetra.Functional.LabView
                     {
                         TetraCpField cpField = LabSwitchStatusBag.GetCodeplugObj(WorkbenchSingleton.Workbench.ActiveChildWindow).GetCpElement(Util.CovertDLPath2CPPath(ehArgs.FullPath)) as TetraCpField;
 
-                        if (dgvCell.ColumnIndex == 1)
+                        if (dgvCell.ColumnIndex == 1 && !dgvCell.ReadOnly)
                         {
                             // Delete resets a value cell to the value the formatter produces for
                             // empty text; setting the cell raises CellValueChanged, which writes
@@ -628,6 +628,7 @@ namespace Tetra.Functional.LabView
 
             Formatter formatter = new Formatter();
 
+            this.dataGridView1.CellValueChanged -= new DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
             for (int i = 0; i < lyInfo.ChildNodes.Count; i++)
             {
                 XmlNode node = lyInfo.ChildNodes[i];
@@ -702,6 +703,7 @@ namespace Tetra.Functional.LabView
                     }
                 }
             }
+            this.dataGridView1.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
 
             this.AutoResizeAllCells();
         }
@@ -833,7 +835,7 @@ namespace Tetra.Functional.LabView
             rowName = rowName.Substring(rowName.LastIndexOf("/", System.StringComparison.Ordinal) + 1);
             int leftBracketIndex = rowName.LastIndexOf('[');
             int rightBracketIndex = rowName.LastIndexOf(']');
-            int index = -1;
+            int index = 0;
             if (leftBracketIndex > 0)
             {
                 index = Convert.ToInt32(rowName.Substring(leftBracketIndex + 1, rightBracketIndex - leftBracketIndex - 1));
@@ -1050,6 +1052,7 @@ namespace Tetra.Functional.LabView
                                 // holds a value.
                                 this.lastValidStr = value.ToString();
                                 row.Cells[startColumn + k].Value = table[tableRow][k];
+                                this.lastValidStr = string.Empty;
                             }
                         }
                     }
