@@ -472,7 +472,8 @@ namespace Tetra.Functional.LabView
 
             //Find the node by model priority
             string guiPath = GetDlPath(SelectedNode);
-            if (dlPath.StartsWith(guiPath, StringComparison.Ordinal))
+            if (dlPath.StartsWith(guiPath, StringComparison.Ordinal) &&
+                (dlPath.Length == guiPath.Length || dlPath[guiPath.Length] == '/'))
             {
                 string subPath; //the other part need to search
                 int index = guiPath.LastIndexOf('/');
@@ -560,7 +561,7 @@ namespace Tetra.Functional.LabView
             if (subPathsList[level] == parent.Text || IsMatchPlaceHoder(subPathsList[level], parent.Text))
             {
                 treeView.SelectedNode = parent;
-                if ((level + 1) == subPathsList.Length)
+                if ((level + 1) == subPathsList.Length && subPathsList[level] == parent.Text)
                 {
                     return parent;
                 }
@@ -589,7 +590,7 @@ namespace Tetra.Functional.LabView
 
         private void VisitChildField(ICPSTreeNode uiNode, XmlNode xmlNode, GuiVisitor v)
         {
-            foreach (XmlElement childNode in xmlNode.ChildNodes)
+            foreach (XmlNode childNode in xmlNode.ChildNodes)
             {
                 if (childNode.NodeType != XmlNodeType.Element)
                 {
@@ -602,7 +603,7 @@ namespace Tetra.Functional.LabView
                     // recursively.
                     if (childNode.ChildNodes.Count == 0)
                     {
-                        ExtendedVisitField(uiNode, childNode, v);
+                        ExtendedVisitField(uiNode, (XmlElement)childNode, v);
                     }
                     else
                     {
