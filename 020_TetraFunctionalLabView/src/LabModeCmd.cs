@@ -23,6 +23,8 @@ namespace Tetra.Functional.LabView
     /// </summary>
     internal class LabModeCmd : AbstractMenuCommand
     {
+        private Exception m_workerError;
+
         public override bool IsVisible
         {
             get
@@ -81,6 +83,7 @@ namespace Tetra.Functional.LabView
 
                 // Packing or unpacking runs on the wait dialog's worker. The mode is passed in
                 // WorkerArgs because the flag has already been flipped by this point.
+                m_workerError = null;
                 using( FrmWait dlg = new FrmWait( WorkbenchSingleton.Workbench as Form ) )
                 {
                     dlg.DoWork += new DoWorkEventHandler( frmWait_DoWork );
@@ -90,6 +93,11 @@ namespace Tetra.Functional.LabView
                         Document = WorkbenchSingleton.Workbench.ActiveChildWindow.GetDocument(),
                         IsLabView = WorkbenchSingleton.Workbench.ActiveChildWindow.IsLabView
                     } );
+                }
+
+                if( m_workerError != null )
+                {
+                    throw new InvalidOperationException( m_workerError.Message, m_workerError );
                 }
             
                 // Undo history from the other mode would refer to a different tree, so it is
@@ -105,6 +113,13 @@ namespace Tetra.Functional.LabView
 
         void frmWait_RunWorkerCompleted( object sender, RunWorkerCompletedEventArgs e )
         {
+            if( e.Error != null )
+            {
+                m_workerError = e.Error;
+                WorkbenchSingleton.Workbench.ActiveChildWindow.IsLabView = !WorkbenchSingleton.Workbench.ActiveChildWindow.IsLabView;
+                return;
+            }
+
             // The window is rebuilt for the new mode, then the position saved for that mode is
             // restored, or the top node when none was saved.
             WorkbenchSingleton.Workbench.ActiveChildWindow.Initialize( WorkbenchSingleton.Workbench.ActiveChildWindow.GetDocument(), true );
