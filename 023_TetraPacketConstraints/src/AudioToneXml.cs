@@ -150,9 +150,10 @@ namespace Tetra.Packet.Constraints
                 }
 
                 // <record tonecode="1">
-                if (record.Attributes[1].Name.ToLower(CultureInfo.CurrentCulture).Trim() == AudioToneXml.XAttrToneCode)
+                XmlAttribute toneCodeAttr = record.Attributes.Cast<XmlAttribute>().FirstOrDefault(a => a.Name.ToLower(CultureInfo.CurrentCulture).Trim() == AudioToneXml.XAttrToneCode);
+                if (toneCodeAttr != null)
                 {
-                    Int32.TryParse(record.Attributes[1].Value, out toneCode);
+                    Int32.TryParse(toneCodeAttr.Value, out toneCode);
                 }
 
                 XmlNodeList childNodes = record.ChildNodes;
