@@ -44,7 +44,8 @@ namespace Tetra.Packet.Constraints
                         string[] ipArray = listip_addr.Value.Split('.');
                         foreach (string ipItem in ipArray)
                         {
-                            if (Convert.ToInt32(ipItem) != 0)
+                            int octet;
+                            if (int.TryParse(ipItem, out octet) && octet != 0)
                             {
                                 count += 1;
                                 // One nonzero octet is enough, so each record adds at most one.
