@@ -45,8 +45,8 @@ namespace Tetra.Packet.Constraints
             // uses its own limit.
             INode node = self.Parent.Parent.Parent;
             
-            string numberOfFavoriteTgs = ((node as IRecord)["max_num_of_favorite_TGs"] as IRangeField).FullName;
-            IRangeField max_number_Favorites_TGs = self.GetField(numberOfFavoriteTgs) as IRangeField;
+            string numberOfFavoriteTgs = ((node as IRecord)["max_num_of_favorite_TGs"] as IRangeField)?.FullName;
+            IRangeField max_number_Favorites_TGs = numberOfFavoriteTgs == null ? null : self.GetField(numberOfFavoriteTgs) as IRangeField;
             if (max_number_Favorites_TGs == null)
                 return true;
             int maxNumberOfFavoriteTg = Convert.ToInt32(max_number_Favorites_TGs.Value);
