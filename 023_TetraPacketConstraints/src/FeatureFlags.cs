@@ -344,7 +344,7 @@ namespace Tetra.Packet.Constraints
             IBoolField air_interface_migration = self.GetField("/cp_all_t/cp_ergo_block/ergo_data/ro/tiering_flags/air_interface_migration") as IBoolField;
             IBoolField sale_air_interface_migration = self as IBoolField;
 
-            bool air_interface_migration_value = air_interface_migration.Value;
+            bool air_interface_migration_value = air_interface_migration != null && air_interface_migration.Value;
 
             if (self.IsSelfValidating && air_interface_migration != null)
             {
@@ -356,7 +356,7 @@ namespace Tetra.Packet.Constraints
             }
             else
             {
-                if (!sale_air_interface_migration.Value)
+                if (!sale_air_interface_migration.Value && air_interface_migration != null)
                     // Update the AIM value  
                     air_interface_migration.Value = false;
             }
@@ -643,7 +643,7 @@ namespace Tetra.Packet.Constraints
         public static bool Valid_Constraint_SaleFlag_Color_Display(INode self)
         {
             IBoolField colorDisplay = self.GetField("/cp_all_t/cp_ergo_block/ergo_data/ro/feature_flags/color_display") as IBoolField;
-            bool colorDisplayValue = colorDisplay.Value;
+            bool colorDisplayValue = colorDisplay != null && colorDisplay.Value;
 
             IBoolField saleColorDisplay = self as IBoolField;
 
@@ -911,7 +911,7 @@ namespace Tetra.Packet.Constraints
 
             if (self.IsSelfValidating && wap_push != null)
             {
-                if (sale_wap_push.Value && wap.Value)
+                if (sale_wap_push.Value && wap != null && wap.Value)
                 {
                     wap_push.Value = true;
 
