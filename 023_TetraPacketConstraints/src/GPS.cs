@@ -212,8 +212,8 @@ namespace Tetra.Packet.Constraints
 		{
 			bool editable = true;
 			IBoolField rtnErgo = self.GetField(@"/cp_all_t/cp_ergo_block/ergo_data/ro/tiering_flags/gps_enabled") as IBoolField;
-			// Unlike the other checks, a missing gps_enabled field is not tolerated here.
-			if (!rtnErgo.Value)
+			// As in the other checks, a missing gps_enabled field is tolerated here.
+			if (rtnErgo != null && !rtnErgo.Value)
 			{
 				editable = false;
 			}
