@@ -112,6 +112,8 @@ namespace Tetra.Packet.Constraints
             // returns at least one element.
             p_SBuilder.Remove(p_SBuilder.Length - Environment.NewLine.Length, Environment.NewLine.Length); // Remove the last new line
             record["message"].StrValue = p_SBuilder.ToString();
+            if (bufferedMessageLineArray.Length > defaultMessageLineArray.Length)
+                isTruncated = true;
         }
 
     }
