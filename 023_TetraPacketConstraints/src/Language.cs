@@ -125,8 +125,7 @@ namespace Tetra.Packet.Constraints
         /// <summary>
         /// Repairs the CJK sorting value and always returns true. A value pointing at a disabled
         /// language is reset to 2. Otherwise, if language_enabled[24] is on, the value becomes 3
-        /// even when 0 or 1 was valid. The flags are dereferenced without null checks whenever the
-        /// matching branch is tested.
+        /// even when 0 or 1 was valid. A branch whose flag is missing is skipped.
         /// </summary>
         public static bool Valid_Constraint_Language_CJK_Sorting(INode self)
         {
@@ -138,17 +137,17 @@ namespace Tetra.Packet.Constraints
 
 
 
-            if (cjkChoice.Value == 0 && field_Japanese.Value == false)
+            if (cjkChoice.Value == 0 && field_Japanese != null && field_Japanese.Value == false)
             {
                 // If current CJK option is 0 (Japan) but Japan is disabled, then jump to 2 (Local) immediately.
                 cjkChoice.Value = 2;
             }
-            else if (cjkChoice.Value == 1 && field_Korean.Value == false)
+            else if (cjkChoice.Value == 1 && field_Korean != null && field_Korean.Value == false)
             {
                 // If current CJK option is 1 (Korea) but Korea is disabled, then jump to 2 (Local) immediately.
                 cjkChoice.Value = 2;
             }
-            else if (cjkChoice.Value == 3 && field_ChineseTraditional.Value == false)
+            else if (cjkChoice.Value == 3 && field_ChineseTraditional != null && field_ChineseTraditional.Value == false)
             {
                 // If current CJK option is 3 (Chinese Traditional) but Chinese Traditonal is disabled, then jump to 2 (Local) immediately.
                 cjkChoice.Value = 2;
