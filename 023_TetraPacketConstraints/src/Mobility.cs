@@ -255,14 +255,14 @@ namespace Tetra.Packet.Constraints
             IRecSet mni_list = self.GetSet("/cp_all_t/cp_call_block/fixed_struct/mni_alias_list") as IRecSet;
             if (mni_list == null)
             {
-                bLoaded = true;
+                return true;
             }
             IList<IField> mnc = mni_list["mnc"];
             IList<IField> mcc = mni_list["mcc"];
 
             if (mnc == null || mcc == null)
             {
-                bLoaded = true;
+                return true;
             }
 
             IRangeField mnc_rf = mnc[cur] as IRangeField;
