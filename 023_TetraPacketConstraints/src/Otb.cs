@@ -3355,6 +3355,10 @@ namespace Tetra.Packet.Constraints
                     if (privateIdIndex.Value != 0)
                     {
                         string strValue = contactlist[i, "private_id"].StrValue;
+                        if (string.IsNullOrEmpty(strValue))
+                        {
+                            strValue = "0";
+                        }
                         // The id is parsed to uint and printed back, so leading zeros drop.
                         // Example: "0042" is shown as "42".
                         uint privateidValue = Convert.ToUInt32(strValue);
