@@ -585,7 +585,7 @@ namespace Tetra.Packet.Constraints
             // entry whose id is still held by an emergency address.
             if (value == 0)
             {
-                if (!CheckCanDisableEmergencyGssi(self))
+                if (CheckCanDisableEmergencyGssi(self))
                     return true;
                 if (IsProgrammedOnlyTgEntry(self))
                 {
@@ -1031,6 +1031,9 @@ namespace Tetra.Packet.Constraints
 
                 if (gck_AIE_OTAR != null &&
                     gck_AIE_OTAR.Value &&
+                    cur_emerygency_call_type_field != null &&
+                    cur_emergency_group_type_field != null &&
+                    cur_issigsserv_field != null &&
                     cur_emerygency_call_type_field.Value == 0 &&
                     cur_emergency_group_type_field.Value == 1 &&
                     cur_issigsserv_field.Value == cur_id.Value)
