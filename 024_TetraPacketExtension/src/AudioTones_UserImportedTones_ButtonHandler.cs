@@ -113,19 +113,26 @@ namespace Tetra.Packet.Extension
 
                             IField fld_CheckSum = record["tone_check_sum"];
 
-                            // The checksum is only written into an existing buffer; a null
-                            // checksum value is left null rather than created.
-                            if (fld_CheckSum != null && binTone != null && fld_CheckSum.CPValue != null)
+                            // The checksum is written even when the stored checksum value is null.
+                            if (fld_CheckSum != null && binTone != null)
                             {
                                 byte[] newMD5s = Pritatro.Common.Communication.TetraUtility.MD5Checker.GetMD5HashV2(binTone);
                                 byte[] oldMD5s = fld_CheckSum.CPValue as byte[];
 
-                                // The hash is copied over the front of the stored buffer so its
-                                // length and any trailing bytes are kept; a shorter buffer is
-                                // skipped.
+                                // The hash is copied over the front of a copy of the stored buffer so
+                                // its length and any trailing bytes are kept; otherwise the hash is
+                                // stored alone.
                                 if (newMD5s != null && oldMD5s != null && oldMD5s.Length >= newMD5s.Length)
                                 {
-                                    Array.Copy(newMD5s, oldMD5s, newMD5s.Length);
+                                    byte[] mergedMD5s = (byte[])oldMD5s.Clone();
+                                    Array.Copy(newMD5s, mergedMD5s, newMD5s.Length);
+                                    fld_CheckSum.CPValue = null;
+                                    fld_CheckSum.CPValue = mergedMD5s;
+                                }
+                                else if (newMD5s != null)
+                                {
+                                    fld_CheckSum.CPValue = null;
+                                    fld_CheckSum.CPValue = newMD5s;
                                 }
                             }
                         }
