@@ -28,10 +28,18 @@ namespace Tetra.Packet.Extension
                 return EmptyValue;
             if (string.Equals(disStr, "0x"+EmptyValue, System.StringComparison.OrdinalIgnoreCase))
                 return EmptyValue;
-            else if (System.Convert.ToInt32(disStr, 16) == 0)
+            else if (IsHexZero(disStr))
                 return EmptyValue;
             // Any input that parses to zero is stored as EmptyValue rather than as a hex zero.
             return base.TransDisStr2StrValue(disStr);
+        }
+
+        private static bool IsHexZero(string disStr)
+        {
+            try { return System.Convert.ToInt32(disStr, 16) == 0; }
+            catch (FormatException) { return false; }
+            catch (ArgumentException) { return false; }
+            catch (OverflowException) { return false; }
         }
     }
 }
