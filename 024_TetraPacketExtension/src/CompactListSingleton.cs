@@ -1339,7 +1339,8 @@ namespace Tetra.Packet.Extension
                     continue;
                 int promptId = Convert.ToInt32((((INoneRecSet)item)["prompt_id"] as IRangeField).Value);
                 IList<IRecord> sort = GetOneSort(groupSort, promptId);
-                InsertOneSort(sort, item);
+                if (sort != null)
+                    InsertOneSort(sort, item);
             }
 
             // Records that end up in no group keep the array's default value of 0, which places
