@@ -583,9 +583,8 @@ namespace Tetra.Packet.Extension
             {
                 programedEntry.Value = 0;
             }
-            // programedEntry is dereferenced here without a null check, unlike the assignment
-            // above.
-            if (programedEntry.Value != 0)
+            // programedEntry is checked for null here, as in the assignment above.
+            if (programedEntry != null && programedEntry.Value != 0)
             {
                 return;
             }
