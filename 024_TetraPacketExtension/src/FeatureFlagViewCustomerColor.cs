@@ -196,8 +196,9 @@ namespace Tetra.Packet.Extension
                     return null;
                 }
 
-                // Paths are checked in table order, and the first one that resolves to a bool
-                // field decides the result, except in the migration case below.
+                // Paths are checked in table order. Any true path leaves the field alone, and a
+                // false path greys it only if no later path is true, except in the migration case below.
+                Color? result = null;
                 foreach (var p in saleFeatures)
                 {
                     // Paths are looked up through the first bound field, so that field's document
@@ -226,12 +227,12 @@ namespace Tetra.Packet.Extension
                         }
                         // Reached only when the sale feature is false, the field is not editable,
                         // and the migration exception does not apply.
-                        return Color.Gray;
+                        result = Color.Gray;
                     }
                 }
-                // Every sale-feature path was skipped, either because it was unresolved or because
-                // of the migration exception, so the field is not coloured.
-                return null;
+                // No sale-feature path was true. The field is greyed only if some path resolved to
+                // false without the migration exception; otherwise it is not coloured.
+                return result;
             }
         }
     }
