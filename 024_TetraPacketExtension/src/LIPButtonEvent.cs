@@ -93,11 +93,11 @@ namespace Tetra.Packet.Extension
                 IListField resetFields = (doc.Root as INode).GetField(keyListInt[i].Key) as IListField;
                 resetFields.Value = keyListInt[i].Value;
             }
-            // A range battery value is restored only when exactly one was captured.
-            if (keyListDouble.Count == 1)
+            // Every captured range battery value is restored.
+            for (int i = 0; i < keyListDouble.Count; i++)
             {
-                IRangeField resetRangeFields = (doc.Root as INode).GetField(keyListDouble[0].Key) as IRangeField;
-                resetRangeFields.Value = keyListDouble[0].Value;
+                IRangeField resetRangeFields = (doc.Root as INode).GetField(keyListDouble[i].Key) as IRangeField;
+                resetRangeFields.Value = keyListDouble[i].Value;
             }
 
         }
