@@ -254,9 +254,11 @@ namespace Tetra.Packet.Extension
                     int zoneIndex = 0;
                     if (zoneValue.Length > 0)
                     {
-                        // A first token that is not a number throws here and stops the sort of
-                        // this list.
-                        zoneIndex = Convert.ToInt32(zoneValue[0]);
+                        // A first token that is not a number leaves this entry out of the sort.
+                        if (!int.TryParse(zoneValue[0], out zoneIndex))
+                        {
+                            continue;
+                        }
                         bool zoneAssignmentsEnable = (Document.Root.GetField("/cp_all_t/cp_call_block/fixed_struct/nam1_zone_list[" + (zoneIndex - 1) + "]/programmed_entry") as BELVEVEX.DL.Interface.IBoolField).Value;
                         if (zoneAssignmentsEnable)
                         {
