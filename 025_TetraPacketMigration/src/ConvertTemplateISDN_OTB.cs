@@ -16,7 +16,7 @@ namespace Tetra.Packet.Migration
                 return;
             }
 
-            IListField srcField1 = srcRecSet[0, "template_message_user_address_type"] as IListField;
+            IListField srcField1 = srcRecSet != null ? srcRecSet[0, "template_message_user_address_type"] as IListField : null;
             IListField destField1 = destRecSet[0, "template_message_user_address_type"] as IListField;
 
             // Runs only when the source has no address type field, which shows it comes from an
