@@ -66,7 +66,7 @@ namespace Tetra.Packet.Migration
             int DefaultLanguageCount = 1;
             for (int i = 0; i < destFieldCol.Count; i++)
             {
-                if (i != Convert.ToInt32(destListFld.CPValue))
+                if (destListFld == null || i != Convert.ToInt32(destListFld.CPValue))
                 {
                     IBoolField boolFld = destFieldCol[i] as IBoolField;
                     if (boolFld != null && Convert.ToBoolean(boolFld.CPValue))
