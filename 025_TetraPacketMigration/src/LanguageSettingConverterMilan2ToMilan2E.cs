@@ -67,13 +67,13 @@ namespace Tetra.Packet.Migration
             int tmp = 0;
             // A selected language equal to the last map index goes to the destination's last slot;
             // any other value is looked up in the map.
-            if (Convert.ToInt32(srcListFld.CPValue) == Milan2Milan2ELanguageMap.GetLength(0) - 1)
+            if (srcListFld != null && Convert.ToInt32(srcListFld.CPValue) == Milan2Milan2ELanguageMap.GetLength(0) - 1)
             {
                 tmp = destFieldCol.Count - 1;
             }
             else
             {
-                tmp = Milan2Milan2ELanguageMap[srcListFld.Value];
+                tmp = srcListFld != null ? Milan2Milan2ELanguageMap[srcListFld.Value] : 0;
             }
             if(destListFld != null && srcListFld != null)
             {
@@ -85,7 +85,7 @@ namespace Tetra.Packet.Migration
             int DefaultLanguageCount=1;
             for (int i = 0; i < destFieldCol.Count; i++)
             {
-                if (i != Convert.ToInt32(destListFld.CPValue))
+                if (destListFld == null || i != Convert.ToInt32(destListFld.CPValue))
                 {
                     IBoolField boolFld = destFieldCol[i] as IBoolField;
                     if (boolFld != null && Convert.ToBoolean(boolFld.CPValue))
