@@ -175,11 +175,12 @@ namespace Tetra.Packet.Migration
                 string typeFullPath = string.Format("{0}[3]/{1}", "/cp_all_t/cp_ergo_block/ergo_data/rw/ergo_audio_profiles_table", "type");
                 string editableFullPath = string.Format("{0}[3]/{1}", "/cp_all_t/cp_ergo_block/ergo_data/rw/ergo_audio_profiles_table", "edited");
 
-                // The last condition reads the old "edited" flag without a null check, so it
-                // relies on the earlier checks having found the other paths.
+                // The last condition reads the old "edited" flag only when it exists as a bool
+                // field.
                 if (oldDoc.Root.GetNode(aliasFullPath) != null
                     && newDoc.Root.GetNode(typeFullPath) != null
                     && newDoc.Root.GetNode(editableFullPath) != null
+                    && oldDoc.Root.GetNode(editableFullPath) is IBoolField
                     && (oldDoc.Root.GetNode(editableFullPath) as IBoolField).Value)
                     ///edit = true
                     ///at old source doc: if the user have modified the profile4, the editbale must be True
