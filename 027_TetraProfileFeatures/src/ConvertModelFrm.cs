@@ -303,7 +303,7 @@ namespace Tetra.ProfileFeatures
             {
                 Object obj = item.Cells[_colVer.Name].Value;
                 // Header rows have no version value and are never checked.
-                if (obj != null && !String.IsNullOrEmpty(obj.ToString()) && !obj.ToString().Equals("No target version available"))
+                if (obj != null && !String.IsNullOrEmpty(obj.ToString()) && !obj.ToString().Equals(rs.GetString("__convertModelFrm_noTargetVersionAvailable")))
                 {
                     (item.Cells[_colSel.Name] as DataGridViewCheckBoxCell).Value = true;
                 }
