@@ -36,6 +36,7 @@ namespace Tetra.ProfileFeatures
         public static bool OpenFile(string fileName, ProfileType profileType, bool readOnly)
         {
             IProfileDocument doc = null;
+            bool loadFailed = false;
 
             if (CheckFileIsOpenedAndShowDialog(fileName))
             {
@@ -74,11 +75,12 @@ namespace Tetra.ProfileFeatures
 
                     frm.RunWorkerCompleted += (sender, e) =>
                     {
-                        // Only out-of-memory errors, raised directly or wrapped as insufficient
-                        // memory in a CCustomException, produce a message; other load errors are
-                        // dropped silently.
+                        // Out-of-memory errors, raised directly or wrapped as insufficient
+                        // memory in a CCustomException, produce the insufficient memory message;
+                        // other load errors show their own message.
                         if (e.Error != null)
                         {
+                            loadFailed = true;
                             Exception ex = e.Error as Exception;
                             CCustomException cex = ex as CCustomException;
 
@@ -86,6 +88,11 @@ namespace Tetra.ProfileFeatures
                             {
                                 ManagedMemoryUtils.PerformGarbageCollection();
                                 CMsgDialog dlg = new CMsgDialog("__frmDefaultWorkbench_InsufficientMemory");
+                                dlg.Show(WorkbenchSingleton.Workbench as IWin32Window, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            }
+                            else
+                            {
+                                CMsgDialog dlg = new CMsgDialog(ex.Message);
                                 dlg.Show(WorkbenchSingleton.Workbench as IWin32Window, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             }
                         }
@@ -101,7 +108,7 @@ namespace Tetra.ProfileFeatures
                     frm.ShowDialogEx(null, null);
                 }
 
-                return true;
+                return !loadFailed;
             }
 
             doc = null;
