@@ -129,8 +129,12 @@ namespace Tetra.ProfileFeatures
                         throw new InsufficientMemoryException("Insufficient memory", e.Error.InnerException);
                     }
 
-                    // Runs only when no insufficient-memory error was found; newDoc may still be
-                    // null if the work failed for another reason.
+                    if (e.Error != null)
+                    {
+                        throw e.Error;
+                    }
+
+                    // Runs only when the work completed without error.
                     ProfileFileUtil.ShowDocument(openFile, newDoc);
                 };
 
