@@ -96,8 +96,8 @@ namespace Tetra.RadioOperation
                 } while (--retryCount > 0);
                 if (ret != CommRC.SUCCESS)
                 {
-                    // The final failure is caught just below and only logged, so e.Error stays
-                    // null and the completion dialog never shows for it.
+                    // The final failure is logged just below and rethrown, so e.Error carries it
+                    // to the completion dialog.
                     throw new CCustomException(Pritatro.Common.Communication.CommonUtil.CommRC.FAILED.ToString(), rad.DisplayName);
                 }
             }
@@ -105,6 +105,7 @@ namespace Tetra.RadioOperation
             {
                 string message = "Received CustomException for Radio: " + rad.DisplayName + " at location: " + rad.Profile.PhysicalLocation;
                 CommLoggerManager.GetLogger(this, CommConstants.COMM_LOGGER_NAME).Error(cEx, cEx.ErrorID+message);                
+                throw;
             }
             catch (Exception ex)
             {
