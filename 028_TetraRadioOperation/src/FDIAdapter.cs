@@ -103,6 +103,7 @@ namespace Tetra.RadioOperation
                 info.ID = BitConverter.ToUInt16(defImage, cpField.GlobalOffset);
 
                 ICpElement candicateElem = headerNode.NextSibling;
+                if (null == candicateElem) return;
                 ICpTreeNode treeNode = candicateElem as ICpTreeNode;
                 // Skips plain fields until it reaches a tree node; if none follows, the header is
                 // ignored.
