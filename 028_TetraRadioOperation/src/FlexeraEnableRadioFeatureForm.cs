@@ -270,6 +270,9 @@ namespace Tetra.RadioOperation {
         private void _dataGridView_Paint(object sender, PaintEventArgs e) {
             int index = 0;
             foreach (DataGridViewRow row in _dataGridView.Rows) {
+                if (index > _infoProvider.RadioInfoList.Count - 1) {
+                    break;
+                }
                 _dataGridView[0, index].ReadOnly = !_infoProvider.RadioInfoList[index].Applicable;
                 index++;
             }
