@@ -86,7 +86,7 @@ namespace Tetra.RadioOperation
         /// <param name="e">The instance containing the event data.</param>
         private void OnlyBroadcastChargingInfo(DeviceChangedEventArgs e)
         {
-            if (e.AttachType == DeviceEventType.Attached)
+            if (e.AttachType == DeviceEventType.Attached && e.HwInfoList.Count > 0)
             {
                 // Only radios reported in master or local programming mode get a broadcaster;
                 // detach events and other modes fall through with no action.
@@ -128,7 +128,7 @@ namespace Tetra.RadioOperation
         {
             // Only single-device events are handled here; an event carrying zero or several
             // devices is ignored, unlike the charging-only path, which reads the first entry
-            // without a count check.
+            // of any non-empty list.
             if (e.HwInfoList.Count != 1)
             {
                 return;
