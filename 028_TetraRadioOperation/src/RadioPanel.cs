@@ -52,6 +52,7 @@ namespace Tetra.RadioOperation
         private Color currentcolor;
         private IResourceService irs = ResourceServiceSingleton.LanguageResource();
         private bool bFoundImage;
+        private Image nonprogrammableComposite;
 
         private delegate void UpdateProgressDele(int percentage, Object userState);
         private PanelState _radioPanelState;
@@ -744,13 +745,23 @@ namespace Tetra.RadioOperation
 
         private void LoadNonprogrammableImage()
         {
-            btn.BackgroundImage = GetNonprogrammableBackgroundImage();
+            // The image is rebuilt on every call, so hovering shows the current battery and
+            // gateway state. The composite of the previous call is disposed once replaced; the
+            // resource service's bitmaps are shared and never disposed.
+            Image oldComposite = nonprogrammableComposite;
+            Image baseImage = GetNonprogrammableBackgroundImage();
+            btn.BackgroundImage = baseImage;
             btn.BackgroundImageLayout = ImageLayout.Zoom;
 
             // Order matters: the battery mark goes on first and the gateway mark on top of it.
             // Each pass redraws onto a new 64 x 54 bitmap.
             btn.BackgroundImage = AppendOtapGatewayImage(AppendBatteryImage(btn.BackgroundImage));
             btn.BackgroundImageLayout = ImageLayout.Zoom;
+            nonprogrammableComposite = btn.BackgroundImage != baseImage ? btn.BackgroundImage : null;
+            if (oldComposite != null)
+            {
+                oldComposite.Dispose();
+            }
 
             bFoundImage = true;
 
