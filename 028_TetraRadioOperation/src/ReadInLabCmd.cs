@@ -34,7 +34,7 @@ namespace Tetra.RadioOperation
                 ITask task = TaskManagerSingleton.TaskManager.CreateTask("read_labmode_task", radioInfo.CPUID);
                 task.RunWorkerCompleted += delegate(object sender, RunWorkerCompletedEventArgs e)
                 {
-                    if (e.Error == null)
+                    if (e.Error == null && !e.Cancelled)
                     {
                         // The result is expected to hold the document at index 0 and the raw
                         // codeplug image at index 1; a failed read leaves Error set and nothing is
