@@ -99,7 +99,7 @@ namespace Tetra.RadioOperation
                     _swDir = CommConstants.CommFirmwareDir;
                 }
                 DirectoryInfo dirInfo = new DirectoryInfo(_swDir);
-                fileFullNameList = dirInfo.GetFiles("*.z19");
+                fileFullNameList = dirInfo.Exists ? dirInfo.GetFiles("*.z19") : new FileInfo[0];
                 retryTime--;
             } while ((fileFullNameList.Length == 0) && retryTime > 0);
 
@@ -372,7 +372,7 @@ namespace Tetra.RadioOperation
                         CpPath = cpeFileInfo == null ? string.Empty : cpeFileInfo.FileName;
                         // An empty FwPath means no firmware is written, because the radio already
                         // holds the matching firmware.
-                        if ((HealthState & ~(int)HealthStatus.HWFailure) == 0 && SoftWareName.IsEqual(_fwVerInFdt, cpeFileInfo.AppImage))
+                        if ((HealthState & ~(int)HealthStatus.HWFailure) == 0 && cpeFileInfo != null && SoftWareName.IsEqual(_fwVerInFdt, cpeFileInfo.AppImage))
                         {
                             FwPath = string.Empty;
                         }
