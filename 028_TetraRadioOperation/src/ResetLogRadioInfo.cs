@@ -47,6 +47,9 @@ namespace Tetra.RadioOperation {
 
                 // The reset-log region comes from the terminal's FDT as a start and a length.
                 tmpRadio.GetFdtInfo(FDTType.application_reset_log, out loaded, out regionStartAddr, out regionLength);
+                if (!loaded) {
+                    throw new InvalidOperationException("The terminal has no reset log region in its FDT.");
+                }
                 this.StartAddress = @"0X" + Convert.ToString(regionStartAddr, 16);
                 // The end is start plus length, one past the region. For example, start 0x1000 and
                 // length 0x200 give 0X1200. The uint sum wraps if it goes past 0xFFFFFFFF.
