@@ -280,7 +280,7 @@ namespace Tetra.RadioOperation.TestFDT
         }
 
         /// <summary>
-        /// Start is decided by the first selected radio alone. A write command on that radio needs
+        /// Start is decided by every selected radio. A write command on any of them needs
         /// a nonzero unitVersion; any other command enables Start. All buttons stay disabled while
         /// the provider is updating.
         /// </summary>
@@ -305,9 +305,9 @@ namespace Tetra.RadioOperation.TestFDT
                             isSelectedRadioExisted = true;
                             break;
                     }
-                    // Stops at the first selected radio, so later selected rows never affect
-                    // Start.
-                    break;
+                    // Stops at the first selected radio that cannot start, which keeps Start disabled.
+                    if (!isSelectedRadioExisted)
+                        break;
                 }
             }
             this._btnSelAll.Enabled = this._infoProvider.RadioInfoList.Count > 0 &&
