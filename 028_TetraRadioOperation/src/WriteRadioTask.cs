@@ -98,6 +98,7 @@ namespace Tetra.RadioOperation
 
         public override void OnDoWork(DoWorkEventArgs e)
         {
+            bool written = false;
             try
             {
                 _progressProcessor = new ProgressProcessor(CostTime4Operation);
@@ -133,15 +134,20 @@ namespace Tetra.RadioOperation
                     }
                 }
 
+                written = true;
+
                 // Save the RadioVersion & Tetra FW Version read from device
                 DeviceManagerSingleton.Instance.ResetDeviceInfo(_radio, true);
             }
             finally
             {
-                // Runs even if the write throws: the document is unlocked, marked clean and
-                // released by this task.
+                // Runs even if the write throws: the document is unlocked and released by this
+                // task, and marked clean only when the write completed.
                 _document.Unlock(this);
-                _document.SetDocumentClean();
+                if (written)
+                {
+                    _document.SetDocumentClean();
+                }
                 _document = null;
             }
         }
