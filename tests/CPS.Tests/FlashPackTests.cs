@@ -185,5 +185,45 @@ namespace CPS.Tests
                 DeviceManagerSingleton.Instance.DisconnectRadio(radio);
             }
         }
+
+        /// <summary>A local-language pack of another size than the radio's rewrites the chain, so the packs after it stay.</summary>
+        [Test]
+        public void LocalLanguagePackOfAnotherSizeKeepsTheRadiosOtherPacks()
+        {
+            PackHelper.Init();
+            XmlDocument radios = new XmlDocument();
+            radios.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SimulatedRadios.xml"));
+            XmlElement shipped = (XmlElement)radios.SelectSingleNode("//Radio[@model='7302']");
+            shipped.SetAttribute("mode", "ProgMode");
+            string cpuId = shipped.GetAttribute("cpuId");
+            string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FlashPackTests_radios.xml");
+            radios.Save(settings);
+            DeviceServiceManager.SettingsFile = settings;
+            for (int i = 0; i < 100 && DeviceManagerSingleton.Instance.GetDeviceInfo(cpuId) == null; i++) Thread.Sleep(50);
+            IRadio radio = DeviceManagerSingleton.Instance.ConnectRadio(cpuId, 1000);
+            try
+            {
+                FPCommInterface fp = new FPCommInterface(radio);
+                List<PackHeader> headers;
+                foreach (uint size in new[] { CommConstants.LocalLanguagePackSize, CommConstants.LocalLanguagePackSize + 0x800 })
+                {
+                    byte[] body = new byte[24 + 3];
+                    body[12] = 3;                                    // size of the id list
+                    body[16] = 1;                                    // based on language 1
+                    System.Text.Encoding.ASCII.GetBytes("101").CopyTo(body, 24);
+                    byte[] data = Pack(3, (int)size, ByteOrder.LittleEndian, body);
+                    new FPLocalLanguage(data, size, ByteOrder.LittleEndian).UpdateImageChecksum(data);
+                    fp.WriteRadioLLP(data);
+                    fp.ReadRadioLPHeader(out headers);
+                    Assert.AreEqual(size, headers.Find(h => h.type == fp_pack_type_t.FP_TYPE_LOCAL_LANGUAGE).size);
+                    Assert.IsNotNull(headers.Find(h => h.type == fp_pack_type_t.FONT_PACK), "the font pack after a local-language pack of " + size + " bytes");
+                    Assert.AreEqual(2, headers.FindAll(h => h.type == fp_pack_type_t.LANGUAGE_PACK).Count, "the language packs after a local-language pack of " + size + " bytes");
+                }
+            }
+            finally
+            {
+                DeviceManagerSingleton.Instance.DisconnectRadio(radio);
+            }
+        }
     }
 }
