@@ -225,5 +225,13 @@ namespace CPS.Tests
                 DeviceManagerSingleton.Instance.DisconnectRadio(radio);
             }
         }
+
+        /// <summary>A software version shorter than the optional-software pattern, with no file of its name, finds no file.</summary>
+        [Test]
+        public void ShortSoftwareVersionFindsNoFirmwareFile()
+        {
+            PackHelper.Init();
+            Assert.AreEqual(string.Empty, FPHelper.GetSwPathViaSwName("R07.1"));
+        }
     }
 }
