@@ -290,6 +290,41 @@ namespace CPS.Tests
             Assert.AreEqual(((int)result.result_code).ToString(), doc.SelectSingleNode("/managedDevice/ResultCode").InnerText);
         }
 
+        [Test]
+        public void BatchProfileWithoutAnOutputExtensionReportsTheMissingInput()
+        {
+            string missing = Path.Combine(folder, "missing.cpe");
+
+            ITMClientResult result = ITMClientCmd.RunCMD(ITMClientCmd.GenerateITMClientInfo(new[] { "-itm", "-createprofile", "-i", missing }));
+            Assert.AreEqual(ITMClientErrCode.FILE_NOT_FOUND, result.result_code);
+            result = ITMClientCmd.RunCMD(ITMClientCmd.GenerateITMClientInfo(new[] { "-itm", "-createprofile", "-i", missing, "-o", Path.Combine(folder, "profile") }));
+            Assert.AreEqual(ITMClientErrCode.FILE_NOT_FOUND, result.result_code);
+        }
+
+        [Test]
+        public void UserDataExportsTheModelsToABareFileNameAndExitsWithZero()
+        {
+            string work = Directory.CreateDirectory(Path.Combine(folder, "userdata")).FullName;
+            System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(UserDataCmdLine).Assembly.Location + "\" -multi -userdata exportmodels models.txt")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = work
+            };
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            info.EnvironmentVariables["TMPDIR"] = work;
+            info.EnvironmentVariables["XDG_DATA_HOME"] = work;
+            using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(info))
+            {
+                if (!process.WaitForExit(120000))
+                {
+                    process.Kill();
+                    Assert.Fail("CPS -userdata did not end");
+                }
+                Assert.AreEqual(0, process.ExitCode);
+            }
+            StringAssert.Contains("7301", File.ReadAllText(Path.Combine(work, "models.txt")));
+        }
+
         #endregion
 
         #region Metadata cache (S3: -medata_info)
