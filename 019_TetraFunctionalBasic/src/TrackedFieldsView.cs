@@ -307,6 +307,12 @@ namespace Tetra.Functional.Basic
 
         protected string GetSelectedPath()
         {
+            // With no row selected there is no path, as for a summary row without a tag.
+            if (fieldList.SelectedItems.Count == 0)
+            {
+                return null;
+            }
+
             return (String)fieldList.SelectedItems[0].Tag;
         }
 
