@@ -69,6 +69,17 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void ProxyCountSkipsAnEmptyAddress()
+        {
+            DLDocument doc = NewDoc();
+            string proxies = "/cp_all_t/cp_browser_block/browser_data/proxy_list/";
+            doc.Root.GetField(proxies + "proxy_table[0]/ip_addr").SetFieldValue("10.0.0.1");
+            doc.Root.GetField(proxies + "proxy_table[1]/ip_addr").SetFieldValue(string.Empty);
+            doc.Root.GetField(proxies + "proxy_table[2]/ip_addr").SetFieldValue("10.0.0.3");
+            Assert.AreEqual(2, ((IRangeField)doc.Root.GetField(proxies + "num_of_proxies")).Value);
+        }
+
+        [Test]
         public void ChoicesAndValueChoiceMapsComeFromTheConstraints()
         {
             DLDocument doc = NewDoc();
