@@ -80,6 +80,25 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void DefaultFolderOfAnOrdinaryTalkgroupCanBeCleared()
+        {
+            DLDocument doc = NewDoc();
+            string fixedStruct = "/cp_all_t/cp_call_block/fixed_struct/";
+            IRecSet folders = (IRecSet)doc.Root.GetSet(fixedStruct + "nam1_zone_list");
+            doc.Root.GetField(fixedStruct + "nam1_tg_list[0]/id").SetFieldValue(100);
+            folders[0, "alias"].SetFieldValue("F0");
+            folders[0, "programmed_entry"].SetFieldValue(true);
+            folders[0, "talkgroup_list_entries"].SetFieldValue(1);
+            doc.Root.GetField(fixedStruct + "nam1_tg_in_zone_list[0]/index_of_tg").SetFieldValue(1);
+            var defaultFolder = (IRefField)doc.Root.GetField(fixedStruct + "nam1_tg_list[0]/default_zone");
+            defaultFolder.SetFieldValue(1);
+            // The id is held by no emergency address, so clearing is no disable to refuse.
+            defaultFolder.SetFieldValue(0);
+            Assert.AreEqual(0, defaultFolder.AbsIndex);
+            CollectionAssert.IsEmpty(doc.Warnings);
+        }
+
+        [Test]
         public void ChoicesAndValueChoiceMapsComeFromTheConstraints()
         {
             DLDocument doc = NewDoc();
