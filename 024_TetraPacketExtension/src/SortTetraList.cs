@@ -362,7 +362,10 @@ namespace Tetra.Packet.Extension
                     {
                         // Uses the same 1-based zone number rule as the folder text of the
                         // talkgroup list, checked against the DMO zone list.
-                        zoneIndex = Convert.ToInt32(zoneValue[0]);
+                        if (!int.TryParse(zoneValue[0], out zoneIndex))
+                        {
+                            continue;
+                        }
                         bool zoneAssignmentsEnable = (Document.Root.GetField("/cp_all_t/cp_call_block/fixed_struct/nam1_dmo_zone_list[" + (zoneIndex - 1) + "]/programmed_entry") as BELVEVEX.DL.Interface.IBoolField).Value;
                         if (zoneAssignmentsEnable)
                         {
