@@ -128,6 +128,25 @@ namespace CPS.Tests
 
         #endregion
 
+        #region Migration actions on a source without the node
+
+        [Test]
+        public void OneTouchTemplatesGetTheirAddressTypeWhenTheSourceHasNoOneTouchTable()
+        {
+            IDLDocument dest = FileNewUtility.CreateDocument("7600", Model);
+            IRecSet table = (IRecSet)dest.Root.GetSet("/cp_all_t/cp_ergo_block/ergo_data/rw/one_touch_table");
+            // As the migrator does, the actions run with the target's constraints suspended.
+            dest.SuspendConstraint();
+            table[2, "prog_button_function"].CPValue = 15;
+
+            // The migrator passes no source node when the source lacks the table.
+            MigrationActionFactory.CreateAction("ConvertTemplateISDN_OTB").DoMigration(null, table);
+
+            Assert.AreEqual(1, Convert.ToInt32(table[2, "template_message_user_address_type"].CPValue));
+        }
+
+        #endregion
+
         #region Lab view
 
         [Test]
