@@ -191,6 +191,16 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void X7_HexEmptyMaskRefusesTextThatIsNoHexInsteadOfFailing()
+        {
+            MaskEdit hex = MaskFactory.CreateMaskEdit("HexEmptyMask65535");
+            Assert.IsFalse(hex.ValidString("12G4"));
+            Assert.AreEqual("123456789", hex.TransDisStr2StrValue("123456789"));
+            Assert.AreEqual("FFFF", hex.TransDisStr2StrValue("0000"));
+            Assert.AreEqual("12AB", hex.TransDisStr2StrValue("12ab"));
+        }
+
+        [Test]
         public void X8_CopyWithoutGckOtarErasesTheGckNumbers()
         {
             IDLDocument src = NewDoc(), dest = NewDoc();
