@@ -130,8 +130,16 @@ namespace CPS.Tests
             }
         }
 
-        /// <summary>Runs the task on the radio and returns its completion.</summary>
+        /// <summary>Runs the task on the radio and returns its completion, which has no error.</summary>
         private static System.ComponentModel.RunWorkerCompletedEventArgs RunTask(string taskName, string cpuId, params object[] args)
+        {
+            System.ComponentModel.RunWorkerCompletedEventArgs result = RunTaskToEnd(taskName, cpuId, args);
+            Assert.IsNull(result.Error, result.Error == null ? null : result.Error.ToString());
+            return result;
+        }
+
+        /// <summary>Runs the task on the radio and returns its completion.</summary>
+        private static System.ComponentModel.RunWorkerCompletedEventArgs RunTaskToEnd(string taskName, string cpuId, params object[] args)
         {
             BELVEVEX.TaskManager.ITask task = BELVEVEX.TaskManager.TaskManagerSingleton.TaskManager.CreateTask(taskName, cpuId);
             if (args.Length > 0)
@@ -149,7 +157,6 @@ namespace CPS.Tests
                 System.Windows.Forms.Application.DoEvents();
             }
             Assert.IsNotNull(result, taskName + " ends");
-            Assert.IsNull(result.Error, result.Error == null ? null : result.Error.ToString());
             return result;
         }
 
@@ -174,6 +181,21 @@ namespace CPS.Tests
             doc = RunTask("read_task", ShippedRadios[radio]).Result as BELVEVEX.DL.Interface.IDLDocument;
             Assert.AreEqual(model, doc.RadioInfor.Model, "the written codeplug reads back");
             Assert.IsFalse(doc.IsDocumentDirty(), "a codeplug read from a radio opens unmodified");
+        }
+
+        [Test]
+        public void AnEditedCodeplugWhoseWriteFailsKeepsItsUnsavedMark()
+        {
+            BELVEVEX.DL.Interface.IDLDocument doc = RunTask("read_task", ShippedRadios[0]).Result as BELVEVEX.DL.Interface.IDLDocument;
+            doc.SetModifyFlag();
+            // Written to the other radio, whose CPU id is not the codeplug's: the safety check stops the write.
+            using (BELVEVEX.Gui.frmDefaultWorkbench workbench = new BELVEVEX.Gui.frmDefaultWorkbench())
+            {
+                BELVEVEX.Base.WorkbenchSingleton.Workbench = workbench;
+                Assert.IsNotNull(RunTaskToEnd("write_task", ShippedRadios[1], doc, null, true).Error, "the write fails");
+                BELVEVEX.Base.WorkbenchSingleton.Workbench = null;
+            }
+            Assert.IsTrue(doc.IsDocumentDirty(), "the edit is still unsaved");
         }
 
         [Test]
