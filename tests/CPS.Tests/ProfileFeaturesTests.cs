@@ -101,6 +101,34 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void AProfileFileThatDoesNotLoadIsNotReportedOpen()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "prl_bad_" + Guid.NewGuid().ToString("N") + ProfileHandlerFactory.ProfileFileExt);
+            File.WriteAllText(file, "not a profile");
+            using (frmDefaultWorkbench workbench = new frmDefaultWorkbench())
+            {
+                WorkbenchSingleton.Workbench = workbench;
+                System.Windows.Forms.DialogResult? unattended = CMsgDialog.UnattendedResult;
+                CMsgDialog.UnattendedResult = System.Windows.Forms.DialogResult.OK;
+                try
+                {
+                    workbench.Show();
+
+                    Assert.IsFalse(ProfileFileUtil.OpenFile(file, ProfileType.Profile));
+
+                    Assert.IsNull(workbench.ActiveChildWindow, "no document is shown");
+                }
+                finally
+                {
+                    CMsgDialog.UnattendedResult = unattended;
+                    WorkbenchSingleton.Workbench = null;
+                    workbench.Close();
+                    File.Delete(file);
+                }
+            }
+        }
+
+        [Test]
         public void NewCustomProfileShowsTheCodeplugToAddFieldsFrom()
         {
             string file = Path.Combine(Path.GetTempPath(), "cprl_open_" + Guid.NewGuid().ToString("N") + ProfileHandlerFactory.CustomProfileFileExt);
