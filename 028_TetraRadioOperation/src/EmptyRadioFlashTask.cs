@@ -807,6 +807,10 @@ namespace Tetra.RadioOperation
             if (handler.IsValidCpv(erfPara.SensitiveDataPath))
             {
                 string tempCpv = Path.Combine(Path.GetTempPath(), Path.GetFileName(erfPara.SensitiveDataPath));
+                if (string.Equals(Path.GetFullPath(tempCpv), Path.GetFullPath(erfPara.SensitiveDataPath), StringComparison.OrdinalIgnoreCase))
+                {
+                    tempCpv = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + Path.GetExtension(erfPara.SensitiveDataPath));
+                }
                 string swVer = _document.RadioInfor.Version;
                 string model = _document.RadioInfor.Model;
                 // Any earlier file of the same name in the temp folder is deleted so a stale file
