@@ -139,6 +139,39 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void OpeningKeepsTheStoredCodePageAliasOfALittleEndianModel()
+        {
+            IDLDocument doc = FileNewUtility.CreateDocument("7500", "7302");
+            string contact = Contacts + "virtual_contact_list[0]/";
+            Enter(doc, contact + "programmed_entry", 2);
+            Enter(doc, contact + "alias", "Anna");
+            Assert.IsTrue(FileSaveUtility.Run(doc, file, true, true));
+            byte[] saved = (byte[])((byte[])Field(doc, Contacts + "contact_list[0]/alias").CPValue).Clone();
+
+            IDLDocument reopened;
+            FileOpenUtility.OpenDoc(file, out reopened);
+
+            CollectionAssert.AreEqual(saved, (byte[])Field(reopened, Contacts + "contact_list[0]/alias").CPValue);
+            Assert.AreEqual("Anna", Field(reopened, contact + "alias").StrValue);
+        }
+
+        [Test]
+        public void ContactsAfterAnAliasTooLongForItsBufferAreSaved()
+        {
+            IDLDocument doc = FileNewUtility.CreateDocument("7500", Model);
+            Enter(doc, Contacts + "virtual_contact_list[0]/programmed_entry", 1);
+            // As an import gives it: 13 characters, one more than the 24-byte UTF-16 buffer holds.
+            Field(doc, Contacts + "virtual_contact_list[0]/alias").CPValue = "Annabel Smith";
+            Enter(doc, Contacts + "virtual_contact_list[1]/programmed_entry", 1);
+            Enter(doc, Contacts + "virtual_contact_list[1]/alias", "Bob");
+
+            IDLDocument reopened = SaveAndOpen(doc);
+
+            Assert.AreEqual("Annabel Smit", Field(reopened, Contacts + "virtual_contact_list[0]/alias").StrValue);
+            Assert.AreEqual("Bob", Field(reopened, Contacts + "virtual_contact_list[1]/alias").StrValue);
+        }
+
+        [Test]
         public void UpgradedCodeplugOfVersion7400HoldsTheValuesTheRulesMove()
         {
             CollectionAssert.IsSubsetOf(new[] { "7400", "7500" }, ModelHandlerFactorySingleton.GetInstance().GetSupportedCpVersions(Model));
