@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BELVEVEX.Base;
 using BELVEVEX.ConfigManager;
@@ -241,6 +242,76 @@ namespace CPS.Tests
             CollectionAssert.AreEqual(raw, formatter.ToCpValue("0x10A", issi, FormatterType.Hex));
             CollectionAssert.AreEqual(raw, formatter.ToCpValue("266", issi, FormatterType.Decimal));
             Assert.Throws<OverflowException>(() => LabUtility.GetValueFromString(issi.CodeplugFieldType, "4294967296", FormatterType.Decimal));
+        }
+
+        #endregion
+
+        #region Lab view grid edits
+
+        private const string TuneTable = "/cp_all_t/cp_tune_block/tune_data/tune_table";
+
+        /// <summary>The Lab grid of the window once the node of the path is selected, with the row of the field named.</summary>
+        private static DataGridView LabGrid(IChildWindow window, string nodePath, string fieldName, out DataGridViewRow row)
+        {
+            ((LabLeftView)window.LeftView).FindNodeByDlPath(nodePath);
+            Application.DoEvents();
+            DataGridView grid = (DataGridView)window.RightView.View.Controls.Find("dataGridView1", true).Single();
+            row = grid.Rows.Cast<DataGridViewRow>().Single(r => fieldName.Equals(r.Cells[0].Value));
+            grid.CurrentCell = row.Cells[1];
+            return grid;
+        }
+
+        [Test]
+        public void DeleteOnAnArrayRowLeavesTheArrayInTheImage()
+        {
+            using (frmDefaultWorkbench workbench = StartWorkbench())
+            {
+                IDLDocument doc = FileNewUtility.CreateDocument("7600", Model);
+                for (int i = 0; i < 5; i++)
+                {
+                    doc.Root.GetField(TuneTable + "[" + i + "]").CPValue = 10 + i;
+                }
+                workbench.ShowDocument(doc);
+                IChildWindow window = workbench.ActiveChildWindow;
+                new LabModeCmd().Run();
+                DataGridViewRow row;
+                DataGridView grid = LabGrid(window, "/cp_all_t/cp_tune_block/tune_data", "tune_table", out row);
+                byte[] before = (byte[])LabSwitchStatusBag.GetCodeplugImage(window).Clone();
+
+                // The Delete key as the grid receives it, on the read-only value cell of the array row.
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
+
+                CollectionAssert.AreEqual(before, LabSwitchStatusBag.GetCodeplugImage(window));
+            }
+        }
+
+        [Test]
+        public void RejectedEditAfterAPasteKeepsThePastedValue()
+        {
+            using (frmDefaultWorkbench workbench = StartWorkbench())
+            {
+                workbench.ShowDocument(FileNewUtility.CreateDocument("7600", Model));
+                IChildWindow window = workbench.ActiveChildWindow;
+                new LabModeCmd().Run();
+                DataGridViewRow row;
+                LabGrid(window, "/cp_all_t/cp_root_block/root_data", "issi", out row);
+                Clipboard.SetText("0x0000010A");
+                window.RightView.ClipboardHandler.Paste(null, EventArgs.Empty);
+                Assert.AreEqual("0x0000010A", row.Cells[1].Value);
+                CMsgDialog.UnattendedResult = DialogResult.OK;
+                try
+                {
+                    row.Cells[1].Value = "0xZZ";
+                }
+                finally
+                {
+                    CMsgDialog.UnattendedResult = null;
+                }
+
+                byte[] image = LabSwitchStatusBag.GetCodeplugImage(window);
+                int offset = Util.GetCpFieldOffset(LabSwitchStatusBag.GetCodeplugObj(window), Issi);
+                CollectionAssert.AreEqual(new byte[] { 0x00, 0x00, 0x01, 0x0A }, image.Skip(offset).Take(4).ToArray());
+            }
         }
 
         #endregion
