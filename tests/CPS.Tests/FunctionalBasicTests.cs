@@ -37,7 +37,7 @@ namespace CPS.Tests
             Directory.Delete(folder, true);
         }
 
-        #region Default CPV export (S2)
+        #region Default CPV export
 
         [Test]
         public void DefaultCpvExportWritesOneFilePerProductVersionAndModel()
@@ -59,7 +59,7 @@ namespace CPS.Tests
 
         #endregion
 
-        #region Menu configuration (B10)
+        #region Menu configuration
 
         [Test]
         public void UntickingAMenuOfANewCodeplugUnticksItsEntries()
@@ -76,7 +76,7 @@ namespace CPS.Tests
 
         #endregion
 
-        #region KAR / KAG files (B4)
+        #region KAR / KAG files
 
         [Test]
         public void KarFileGivesOrderedGtsiRanges()
@@ -195,7 +195,7 @@ namespace CPS.Tests
 
         #endregion
 
-        #region Issue report zip (B8)
+        #region Issue report zip
 
         [Test]
         public void ReportZipHoldsTheFolderAndRefusesToGrowPastFiveMegabytes()

@@ -95,7 +95,7 @@ namespace CPS.Tests
             return doc;
         }
 
-        #region Migration (M1)
+        #region Migration
 
         [Test]
         public void UpgradeCodeplugRewritesTheFileInTheNewVersionThroughTheRules()

@@ -19,7 +19,7 @@ using Tetra.SellingFeature;
 namespace CPS.Tests
 {
     /// <summary>
-    /// Depot gate, licensing, accounts and selling features (A1-A5) against the dongle stand-in
+    /// Depot gate, licensing, accounts and selling features against the dongle stand-in
     /// (none present) and the licence server stand-in, which refuses every request.
     /// </summary>
     [TestFixture]

@@ -20,7 +20,7 @@ namespace CPS.Tests
 {
     /// <summary>
     /// The packet extension (024) on a new codeplug of the shipped definition (7500, model 7301):
-    /// one test per job X1..X11.
+    /// one test per job.
     /// </summary>
     [TestFixture]
     public class PacketExtensionTests
@@ -60,7 +60,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void X1_AccessoryDescriptorIsWrittenIntoAFreeAddRow()
+        public void AccessoryDescriptorIsWrittenIntoAFreeAddRow()
         {
             IDLDocument doc = NewDoc();
             const string table = "cp_all_t.cp_hwconst_block.hwconst_data.ADD_table[0].";
@@ -74,7 +74,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void X2_OnlyShortEightKilohertzPcmTonesAreAccepted()
+        public void OnlyShortEightKilohertzPcmTonesAreAccepted()
         {
             string good = WriteWave(8000, 16), bad = WriteWave(44100, 16);
             Assert.IsTrue(WaveUtil.IsWaveValid(good));
@@ -83,7 +83,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void X3_ButtonFunctionNameFindsTheHandlerThatResetsTheAddress()
+        public void ButtonFunctionNameFindsTheHandlerThatResetsTheAddress()
         {
             IDLDocument doc = NewDoc();
             IRangeField addr = (IRangeField)doc.Root.GetField("/cp_all_t/cp_ergo_block/ergo_data/rw/dynamic_addr_rw/tmo_remote_controllable_dynamic_addr");
@@ -96,7 +96,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void X4_CompactionMovesProgrammedPartnershipsToTheFront()
+        public void CompactionMovesProgrammedPartnershipsToTheFront()
         {
             IDLDocument doc = NewDoc();
             IRecSet partners = (IRecSet)doc.Root.GetSet("/cp_all_t/cp_dll_block/dll_data/dmo_mni_partnership_list/dmo_mni_entry");
@@ -107,7 +107,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void X5_DeletingWholeGattRowsResetsThemAndPartialSelectionsAreLeftToTheGrid()
+        public void DeletingWholeGattRowsResetsThemAndPartialSelectionsAreLeftToTheGrid()
         {
             IDLDocument doc = NewDoc();
             IRightView view = Fake.Of<IRightView>((name, args) => name == "get_ParentView" ? WindowOf(doc) : null);
@@ -122,7 +122,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void X6_InsertBlankMovesTheLastEmptyFolderToTheSelectedRow()
+        public void InsertBlankMovesTheLastEmptyFolderToTheSelectedRow()
         {
             IDLDocument doc = NewDoc();
             IRecSet folders = (IRecSet)doc.Root.GetSet(Fixed + "nam1_dmo_zone_list");
@@ -153,7 +153,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void X5_DeletingATalkgroupDisablesTheFolderEntriesThatUsedIt()
+        public void DeletingATalkgroupDisablesTheFolderEntriesThatUsedIt()
         {
             IDLDocument doc = NewDoc();
             IRecSet entries = TwoFoldersWithEntries(doc);
@@ -167,7 +167,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void X6_MovedFoldersKeepTheirEntriesLinked()
+        public void MovedFoldersKeepTheirEntriesLinked()
         {
             IDLDocument doc = NewDoc();
             IRecSet entries = TwoFoldersWithEntries(doc);
@@ -179,7 +179,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void X7_MaskIdsBuildTheirMasks()
+        public void MaskIdsBuildTheirMasks()
         {
             MaskEdit hex = MaskFactory.CreateMaskEdit("HexEmptyMask65535");
             Assert.AreEqual(string.Empty, hex.TransStrValue2DisStr("FFFF"));
@@ -191,7 +191,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void X7_HexEmptyMaskRefusesTextThatIsNoHexInsteadOfFailing()
+        public void HexEmptyMaskRefusesTextThatIsNoHexInsteadOfFailing()
         {
             MaskEdit hex = MaskFactory.CreateMaskEdit("HexEmptyMask65535");
             Assert.IsFalse(hex.ValidString("12G4"));
@@ -201,7 +201,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void X8_CopyWithoutGckOtarErasesTheGckNumbers()
+        public void CopyWithoutGckOtarErasesTheGckNumbers()
         {
             IDLDocument src = NewDoc(), dest = NewDoc();
             IRangeField gck = (IRangeField)dest.Root.GetField(Fixed + "nam1_tg_list[2]/gck_number");
@@ -215,7 +215,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void X9_LegacyContactStatusesAreConvertedBeforeImport()
+        public void LegacyContactStatusesAreConvertedBeforeImport()
         {
             IDLDocument doc = NewDoc();
             Type factoryType = typeof(CompareData).Assembly.GetType("Tetra.Packet.Extension.PreImportUserDataHandlerFactoryInstance");
@@ -232,7 +232,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void X10_UnsoldFeatureFlagIsGreyedOnlyWhenNotEditable()
+        public void UnsoldFeatureFlagIsGreyedOnlyWhenNotEditable()
         {
             IDLDocument doc = NewDoc();
             const string flag = "/cp_all_t/cp_ergo_block/ergo_data/ro/feature_flags/callout";
@@ -247,7 +247,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void X11_SavingLinksTheProgrammedTalkgroupsInAliasOrder()
+        public void SavingLinksTheProgrammedTalkgroupsInAliasOrder()
         {
             IDLDocument doc = NewDoc();
             IRecSet tgs = (IRecSet)doc.Root.GetSet(Fixed + "nam1_tg_list");

@@ -25,7 +25,7 @@ using Tetra.UserOptions;
 namespace CPS.Tests
 {
     /// <summary>
-    /// Codeplug password (B5), issue report (B8) and profiles (R2, R5, R6, R8) on the shipped
+    /// Codeplug password, issue report and profiles on the shipped
     /// definition (7500, models 7301/7302).
     /// </summary>
     [TestFixture]

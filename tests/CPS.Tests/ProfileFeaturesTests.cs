@@ -16,8 +16,8 @@ using Tetra.ProfileHandler;
 namespace CPS.Tests
 {
     /// <summary>
-    /// 027's own profile code: the profile editor's visibility by group (R9), opening an exported
-    /// profile in the workbench (R6) and the group field list (R7), on the shipped definition (7500,
+    /// 027's own profile code: the profile editor's visibility by group, opening an exported
+    /// profile in the workbench and the group field list, on the shipped definition (7500,
     /// model 7301).
     /// </summary>
     [TestFixture]

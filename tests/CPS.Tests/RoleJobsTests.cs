@@ -174,7 +174,7 @@ namespace CPS.Tests
                     .Select(i => Convert.ToByte(l.Substring(12 + 2 * i, 2), 16))).ToArray();
         }
 
-        #region Lab view (L1, L3, L5)
+        #region Lab view
 
         [Test]
         public void LabGridHexCellEditsInItsNumberBoxWhichRefusesNonHexDigits()
@@ -285,7 +285,7 @@ namespace CPS.Tests
 
         #endregion
 
-        #region Radio jobs (O9, O10, O11)
+        #region Radio jobs
 
         [Test]
         public void PacketManagerPackCellsOfferTheirRadiosPacks()
@@ -368,7 +368,7 @@ namespace CPS.Tests
 
         #endregion
 
-        #region SDS service file (B9)
+        #region SDS service file
 
         [Test]
         public void SdsServiceFileModelColumnOffersTheSdsModelsInItsCells()

@@ -129,7 +129,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void A7302IsOfferedAsGatewayAndTheAddressChosenInTheSendDialogIsDelivered()
+        public void IsOfferedAsGatewayAndTheAddressChosenInTheSendDialogIsDelivered()
         {
             using (RadioPanel panel = new RadioPanel())
             {

@@ -269,7 +269,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void S1DesktopStartShowsTheWorkbenchWithItsMenusAndCloses()
+        public void DesktopStartShowsTheWorkbenchWithItsMenusAndCloses()
         {
             bool shown = false;
             RunMainUntilWorkbench(new[] { "-multi" }, null, workbench =>
@@ -282,7 +282,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void S1SplashClosesWhenTheWorkbenchHasLoadedWhileTheLicenceCheckWaitWindowIsModal()
+        public void SplashClosesWhenTheWorkbenchHasLoadedWhileTheLicenceCheckWaitWindowIsModal()
         {
             bool closed = false;
             Assert.IsTrue(OnMainThread(() =>
@@ -337,7 +337,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void S2ExportCpvWritesDefaultCodeplugsAndExits()
+        public void ExportCpvWritesDefaultCodeplugsAndExits()
         {
             string dir = Path.Combine(optionsFolder, "cpv");
             string output;
@@ -346,7 +346,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void S3BatchClientWritesTheResultFileAndExitCode()
+        public void BatchClientWritesTheResultFileAndExitCode()
         {
             string dir = Path.Combine(optionsFolder, "ver");
             Directory.CreateDirectory(dir);
@@ -361,7 +361,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void S4ClientSessionOpensTheCodeplugInTheWorkbench()
+        public void ClientSessionOpensTheCodeplugInTheWorkbench()
         {
             string file = Path.Combine(optionsFolder, "s4.cpe");
             BELVEVEX.DL.Interface.IDLDocument doc = Tetra.Functional.Util.FileNewUtility.CreateDocument("7500", "7301");
@@ -376,7 +376,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void S5ServiceOpensItsWcfHostUnderMonoServiceAndS6StopsIt()
+        public void ServiceOpensItsWcfHostUnderMonoServiceAndS6StopsIt()
         {
             string output;
             // The lock file of a service that was killed (its process is gone) does not stop a start.
@@ -437,7 +437,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void S6UnknownServiceCommandIsRefusedByTheFactory()
+        public void UnknownServiceCommandIsRefusedByTheFactory()
         {
             string output;
             string marker = "bogus" + Guid.NewGuid().ToString("N");
@@ -448,7 +448,7 @@ namespace CPS.Tests
 
         #endregion
 
-        #region Command lines of 019 (B12, M1) and the batch data files
+        #region Command lines of 019 and the batch data files
 
         /// <summary>
         /// A codeplug of version 7450 (the shipped definition under that version, imported as a pack) saved to
@@ -472,7 +472,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void S4ItmUpgradeOpensTheMigrationFormWhichUpgradesTheCodeplug()
+        public void ItmUpgradeOpensTheMigrationFormWhichUpgradesTheCodeplug()
         {
             string file = OldCodeplug("m1.cpe");
             RunMainUntilWorkbench(new[] { "-itm", "-u", file }, workbench =>
@@ -490,7 +490,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void M1FwuseUpgradesAnS19CodeplugIntoAFlashImageOfTheTargetVersion()
+        public void FwuseUpgradesAnS19CodeplugIntoAFlashImageOfTheTargetVersion()
         {
             BELVEVEX.DL.Interface.IDLDocument doc;
             Tetra.Functional.Util.FileOpenUtility.OpenDoc(OldCodeplug("fwuse.cpe"), out doc);
@@ -512,7 +512,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void B12UserDataExportsTheModelsAndExits()
+        public void UserDataExportsTheModelsAndExits()
         {
             string file = Path.Combine(optionsFolder, "models.txt");
             string output;
@@ -521,7 +521,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void S3MetadataInfoAndResetExitWithTheGroupConfigurationAndTheBasicPacket()
+        public void MetadataInfoAndResetExitWithTheGroupConfigurationAndTheBasicPacket()
         {
             string dir = Path.Combine(optionsFolder, "medata");
             string output;
