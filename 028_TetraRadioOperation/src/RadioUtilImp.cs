@@ -776,10 +776,9 @@ namespace Tetra.RadioOperation
 		{
 			byte[] array = radio.ReadCPData(CommConstants.FDI_ROOT_BLOCK_ID.ToString(), 0u, 14);
 			StringBuilder stringBuilder = new StringBuilder();
-			byte[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			for (int i = 0; i < array.Length; i++)
 			{
-				byte b = array2[i];
+				byte b = array[i];
 				if (b == 0)
 				{
 					break;
@@ -1049,12 +1048,12 @@ namespace Tetra.RadioOperation
 			{
 				if (selZone == CommConstants.MEM_REGION_ENTIRE)
 				{
-					uint num = 0u;
-					uint num2 = 0u;
-					this.GetEntireFlashInfo(radio, out num, out num2);
+					uint startAddr = 0u;
+					uint size = 0u;
+					this.GetEntireFlashInfo(radio, out startAddr, out size);
 					MemMapUnit memMapUnit = new MemMapUnit();
-					memMapUnit.Address = num;
-					memMapUnit.Size = num2;
+					memMapUnit.Address = startAddr;
+					memMapUnit.Size = size;
 					memMapSet.Add(memMapUnit);
 					return;
 				}
@@ -1091,10 +1090,10 @@ namespace Tetra.RadioOperation
 				throw new CCustomException(CommRC.INVALID_MAP_ZONE.ToString());
 			}
 			startAddr = cpuTypeConfig.StartAddress;
-			uint num = 0u;
-			uint num2 = 0u;
-			radio.GetFlashType(out num, out num2);
-			flashTypeRecord = CommUtil.GetRadioFlashTypeConfig(num, num2);
+			uint vendorID = 0u;
+			uint flashID = 0u;
+			radio.GetFlashType(out vendorID, out flashID);
+			flashTypeRecord = CommUtil.GetRadioFlashTypeConfig(vendorID, flashID);
 			size = flashTypeRecord.Size;
 		}
 		public void GetFlashAddress(MemMapRecord memMap, uint flashSize, uint hwID, string selZone, out List<MemMapUnit> memMapSet)
@@ -1152,8 +1151,8 @@ namespace Tetra.RadioOperation
 		}
 		public void FlashReport(IRadio radio, string selZone, string fileToExport, uint startAddr, uint endAddr, uint srecordDataBytes, ProgressChangedEventHandler handler)
 		{
-			uint num = 0u;
-			uint num2 = 0u;
+			uint readAddr = 0u;
+			uint readSize = 0u;
 			try
 			{
 				radio.ProgressChanged += handler;
@@ -1166,18 +1165,18 @@ namespace Tetra.RadioOperation
 						throw new CCustomException(CommRC.INVALID_MAP_ZONE.ToString());
 					}
 					MemMapUnit memMapUnit = list[0];
-					num = memMapUnit.Address;
-					num2 = memMapUnit.Size;
+					readAddr = memMapUnit.Address;
+					readSize = memMapUnit.Size;
 				}
 				else
 				{
 					if (selZone == CommConstants.MEM_REGION_ENTIRE)
 					{
-						uint num3 = 0u;
+						uint vendorID = 0u;
 						uint flashSize = 0u;
-						num = cpuTypeConfig.StartAddress;
-						radio.GetFlashType(out num3, out flashSize);
-						num2 = CommUtil.GetRadioFlashTypeConfig(num3, flashSize).Size;
+						readAddr = cpuTypeConfig.StartAddress;
+						radio.GetFlashType(out vendorID, out flashSize);
+						readSize = CommUtil.GetRadioFlashTypeConfig(vendorID, flashSize).Size;
 					}
 					else
 					{
@@ -1190,8 +1189,8 @@ namespace Tetra.RadioOperation
 							// The end address is inclusive, e.g. start 0x1000 and end 0x1FFF give
 							// a size of 0x1000. end <= start is rejected, so one-byte ranges
 							// cannot be requested.
-							num2 = endAddr - startAddr + 1u;
-							num = startAddr;
+							readSize = endAddr - startAddr + 1u;
+							readAddr = startAddr;
 						}
 						else
 						{
@@ -1201,14 +1200,14 @@ namespace Tetra.RadioOperation
 								{
 									throw new CCustomException(CommRC.INCONSISTENT_START_END_ADDRESS.ToString());
 								}
-								num2 = endAddr - startAddr + 1u;
-								num = startAddr;
+								readSize = endAddr - startAddr + 1u;
+								readAddr = startAddr;
 								// NAND raw reads go straight from the radio to the file and return
 								// early, skipping the S-record export below; only the Gemstone
 								// platform supports them.
 								if (CommUtil.IsGemstonePlatform(radio))
 								{
-									radio.ReadNandData(num.ToString(), num2, fileToExport);
+									radio.ReadNandData(readAddr.ToString(), readSize, fileToExport);
 									return;
 								}
 								throw new CCustomException(CommRC.NOT_SUPPORT_ERROR.ToString(), "Not supported exception");
@@ -1218,7 +1217,7 @@ namespace Tetra.RadioOperation
 				}
 				// If the zone matches none of the branches, the start and size stay 0 and a
 				// zero-length read is requested.
-				MemoryImage image = radio.ReadImage(num.ToString(), num2);
+				MemoryImage image = radio.ReadImage(readAddr.ToString(), readSize);
 				SRecord sRecord = new SRecord();
 				// The S-record header records the byte order: LSB CPUs are tagged with EBO_INTEL
 				// and all others with EBO_PRITATRO.
@@ -1293,14 +1292,14 @@ namespace Tetra.RadioOperation
 				throw new CCustomException(ROErrorCode.FIELD_LESS_THAN_2_LEVEL.ToString(), fieldFullPath);
 			}
 			ICpTreeNode cpTreeNode = cpField.ParentTreeNode;
-			int num = cpField.Offset;
+			int offset = cpField.Offset;
 			while (!this.IsDataStruct(cpTreeNode) && cpTreeNode != null)
 			{
 				if (cpTreeNode.StringId == "header")
 				{
 					throw new CCustomException(ROErrorCode.FIELD_LESS_THAN_2_LEVEL.ToString(), fieldFullPath);
 				}
-				num += cpTreeNode.Offset;
+				offset += cpTreeNode.Offset;
 				cpTreeNode = cpTreeNode.ParentTreeNode;
 			}
 			if (cpTreeNode == null)
@@ -1308,18 +1307,18 @@ namespace Tetra.RadioOperation
 				throw new CCustomException(ROErrorCode.FIELD_SUCCESTOR_NOT_FOUND.ToString(), fieldFullPath);
 			}
 			bitLength = cpField.BitLength;
-			return num;
+			return offset;
 		}
 		private byte[] ReadRadioCPFeild(IRadio radio, string fieldFullPath)
 		{
 			string cPVersion = radio.CPVersion;
 			string commonModelNumber = radio.CommonModelNumber;
-			int num;
-			int fieldOffset = this.GetFieldOffset(fieldFullPath, cPVersion, out num);
+			int bitLength;
+			int fieldOffset = this.GetFieldOffset(fieldFullPath, cPVersion, out bitLength);
 			// The bit length is truncated to whole bytes, e.g. 32 bits reads 4 bytes and 12 bits
 			// reads only 1.
-			num /= 8;
-			return radio.ReadCPData(CommConstants.FDI_ROOT_BLOCK_ID.ToString(), (uint)fieldOffset, (ushort)num);
+			bitLength /= 8;
+			return radio.ReadCPData(CommConstants.FDI_ROOT_BLOCK_ID.ToString(), (uint)fieldOffset, (ushort)bitLength);
 		}
 		private bool IsDataStruct(ICpTreeNode treeNode)
 		{
@@ -1334,13 +1333,13 @@ namespace Tetra.RadioOperation
 			}
 			List<PackHeader> mergePacks = null;
 			List<PackHeader> list = null;
-			List<PackHeader> list2 = null;
+			List<PackHeader> radioPacks = null;
 			// The merge puts radio-resident headers first and then the headers from the default
 			// software file, so both lists feed the result.
 			packs = new List<PackHeader>();
-			this.ReadFPInfoFromRadio(radio, out list2);
+			this.ReadFPInfoFromRadio(radio, out radioPacks);
 			this.ReadFPInfoFromFile(radio, out list);
-			FPHelper.MergePackHeaders(list2, list, out mergePacks);
+			FPHelper.MergePackHeaders(radioPacks, list, out mergePacks);
 			packs = mergePacks;
 		}
 		private void ReadFPInfoFromRadio(IRadio radio, out List<PackHeader> packs)
@@ -1413,7 +1412,7 @@ namespace Tetra.RadioOperation
 		public void ConstructRadioPacks(IRadio radio, List<PackHeader> packs, ref string toFwFilePathName, out List<PackHeader> allPacks, out List<PackHeader> constructPacks)
 		{
 			List<PackHeader> list = new List<PackHeader>();
-			List<PackHeader> list2 = null;
+			List<PackHeader> filePacks = null;
 			allPacks = null;
 			uint modelType;
 			try
@@ -1424,12 +1423,12 @@ namespace Tetra.RadioOperation
 			{
 				modelType = 0u;
 			}
-			FPHelper.ReadFlashPacksFromFile(toFwFilePathName, out list2, radio.RadioVersion, radio.ByteOrder, modelType, radio.HwID, radio.HwConfigString);
-			if (list2.Count == 0)
+			FPHelper.ReadFlashPacksFromFile(toFwFilePathName, out filePacks, radio.RadioVersion, radio.ByteOrder, modelType, radio.HwID, radio.HwConfigString);
+			if (filePacks.Count == 0)
 			{
 				radio.ReadRadioPackHeader(out list);
 			}
-			FPHelper.MergePackHeaders(list, list2, out allPacks);
+			FPHelper.MergePackHeaders(list, filePacks, out allPacks);
 			constructPacks = FPHelper.ConstructPackList(packs, allPacks);
 			if (constructPacks != null)
 			{
