@@ -24,27 +24,27 @@ namespace Tetra.Packet.Extension
       document.SetModifyFlag();
       if (!(BELVEVEX.Base.WorkbenchSingleton.Workbench.ActiveChildWindow.ActiveView is RightView activeView))
         return false;
-      int num1 = Convert.ToInt32(document.Root.GetField(activeView.CurrentFields[0]).Cursor.GetValue(0));
+      int selectedRow = Convert.ToInt32(document.Root.GetField(activeView.CurrentFields[0]).Cursor.GetValue(0));
       if (activeView.CurrentFields[0].IndexOf("/cp_all_t/cp_call_block/fixed_struct/nam1_tg_in_zone_list", StringComparison.OrdinalIgnoreCase) < 0)
         return false;
-      if (!(document.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_tg_in_zone_list") is IRecSet set1))
+      if (!(document.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_tg_in_zone_list") is IRecSet tgInZoneSet))
         return false;
       // Row 0 can never move up, so it is rejected before the folder lookup.
-      if (num1 == 0)
+      if (selectedRow == 0)
         return false;
-      IRefField refField = set1[num1, "folder"] as IRefField;
-      IRecSet set2 = document.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_zone_list") as IRecSet;
+      IRefField refField = tgInZoneSet[selectedRow, "folder"] as IRefField;
+      IRecSet zoneSet = document.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_zone_list") as IRecSet;
       // The folder reference index is one-based while zone list records are zero-based.
-      IRecord record = set2[refField.Index - 1];
+      IRecord record = zoneSet[refField.Index - 1];
       if (!(((INoneRecSet) record)[(object) "programmed_entry"] is IBoolField boolField) || !boolField.Value)
         return false;
       // Counts the entries of all folders; e.g. if entries per folder are 3, 4, 2, the sum is 9.
-      double num2 = 0.0;
+      double entriesBefore = 0.0;
       for (int recNo = 0; recNo < record.RecNum; ++recNo)
-        num2 += (set2[recNo, "talkgroup_list_entries"] as IRangeField).Value;
+        entriesBefore += (zoneSet[recNo, "talkgroup_list_entries"] as IRangeField).Value;
       // Up is blocked when the row equals this sum, taken as the first row of the folder block.
-      int num3 = (int) num2;
-      return num1 != num3;
+      int blockStart = (int) entriesBefore;
+      return selectedRow != blockStart;
     }
 
     /// <summary>
@@ -56,23 +56,23 @@ namespace Tetra.Packet.Extension
       document.SetModifyFlag();
       if (!(BELVEVEX.Base.WorkbenchSingleton.Workbench.ActiveChildWindow.ActiveView is RightView activeView))
         return false;
-      int num1 = Convert.ToInt32(document.Root.GetField(activeView.CurrentFields[0]).Cursor.GetValue(0));
+      int selectedRow = Convert.ToInt32(document.Root.GetField(activeView.CurrentFields[0]).Cursor.GetValue(0));
       if (activeView.CurrentFields[0].IndexOf("/cp_all_t/cp_call_block/fixed_struct/nam1_tg_in_zone_list", StringComparison.OrdinalIgnoreCase) < 0)
         return false;
-      if (!(document.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_tg_in_zone_list") is IRecSet set1))
+      if (!(document.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_tg_in_zone_list") is IRecSet tgInZoneSet))
         return false;
-      IRefField refField = set1[num1, "folder"] as IRefField;
-      IRecSet set2 = document.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_zone_list") as IRecSet;
-      IRecord record = set2[refField.Index - 1];
+      IRefField refField = tgInZoneSet[selectedRow, "folder"] as IRefField;
+      IRecSet zoneSet = document.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_zone_list") as IRecSet;
+      IRecord record = zoneSet[refField.Index - 1];
       if (!(((INoneRecSet) record)[(object) "programmed_entry"] is IBoolField boolField) || !boolField.Value)
         return false;
-      double num2 = 0.0;
+      double entriesBefore = 0.0;
       for (int recNo = 0; recNo < record.RecNum; ++recNo)
-        num2 += (set2[recNo, "talkgroup_list_entries"] as IRangeField).Value;
-      int num3 = (int) num2;
-      int num4 = (int) (set2[refField.Index - 1, "talkgroup_list_entries"] as IRangeField).Value;
+        entriesBefore += (zoneSet[recNo, "talkgroup_list_entries"] as IRangeField).Value;
+      int blockStart = (int) entriesBefore;
+      int folderEntries = (int) (zoneSet[refField.Index - 1, "talkgroup_list_entries"] as IRangeField).Value;
       // With a block start of 9 and 2 entries, the last row is 9 + 2 - 1 = 10.
-      return num1 != num3 + num4 - 1;
+      return selectedRow != blockStart + folderEntries - 1;
     }
 
     /// <summary>
@@ -88,8 +88,8 @@ namespace Tetra.Packet.Extension
         return false;
       if (!(document.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_tg_list") is IRecSet set))
         return false;
-      int num = Convert.ToInt32(document.Root.GetField(activeView.CurrentFields[0]).Cursor.GetValue(0));
-      return (set[num, "id"] as IRangeField).Value > 0.0;
+      int selectedRow = Convert.ToInt32(document.Root.GetField(activeView.CurrentFields[0]).Cursor.GetValue(0));
+      return (set[selectedRow, "id"] as IRangeField).Value > 0.0;
     }
 
     /// <summary>
@@ -100,45 +100,45 @@ namespace Tetra.Packet.Extension
     {
       IDLDocument document = BELVEVEX.Base.WorkbenchSingleton.Workbench.ActiveChildWindow.GetDocument();
       document.SetModifyFlag();
-      IRecSet set1 = document.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_tg_in_zone_list") as IRecSet;
+      IRecSet tgInZoneSet = document.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_tg_in_zone_list") as IRecSet;
       if (!(BELVEVEX.Base.WorkbenchSingleton.Workbench.ActiveChildWindow.ActiveView is RightView activeView))
         return;
-      int num1 = Convert.ToInt32(document.Root.GetField(activeView.CurrentFields[0]).Cursor.GetValue(0));
+      int selectedRow = Convert.ToInt32(document.Root.GetField(activeView.CurrentFields[0]).Cursor.GetValue(0));
       switch (moveStyle)
       {
         case TgMoveStyle.MoveUp:
-          set1.MoveRecord(num1, -1);
+          tgInZoneSet.MoveRecord(selectedRow, -1);
           break;
         case TgMoveStyle.Move2Top:
-          IRefField refField1 = set1[num1, "folder"] as IRefField;
-          IRecSet set2 = document.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_zone_list") as IRecSet;
-          IRecord record1 = set2[refField1.Index - 1];
-          double num2 = 0.0;
+          IRefField refField1 = tgInZoneSet[selectedRow, "folder"] as IRefField;
+          IRecSet zoneSet1 = document.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_zone_list") as IRecSet;
+          IRecord record1 = zoneSet1[refField1.Index - 1];
+          double entriesBefore1 = 0.0;
           for (int recNo = 0; recNo < record1.RecNum; ++recNo)
-            num2 += (set2[recNo, "talkgroup_list_entries"] as IRangeField).Value;
-          int num3 = (int) num2;
-          int num4 = (int) (set2[refField1.Index - 1, "talkgroup_list_entries"] as IRangeField).Value;
+            entriesBefore1 += (zoneSet1[recNo, "talkgroup_list_entries"] as IRangeField).Value;
+          int blockStart1 = (int) entriesBefore1;
+          int folderEntries1 = (int) (zoneSet1[refField1.Index - 1, "talkgroup_list_entries"] as IRangeField).Value;
           // A negative offset takes the row back to the block start; e.g. row 12 with a start of 9
           // moves by -3.
-          int recCount = num3 - num1;
-          set1.MoveRecord(num1, recCount);
+          int recCount = blockStart1 - selectedRow;
+          tgInZoneSet.MoveRecord(selectedRow, recCount);
           break;
         case TgMoveStyle.MoveDown:
-          set1.MoveRecord(num1, 1);
+          tgInZoneSet.MoveRecord(selectedRow, 1);
           break;
         case TgMoveStyle.Move2Bottom:
-          IRefField refField2 = set1[num1, "folder"] as IRefField;
-          IRecSet set3 = document.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_zone_list") as IRecSet;
-          IRecord record2 = set3[refField2.Index - 1];
-          double num5 = 0.0;
+          IRefField refField2 = tgInZoneSet[selectedRow, "folder"] as IRefField;
+          IRecSet zoneSet2 = document.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_zone_list") as IRecSet;
+          IRecord record2 = zoneSet2[refField2.Index - 1];
+          double entriesBefore2 = 0.0;
           for (int recNo = 0; recNo < record2.RecNum; ++recNo)
-            num5 += (set3[recNo, "talkgroup_list_entries"] as IRangeField).Value;
-          int num6 = (int) num5;
-          int num7 = (int) (set3[refField2.Index - 1, "talkgroup_list_entries"] as IRangeField).Value;
+            entriesBefore2 += (zoneSet2[recNo, "talkgroup_list_entries"] as IRangeField).Value;
+          int blockStart2 = (int) entriesBefore2;
+          int folderEntries2 = (int) (zoneSet2[refField2.Index - 1, "talkgroup_list_entries"] as IRangeField).Value;
           // Offset to the last row of the block; e.g. start 9, 2 entries, row 9 gives 9 + 2 - 9 -
           // 1 = 1.
-          int recCount1 = num6 + num7 - num1 - 1;
-          set1.MoveRecord(num1, recCount1);
+          int recCount1 = blockStart2 + folderEntries2 - selectedRow - 1;
+          tgInZoneSet.MoveRecord(selectedRow, recCount1);
           break;
       }
       // Views refresh only after this notification.
