@@ -19,13 +19,13 @@ namespace Tetra.Functional.Basic
         {
             line = line.TrimEnd(new char[] { ';' });
             string[] fields = line.Split(new char[] { ',' });
-            long num1 = KagField.ConvertStr2Int64(fields[1]);
-            long num2 = KagField.ConvertStr2Int64(fields[2]);
+            long gtsi1 = KagField.ConvertStr2Int64(fields[1]);
+            long gtsi2 = KagField.ConvertStr2Int64(fields[2]);
             return new KARField
             {
                 GCKN = KagField.ConvertStr2Int32(fields[0]),
-                GTSI1 = Math.Min(num1, num2),
-                GTSI2 = Math.Max(num1, num2),
+                GTSI1 = Math.Min(gtsi1, gtsi2),
+                GTSI2 = Math.Max(gtsi1, gtsi2),
             };
         }
     }

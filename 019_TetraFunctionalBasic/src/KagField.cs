@@ -29,14 +29,14 @@ namespace Tetra.Functional.Basic
         {
             line = line.TrimEnd(new char[] {';'});
             string[] fields = line.Split(new char[] {','});
-            long num1 = ConvertStr2Int64(fields[2]);
-            long num2 = ConvertStr2Int64(fields[3]);
+            long gtsi1 = ConvertStr2Int64(fields[2]);
+            long gtsi2 = ConvertStr2Int64(fields[3]);
             return new KagField
             {
                 KeyGroupingType = ConvertStr2Int32(fields[0]),
                 KeySubSet = ConvertStr2Int32(fields[1]),
-                GTSI1 = Math.Min(num1, num2),
-                GTSI2 = Math.Max(num1, num2),
+                GTSI1 = Math.Min(gtsi1, gtsi2),
+                GTSI2 = Math.Max(gtsi1, gtsi2),
             };
         }
 

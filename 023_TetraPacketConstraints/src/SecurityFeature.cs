@@ -40,8 +40,8 @@ namespace Tetra.Packet.Constraints
         /// </summary>
         public static bool Valid_Constraint_active_always_encryption(INode self)
         {
-            IListField field1 = self.GetField("/cp_all_t/cp_mm_block/mm_data/encrypted_only") as IListField;
-            IBoolField field2 = self as IBoolField;
+            IListField encrypted_only = self.GetField("/cp_all_t/cp_mm_block/mm_data/encrypted_only") as IListField;
+            IBoolField always_enc = self as IBoolField;
 
             IBoolField DCK_air_if_encryption
                 = self.GetField("/cp_all_t/cp_mm_block/mm_data/class_of_ms/DCK_air_if_encryption") as IBoolField;
@@ -49,9 +49,9 @@ namespace Tetra.Packet.Constraints
                 = self.GetField("/cp_all_t/cp_mm_block/mm_data/class_of_ms/SCK_air_if_encryption") as IBoolField;
             // The cast to IBoolField is not null-checked, so this constraint must only be bound to
             // a boolean field.
-            if (self.IsSelfValidating && field2.Value)
+            if (self.IsSelfValidating && always_enc.Value)
             {
-                field1.Value = (int) Encrypted_Only.Encrypted_Only;
+                encrypted_only.Value = (int) Encrypted_Only.Encrypted_Only;
             }
             return true;
         }
@@ -300,10 +300,10 @@ namespace Tetra.Packet.Constraints
         public static bool Valid_Constraint_authentication(INode self)
         {
             bool flag = true;
-            IBoolField field1 = self.GetField("/cp_all_t/cp_mm_block/mm_data/class_of_ms/DCK_air_if_encryption") as IBoolField;
+            IBoolField DCK_air_if_encryption = self.GetField("/cp_all_t/cp_mm_block/mm_data/class_of_ms/DCK_air_if_encryption") as IBoolField;
 
-            if (field1 != null
-                && field1.Value == true)
+            if (DCK_air_if_encryption != null
+                && DCK_air_if_encryption.Value == true)
             {
                 (self as IBoolField).Value = true;
             }
@@ -317,10 +317,10 @@ namespace Tetra.Packet.Constraints
         public static bool Editable_Constraint_authentication(INode self)
         {
             bool flag = true;
-            IBoolField field1 = self.GetField("/cp_all_t/cp_mm_block/mm_data/class_of_ms/DCK_air_if_encryption") as IBoolField;
+            IBoolField DCK_air_if_encryption = self.GetField("/cp_all_t/cp_mm_block/mm_data/class_of_ms/DCK_air_if_encryption") as IBoolField;
 
-            if (field1 != null
-                && field1.Value == true)
+            if (DCK_air_if_encryption != null
+                && DCK_air_if_encryption.Value == true)
             {
                 flag = false;
             }
