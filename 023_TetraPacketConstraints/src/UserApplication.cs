@@ -17,9 +17,9 @@ namespace Tetra.Packet.Constraints
         public const int CALLOUT_TEMPLATE_EDITABLE_TEXT_LENGTH_8_BITS = 124;
         public const int CALLOUT_TEMPLATE_EDITABLE_TEXT_LENGTH_16_BITS = 61;
         /// <summary>
-        /// This public constant is not read by any of the methods here.
+        /// Milliseconds in one minute.
         /// </summary>
-        public const int min = 60000;
+        public const int MsPerMinute = 60000;
 
         /// <summary>
         /// 16-bit coding allows 61 characters; anything else, including a missing coding scheme
@@ -194,9 +194,9 @@ namespace Tetra.Packet.Constraints
             {
                 // The duration is in milliseconds and the validity in minutes, so a 3-minute
                 // validity caps the duration at 180000.
-                if (tmr_callout_validity.Value < Convert.ToDouble(tmr_callout_tone_duration.Value) / 60000)
+                if (tmr_callout_validity.Value < Convert.ToDouble(tmr_callout_tone_duration.Value) / MsPerMinute)
                 {
-                    tmr_callout_tone_duration.Value = Convert.ToInt32(tmr_callout_validity.Value * 60000);
+                    tmr_callout_tone_duration.Value = Convert.ToInt32(tmr_callout_validity.Value * MsPerMinute);
                 }
             }
             return true;
