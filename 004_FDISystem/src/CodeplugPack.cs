@@ -128,14 +128,14 @@ namespace FDISystem
             pByteRun = rawByteArray;
             while (pByteRun < (rawByteArray + nSize))
             {
-                if (*pByteRun == (byte)0) ;
+                if (*pByteRun == 0) ;
                 else
                 {
-                    sChecksum += (UInt16)(*pByteRun & (byte)0xFF);
+                    sChecksum += (UInt16)(*pByteRun & 0xFF);
                 }
                 pByteRun++;
             }
-            sData = (UInt16)((Int32)0xAAAA - ~((Int32)((Int32)sChecksum & 0xFFFF)));
+            sData = (UInt16)(0xAAAA - ~(sChecksum & 0xFFFF));
             return (sData);
         }
         /// <summary>

@@ -220,7 +220,7 @@ namespace Tetra.Comm.FlashPack.FPCommonUtil
             // Each step advances past the previous section and aligns the result, so the order
             // prompt data, decode table, prompt table, ids must match the order BuildLLPData
             // writes them in.
-            index = GetByteAlignedAddress(0, (uint)16, 4);
+            index = GetByteAlignedAddress(0, 16, 4);
             index = GetPrpmptDataAlignAddr(index);
             _promptDataPtr = index;
             index = GetDecodeTableAlignedAddr(index, _llpInfo.size_prompt_data);
@@ -286,7 +286,7 @@ namespace Tetra.Comm.FlashPack.FPCommonUtil
         public uint GetPrpmptDataAlignAddr(uint currPtr)
         {
             // Prompt data follows the 24-byte info block with no extra alignment.
-            return GetByteAlignedAddress(currPtr, (uint)24, 1);
+            return GetByteAlignedAddress(currPtr, 24, 1);
         }
 
         /// <summary>

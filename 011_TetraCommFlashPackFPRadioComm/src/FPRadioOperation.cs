@@ -350,7 +350,7 @@ namespace Tetra.Comm.FlashPack.FPRadioComm
 
             // The info block starts at offset 16 rounded to 4-byte alignment, right after the
             // 16-byte header.
-            uint dataOffset = FPBase.GetByteAlignedAddress(0, 16, (byte)4);
+            uint dataOffset = FPBase.GetByteAlignedAddress(0, 16, 4);
 
             switch (header.pack_type)
             {
