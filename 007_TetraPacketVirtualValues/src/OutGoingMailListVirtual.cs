@@ -257,12 +257,12 @@ namespace Tetra.Packet.VirtualValues
                 String addrssNewString = String.Empty;
                 if (addressNewOld == OutgoingMailList.Address.OldAddress)
                 {
-                    for (int nMi = mccString.Length; nMi < 3; nMi++)
+                    for (int nMi = mccString.Length; nMi < MCCLength; nMi++)
                     {
                         mccString = "0" + mccString;
                     }
 
-                    for (int nMi = mncString.Length; nMi < 4; nMi++)
+                    for (int nMi = mncString.Length; nMi < MNCLengthOld; nMi++)
                     {
                         mncString = "0" + mncString;
                     }
@@ -282,7 +282,7 @@ namespace Tetra.Packet.VirtualValues
 
                     if (mncString.Length == MNCLengthNewAddrType && (defaultMNCLength != MNCLengthNewAddrType)) // MNC has 5 byte
                     {
-                        for (int nMi = mccString.Length; nMi < 3; nMi++)
+                        for (int nMi = mccString.Length; nMi < MCCLength; nMi++)
                         {
                             mccString = "0" + mccString;
                         }
