@@ -83,7 +83,7 @@ namespace FDISystem
         public static uint GetMaxFDIBlockHeaderSize()
         {
             // Room for the larger header of the two format versions.
-            return (Math.Max(Module1.pa(), Module1.pb()));
+            return (Math.Max(Module1.block_header_size(), Module1.sizeof_gen_trailer()));
         }
     }
 }

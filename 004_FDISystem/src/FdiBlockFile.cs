@@ -25,7 +25,7 @@ namespace FDISystem
             this.m_byteOrder = byteOrder;
             this.m_dataLength = nBlock * blockSize;
 
-            bool bAlloc = ((byte*)(this.m_pData = (byte*)Module1.ade(this.m_dataLength)) != null);
+            bool bAlloc = ((byte*)(this.m_pData = (byte*)Module1.AllocMemory(this.m_dataLength)) != null);
             Debug.Assert(bAlloc);
 
             // The null check still runs in release builds, where the Debug.Assert above is

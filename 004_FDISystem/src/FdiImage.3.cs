@@ -17,7 +17,7 @@ namespace FDISystem
             if (fdiStream == null || fdiStream.Length == 0) throw new FDIException(FDIErrorCodes.Failure);
             this.m_byteOrder = byteOrder;
             this.m_dataLength = (uint)fdiStream.Length;
-            this.m_pData = (byte*)Module1.ade(this.m_dataLength);
+            this.m_pData = (byte*)Module1.AllocMemory(this.m_dataLength);
             if (this.m_pData == null) throw new FDIException(FDIErrorCodes.OutOfRam);
             fixed (byte* src = fdiStream) Module1.memcpy(this.m_pData, src, this.m_dataLength);
             this.m_bIsValidated = false;

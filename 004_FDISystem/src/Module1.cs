@@ -28,7 +28,7 @@ namespace FDISystem
         #endregion
 
         #region - Memory -
-        internal static void* ade(uint size) { return (void*)Marshal.AllocHGlobal((IntPtr)Math.Max(size, 1u)); }
+        internal static void* AllocMemory(uint size) { return (void*)Marshal.AllocHGlobal((IntPtr)Math.Max(size, 1u)); }
         internal static void FreeMemory(void* p) { Marshal.FreeHGlobal((IntPtr)p); }
         internal static void DeleteArr(void* p) { Marshal.FreeHGlobal((IntPtr)p); }
         internal static void memset(void* p, int value, uint size)
@@ -65,7 +65,6 @@ namespace FDISystem
         #endregion
 
         #region - V5x block header (16 bytes: seq u32, extec u32, signature u16, logical u16, state u16, checksum u16) -
-        internal static uint pa() { return (uint)sizeof(BlockHeader); }
         internal static uint block_header_size() { return (uint)sizeof(BlockHeader); }
         internal static uint ITEM_TABLE() { return BLOCK_SIGNATURE; }
         private static ushort blk_state(BlockHeader* h, ByteOrder o) { return Get16((byte*)h + 12, o); }
@@ -136,7 +135,6 @@ namespace FDISystem
         #endregion
 
         #region - V2x block trailer (16 bytes: seq u32, extec u32, magic u16, logical u16, data flags u16, reserved u16) -
-        internal static uint pb() { return (uint)sizeof(gen_trailer); }
         internal static uint sizeof_gen_trailer() { return (uint)sizeof(gen_trailer); }
         internal static uint trailer_magic_number() { return TRAILER_MAGIC; }
         private static ushort flags(gen_trailer* t, ByteOrder o) { return Get16((byte*)t + 12, o); }
