@@ -44,7 +44,7 @@ namespace CPS.Tests
         {
             DirectoryInfo repo = FindRepository(TestContext.CurrentContext.TestDirectory) ?? FindRepository(Environment.CurrentDirectory);
             Assume.That(repo != null, "repository data not found");
-            PackStore.ShippedFolder = Path.Combine(Path.Combine(Path.Combine(repo.FullName, "032_BELVEVEXTetraPackManager"), "data"), "Packs");
+            PackStore.ShippedFolder = Path.Combine(repo.FullName, "BELVEVEX", "Tetra", "PackManager", "data", "Packs");
             PackStore.RepositoryFolder = Path.Combine(folder, "repository");
 
             string output = Path.Combine(folder, "cpv");
@@ -390,7 +390,7 @@ namespace CPS.Tests
         private static DirectoryInfo FindRepository(string start)
         {
             DirectoryInfo dir = new DirectoryInfo(start);
-            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "032_BELVEVEXTetraPackManager")))
+            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "BELVEVEX", "Tetra", "PackManager")))
             {
                 dir = dir.Parent;
             }

@@ -43,7 +43,7 @@ namespace CPS.Tests
             folder = Path.Combine(Path.GetTempPath(), "LabAndMigrationTests_" + Guid.NewGuid().ToString("N"));
             string pack = Path.Combine(folder, "Packs", "TetraBase");
             Directory.CreateDirectory(pack);
-            string shipped = Path.Combine(repo.FullName, "032_BELVEVEXTetraPackManager", "data", "Packs", "TetraBase");
+            string shipped = Path.Combine(repo.FullName, "BELVEVEX", "Tetra", "PackManager", "data", "Packs", "TetraBase");
             File.Copy(Path.Combine(shipped, "Models.xml"), Path.Combine(pack, "Models.xml"));
             File.Copy(Path.Combine(shipped, "Codeplug_7400.xml"), Path.Combine(pack, "Codeplug_7400.xml"));
             string definition = File.ReadAllText(Path.Combine(shipped, "Codeplug_7500.xml"));
@@ -53,7 +53,7 @@ namespace CPS.Tests
                 + "<Metadata type='Codeplug' file='Codeplug_7600.xml' cpVersion='7600' product='MILAN2E' /></Pack>");
             PackStore.ShippedFolder = Path.Combine(folder, "Packs");
             PackStore.RepositoryFolder = Path.Combine(folder, "repository");
-            CodeplugMigrator.RulesFile = Path.Combine(repo.FullName, "043_TetraMigration", "data", CodeplugMigrator.RulesFileName);
+            CodeplugMigrator.RulesFile = Path.Combine(repo.FullName, "Tetra", "MigrationHandler", "data", CodeplugMigrator.RulesFileName);
         }
 
         [TestFixtureTearDown]
@@ -69,7 +69,7 @@ namespace CPS.Tests
         private static DirectoryInfo FindRepository(string start)
         {
             DirectoryInfo dir = new DirectoryInfo(start);
-            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "043_TetraMigration")))
+            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "Tetra", "MigrationHandler")))
             {
                 dir = dir.Parent;
             }
@@ -79,7 +79,7 @@ namespace CPS.Tests
         /// <summary>A shown main window with the shipped plug-in tree, as the program's workbench.</summary>
         private frmDefaultWorkbench StartWorkbench()
         {
-            PlugInTreeSingleton.PlugInTree = new PlugInTree(Path.Combine(repo.FullName, "036_BELVEVEXBase", "data", PlugInTreeSingleton.PlugInTreeFileName));
+            PlugInTreeSingleton.PlugInTree = new PlugInTree(Path.Combine(repo.FullName, "BELVEVEX", "ConfigManager", "data", PlugInTreeSingleton.PlugInTreeFileName));
             frmDefaultWorkbench workbench = new frmDefaultWorkbench();
             WorkbenchSingleton.Workbench = workbench;
             workbench.Show();

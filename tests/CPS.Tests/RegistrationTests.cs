@@ -20,7 +20,7 @@ using NUnit.Framework;
 namespace CPS.Tests
 {
     /// <summary>
-    /// The shipped plug-in tree (036_BELVEVEXBase/data/PlugInTree.xml) and language strings: the commands
+    /// The shipped plug-in tree (BELVEVEX/ConfigManager/data/PlugInTree.xml) and language strings: the commands
     /// and views it registers, the role-bound top menus and the texts of the keys the code asks for.
     /// </summary>
     [TestFixture]
@@ -34,12 +34,12 @@ namespace CPS.Tests
         public void SetUp()
         {
             repository = new DirectoryInfo(Path.GetDirectoryName(typeof(RegistrationTests).Assembly.Location));
-            while (repository != null && !Directory.Exists(Path.Combine(repository.FullName, "036_BELVEVEXBase")))
+            while (repository != null && !Directory.Exists(Path.Combine(repository.FullName, "BELVEVEX", "ConfigManager")))
             {
                 repository = repository.Parent;
             }
             Assume.That(repository != null, "repository data not found");
-            dataFolder = Path.Combine(Path.Combine(repository.FullName, "036_BELVEVEXBase"), "data");
+            dataFolder = Path.Combine(repository.FullName, "BELVEVEX", "ConfigManager", "data");
             ResourceServiceSingleton.BaseFolder = dataFolder;
             tree = new PlugInTree(Path.Combine(dataFolder, PlugInTreeSingleton.PlugInTreeFileName));
         }
@@ -151,9 +151,9 @@ namespace CPS.Tests
         {
             Regex asked = new Regex(@"(?:GetString\(\s*|new\s+CMsgDialog\(\s*)@?""(__\w+)""");
             SortedSet<string> keys = new SortedSet<string>();
-            foreach (DirectoryInfo part in repository.GetDirectories("0*_*").Where(d => string.CompareOrdinal(d.Name, "047") < 0 && !d.Name.StartsWith("013_")))
+            foreach (DirectoryInfo part in repository.GetDirectories().Where(d => d.Name != "stubs" && d.Name != "tests" && d.Name != "bin" && d.Name != "obj"))
             {
-                foreach (FileInfo file in part.GetFiles("*.cs", SearchOption.AllDirectories).Where(f => !f.FullName.Contains(Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar)))
+                foreach (FileInfo file in part.GetFiles("*.cs", SearchOption.AllDirectories).Where(f => !f.FullName.Contains(Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar) && !f.FullName.Contains("ResourceRepository")))
                 {
                     foreach (Match match in asked.Matches(File.ReadAllText(file.FullName)))
                     {

@@ -14,7 +14,7 @@ namespace CPS.Tests
 {
     /// <summary>
     /// The start's layer 0: language strings, options, plug-in tree and message texts, over the
-    /// data files shipped in 036_BELVEVEXBase/data.
+    /// data files shipped in BELVEVEX/ConfigManager/data.
     /// </summary>
     [TestFixture]
     public class StartTests
@@ -33,7 +33,7 @@ namespace CPS.Tests
         {
             DirectoryInfo dir = FindRepository(Path.GetDirectoryName(typeof(StartTests).Assembly.Location))
                                 ?? FindRepository(Environment.CurrentDirectory);
-            dataFolder = Path.Combine(Path.Combine(dir.FullName, "036_BELVEVEXBase"), "data");
+            dataFolder = Path.Combine(dir.FullName, "BELVEVEX", "ConfigManager", "data");
             ResourceServiceSingleton.BaseFolder = dataFolder;
             optionsFolder = Path.Combine(Path.GetTempPath(), "StartTests_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(optionsFolder);
@@ -537,7 +537,7 @@ namespace CPS.Tests
         private static DirectoryInfo FindRepository(string start)
         {
             DirectoryInfo dir = new DirectoryInfo(start);
-            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "036_BELVEVEXBase")))
+            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "BELVEVEX", "ConfigManager")))
             {
                 dir = dir.Parent;
             }
