@@ -129,7 +129,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void IsOfferedAsGatewayAndTheAddressChosenInTheSendDialogIsDelivered()
+        public void A7302IsOfferedAsGatewayAndTheAddressChosenInTheSendDialogIsDelivered()
         {
             using (RadioPanel panel = new RadioPanel())
             {

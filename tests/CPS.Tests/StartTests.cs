@@ -319,7 +319,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void RadioWindowShowsTheShippedRadiosSwitchedToProgrammingModeWithThePanelMenu()
+        public void AttachedRadiosShowInTheRadioWindowSwitchedToProgrammingModeWithThePanelMenu()
         {
             // The shipped radios attach in their user mode; the auto-start indicator switches them.
             // (The third, of the BFON line, has no codeplug definition here to read.)
@@ -376,7 +376,7 @@ namespace CPS.Tests
         }
 
         [Test]
-        public void ServiceOpensItsWcfHostUnderMonoServiceAndS6StopsIt()
+        public void ServiceOpensItsWcfHostUnderMonoServiceAndServiceStopStopsIt()
         {
             string output;
             // The lock file of a service that was killed (its process is gone) does not stop a start.
