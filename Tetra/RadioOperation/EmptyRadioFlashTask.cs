@@ -806,11 +806,7 @@ namespace Tetra.RadioOperation
             // sensitive data.
             if (handler.IsValidCpv(erfPara.SensitiveDataPath))
             {
-                string tempCpv = Path.Combine(Path.GetTempPath(), Path.GetFileName(erfPara.SensitiveDataPath));
-                if (string.Equals(Path.GetFullPath(tempCpv), Path.GetFullPath(erfPara.SensitiveDataPath), StringComparison.OrdinalIgnoreCase))
-                {
-                    tempCpv = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + Path.GetExtension(erfPara.SensitiveDataPath));
-                }
+                string tempCpv = SensitiveDataHelper.TempCpvPath(erfPara.SensitiveDataPath);
                 string swVer = _document.RadioInfor.Version;
                 string model = _document.RadioInfor.Model;
                 // Any earlier file of the same name in the temp folder is deleted so a stale file

@@ -58,11 +58,7 @@ namespace Tetra.Functional.Basic
                 }
 
                 // Save new cpv to temp directory.
-                string filePath = Path.Combine(Path.GetTempPath(), Path.GetFileName(cpvFile));
-                if (string.Equals(Path.GetFullPath(filePath), Path.GetFullPath(cpvFile), StringComparison.OrdinalIgnoreCase))
-                {
-                    filePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + Path.GetExtension(cpvFile));
-                }
+                string filePath = SensitiveDataHelper.TempCpvPath(cpvFile);
                 if (File.Exists(filePath))
                 {
                     File.Delete(filePath);
@@ -174,11 +170,7 @@ namespace Tetra.Functional.Basic
                 string cpvFile = saveFileDialog.FileName;
 
                 // Save new cpv to temp directory.
-                string filePath = Path.Combine(Path.GetTempPath(), Path.GetFileName(cpvFile));
-                if (string.Equals(Path.GetFullPath(filePath), Path.GetFullPath(cpvFile), StringComparison.OrdinalIgnoreCase))
-                {
-                    filePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + Path.GetExtension(cpvFile));
-                }
+                string filePath = SensitiveDataHelper.TempCpvPath(cpvFile);
                 if (File.Exists(filePath))
                 {
                     File.Delete(filePath);

@@ -24,6 +24,21 @@ namespace Tetra.Functional.Basic
         List<string> SensitiveList = new List<string>();
 
         /// <summary>
+        /// The temp file that a cpv's sensitive-only copy is written to: the temp folder and the
+        /// cpv's name, or a random name when the cpv itself lies in the temp folder, so that
+        /// clearing the temp file never deletes the cpv.
+        /// </summary>
+        public static string TempCpvPath(string cpvFile)
+        {
+            string filePath = Path.Combine(Path.GetTempPath(), Path.GetFileName(cpvFile));
+            if (string.Equals(Path.GetFullPath(filePath), Path.GetFullPath(cpvFile), StringComparison.OrdinalIgnoreCase))
+            {
+                filePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + Path.GetExtension(cpvFile));
+            }
+            return filePath;
+        }
+
+        /// <summary>
         /// Returns true only when at least one line was written; a missing input file, an empty
         /// sensitive list or any exception gives false.
         /// </summary>
