@@ -122,17 +122,16 @@ namespace Tetra.Packet.Extension
                                 // The hash is copied over the front of a copy of the stored buffer so
                                 // its length and any trailing bytes are kept; otherwise the hash is
                                 // stored alone.
-                                if (newMD5s != null && oldMD5s != null && oldMD5s.Length >= newMD5s.Length)
+                                if (newMD5s != null)
                                 {
-                                    byte[] mergedMD5s = (byte[])oldMD5s.Clone();
-                                    Array.Copy(newMD5s, mergedMD5s, newMD5s.Length);
+                                    byte[] storedMD5s = newMD5s;
+                                    if (oldMD5s != null && oldMD5s.Length >= newMD5s.Length)
+                                    {
+                                        storedMD5s = (byte[])oldMD5s.Clone();
+                                        Array.Copy(newMD5s, storedMD5s, newMD5s.Length);
+                                    }
                                     fld_CheckSum.CPValue = null;
-                                    fld_CheckSum.CPValue = mergedMD5s;
-                                }
-                                else if (newMD5s != null)
-                                {
-                                    fld_CheckSum.CPValue = null;
-                                    fld_CheckSum.CPValue = newMD5s;
+                                    fld_CheckSum.CPValue = storedMD5s;
                                 }
                             }
                         }
