@@ -639,19 +639,12 @@ namespace Tetra.Comm.FlashPack.FPCommonUtil
 
         private static unsafe void CopyData(byte* source, byte[] des, uint desStartIndex, uint length)
         {
-            try
+            // Reads length bytes from unmanaged memory. Running past the end of the
+            // destination throws, and the exception is passed on to the caller.
+            for (int i = 0; i < length; ++i)
             {
-                // Reads length bytes from unmanaged memory. Running past the end of the
-                // destination throws, and the exception is passed on to the caller.
-                for (int i = 0; i < length; ++i)
-                {
-                    des[i + desStartIndex] = *source;
-                    ++source;
-                }
-            }
-            catch (System.Exception)
-            {
-                throw;
+                des[i + desStartIndex] = *source;
+                ++source;
             }
         }
         private static void RearrangeLLPDecodeTable(byte[] data, uint decodeTableIndex, uint byteSizeDecodeTab)

@@ -236,10 +236,6 @@ namespace Tetra.Functional.Basic.IssueReport
                     zipFile.AddFiles(tempFolderPath);
                 }
             }
-            catch (System.Exception)
-            {
-                throw;
-            }
             finally
             {
                 // Reached only if the zip object was never created; the stream is then closed
