@@ -2230,7 +2230,7 @@ namespace Tetra.Packet.Transforms{
             int nActiveTmoTG;
             int nTmoTGLFirstActiveIndex;
             int nTmoTGLSecondActiveIndex;
-            GetHierarchicalModeTMOActiveIndex(doc, out nActiveTmoTG, out nTmoTGLFirstActiveIndex, out nTmoTGLSecondActiveIndex);
+            GetFlatModeTMOActiveIndex(doc, out nActiveTmoTG, out nTmoTGLFirstActiveIndex, out nTmoTGLSecondActiveIndex);
 
             int nActiveDmoTG;
             int nDmoTGLFirstActiveIndex;
@@ -2297,6 +2297,37 @@ namespace Tetra.Packet.Transforms{
             for (int i = 0; i < tgcList.TotalNum; i++)
             {
                 if ((tgcList[i]["programmed_entry"] as BELVEVEX.DL.Interface.IListField).AbsIndex == 1)
+                {
+                    nActiveTmoTG = nActiveTmoTG + 1;
+
+                    if (nActiveTmoTG == 1)
+                    {
+                        nTmoTGLFirstActiveIndex = i + 1;
+                    }
+                    else if (nActiveTmoTG == 2)
+                    {
+                        nTmoTGLSecondActiveIndex = i + 1;
+
+                        break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Counts programmed rows in nam1_tg_list (the flat layout) and stops at the second one.
+        /// Both indexes are 1-based, and 0 means none.
+        /// </summary>
+        private static void GetFlatModeTMOActiveIndex(BELVEVEX.DL.Interface.IDLDocument doc, out int nActiveTmoTG, out int nTmoTGLFirstActiveIndex, out int nTmoTGLSecondActiveIndex)
+        {
+            nActiveTmoTG = 0;
+            nTmoTGLFirstActiveIndex = 0;
+            nTmoTGLSecondActiveIndex = 0;
+
+            BELVEVEX.DL.Interface.IRecSet tgList = doc.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_tg_list") as BELVEVEX.DL.Interface.IRecSet;
+            for (int i = 0; i < tgList.TotalNum; i++)
+            {
+                if (Constraints.TmoTg.IsProgrammedOnlyTgEntry(tgList[i]))
                 {
                     nActiveTmoTG = nActiveTmoTG + 1;
 
