@@ -139,6 +139,28 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void LocalLanguageMessagesRunningIntoTheNextTextTableAreSavedWithoutTrailingSpace()
+        {
+            IDLDocument doc = FileNewUtility.CreateDocument("7500", Model);
+            string lls = Ergo + "local_language/lls[";
+            // "Trunked mode" starts on the last byte of text_table1, "Call ended" ends in text_table3:
+            // the one cleared, the other cut to the end of text_table2.
+            Enter(doc, lls + "6]/add_trailing_space", false);
+            Enter(doc, lls + "6]/message", "");
+            Enter(doc, lls + "11]/add_trailing_space", false);
+            Enter(doc, lls + "11]/message", "Call end");
+            Enter(doc, lls + "12]/add_trailing_space", false);
+            Enter(doc, lls + "12]/message", "Bus");
+
+            IDLDocument reopened = SaveAndOpen(doc);
+
+            Assert.AreEqual("", Field(reopened, lls + "6]/message").StrValue);
+            Assert.AreEqual((byte)'r', ((byte[])Field(reopened, Ergo + "local_language/text_table2").CPValue)[0]);
+            Assert.AreEqual("Call end", Field(reopened, lls + "11]/message").StrValue);
+            Assert.AreEqual("Bus", Field(reopened, lls + "12]/message").StrValue);
+        }
+
+        [Test]
         public void OpeningKeepsTheStoredCodePageAliasOfALittleEndianModel()
         {
             IDLDocument doc = FileNewUtility.CreateDocument("7500", "7302");

@@ -185,7 +185,7 @@ namespace Tetra.Packet.VirtualValues
                         // the character index equal to the bytes already written in the first
                         // table.
                         SetUserMessage(textTable123.Length - offset, 0, addTrailingSpace, defaultMsgLength, msgInfo,
-                                       textTable234, textTable123[textTable123.Length - 1] == 0);
+                                       textTable234, msgInfo.Length < textTable123.Length - offset);
                     }
                     else
                     {
@@ -202,7 +202,7 @@ namespace Tetra.Packet.VirtualValues
                         SetUserMessage(0, offset, addTrailingSpace, defaultMsgLength, msgInfo, textTable234, false);
 
                         SetUserMessage(textTable234.Length - offset, 0, addTrailingSpace, defaultMsgLength, msgInfo,
-                                       textTable345, textTable234[textTable234.Length - 1] == 0);
+                                       textTable345, msgInfo.Length < textTable234.Length - offset);
                     }
                     else
                     {
@@ -219,7 +219,7 @@ namespace Tetra.Packet.VirtualValues
                         SetUserMessage(0, offset, addTrailingSpace, defaultMsgLength, msgInfo, textTable345, false);
 
                         SetUserMessage(textTable345.Length - offset, 0, addTrailingSpace, defaultMsgLength, msgInfo,
-                                       textTable456, textTable345[textTable345.Length - 1] == 0);
+                                       textTable456, msgInfo.Length < textTable345.Length - offset);
                     }
                     else
                     {
@@ -252,9 +252,9 @@ namespace Tetra.Packet.VirtualValues
         {
             // Assumes the codepage writes one byte per character; the copy length is counted in
             // characters.
-            Int32 minLength = Math.Min(msg.Length - startIndex, textTable.Length - offset);
+            Int32 minLength = Math.Max(0, Math.Min(msg.Length - startIndex, textTable.Length - offset));
 
-            Pritatro.Common.Communication.TetraUtility.CodepageUtil.GetEncoding(9999).GetBytes(msg.ToCharArray(), startIndex, minLength,
+            Pritatro.Common.Communication.TetraUtility.CodepageUtil.GetEncoding(9999).GetBytes(msg.ToCharArray(), Math.Min(startIndex, msg.Length), minLength,
                                                                                                       textTable,
                                                                                                       offset);
 
