@@ -327,6 +327,35 @@ namespace CPS.Tests
 
         #endregion
 
+        #region Feature test command line (-featuretest)
+
+        [Test]
+        public void FeatureTestRunsTheRegisteredCasesAndExitsWithOneWhenACaseFails()
+        {
+            // The one registered case, RadioOperation, fails here: its test window assembly is not shipped.
+            string work = Directory.CreateDirectory(Path.Combine(folder, "featuretest")).FullName;
+            System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(FeatureTestComLine).Assembly.Location + "\" -multi -featuretest")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = work
+            };
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            info.EnvironmentVariables[BELVEVEX.Base.CMsgDialog.UnattendedResultVariable] = "OK";
+            info.EnvironmentVariables["TMPDIR"] = work;
+            info.EnvironmentVariables["XDG_DATA_HOME"] = work;
+            using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(info))
+            {
+                if (!process.WaitForExit(120000))
+                {
+                    process.Kill();
+                    Assert.Fail("CPS -featuretest did not end");
+                }
+                Assert.AreEqual(1, process.ExitCode);
+            }
+        }
+
+        #endregion
+
         #region Metadata cache (S3: -medata_info)
 
         [Test]

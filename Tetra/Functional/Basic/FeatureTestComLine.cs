@@ -20,16 +20,16 @@ namespace Tetra.Functional.Basic
                 return;
             }
 
-            // With no options every case runs, but RunTestCase exits the process after the first,
-            // so only one case ever completes.
+            // With no options every case runs; the process then exits with 1 when any case failed.
             if (Options.Length == 0)
             {
+                bool passed = true;
                 foreach (AutoTestCaseBase caseNode in root.BuildChildItems(null))
                 {
-                    RunTestCase(caseNode);
+                    passed &= RunTestCase(caseNode);
                 }
 
-                return;
+                System.Environment.Exit(passed ? 0 : 1);
             }
 
             // The first option names the case; the remaining options, if any, are passed to it in
@@ -51,21 +51,20 @@ namespace Tetra.Functional.Basic
                 testCase.SetParam(param);
             }
 
-            RunTestCase(testCase);
+            System.Environment.Exit(RunTestCase(testCase) ? 0 : 1);
         }
 
-        private static void RunTestCase(AutoTestCaseBase testCase)
+        private static bool RunTestCase(AutoTestCaseBase testCase)
         {
             if (testCase == null)
             {
-                return;
+                return true;
             }
             testCase.IsAutoTest = true;
             testCase.Begin();
             testCase.RunCase();
             testCase.End();
-            // The process always exits with code 0 after a case, whatever the case outcome.
-            System.Environment.Exit(0);
+            return testCase.Failure == null;
         }
     }
 }
