@@ -115,6 +115,23 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void CjkSortingKeepsAnOfferedChoice()
+        {
+            DLDocument doc = NewDoc();
+            foreach (int language in new[] { 3, 4, 24 })
+            {
+                ((IBoolField)doc.Root.GetField("/cp_all_t/cp_ergo_block/ergo_data/ro/language_enabled[" + language + "]")).Value = true;
+            }
+            var cjk = (DLListField)doc.Root.GetField("/cp_all_t/cp_ergo_block/ergo_data/ro/cjk_sorting_method");
+            CollectionAssert.AreEqual(new[] { "Japanese", "Korean", "Chinese Traditional", "Local" }, cjk.OfferedChoices);
+            foreach (int value in new[] { 0, 1, 2 })
+            {
+                cjk.SetFieldValue(value);
+                Assert.AreEqual(value, cjk.Value);
+            }
+        }
+
+        [Test]
         public void MaxLengthAndDefaultComeFromTheConstraints()
         {
             DLDocument doc = NewDoc();

@@ -124,8 +124,8 @@ namespace Tetra.Packet.Constraints
 
         /// <summary>
         /// Repairs the CJK sorting value and always returns true. A value pointing at a disabled
-        /// language is reset to 2. Otherwise, if language_enabled[24] is on, the value becomes 3
-        /// even when 0 or 1 was valid. A branch whose flag is missing is skipped.
+        /// language is reset to 2. A value that is none of the four choices becomes 3 when
+        /// language_enabled[24] is on. A branch whose flag is missing is skipped.
         /// </summary>
         public static bool Valid_Constraint_Language_CJK_Sorting(INode self)
         {
@@ -152,9 +152,9 @@ namespace Tetra.Packet.Constraints
                 // If current CJK option is 3 (Chinese Traditional) but Chinese Traditonal is disabled, then jump to 2 (Local) immediately.
                 cjkChoice.Value = 2;
             }
-            else if (field_ChineseTraditional != null && field_ChineseTraditional.Value == true)
+            else if (cjkChoice.Value > 3 && field_ChineseTraditional != null && field_ChineseTraditional.Value == true)
             {
-                cjkChoice.Value = 3; // Default to Chinese Traditional if it is enabled.
+                cjkChoice.Value = 3; // Default to Chinese Traditional if it is enabled and the value is none of the choices.
             }
 
             return true;
