@@ -179,6 +179,32 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void DraggingAnUnprogrammedFolderMovesItsEntriesToo()
+        {
+            IDLDocument doc = NewDoc();
+            IRecSet entries = TwoFoldersWithEntries(doc);
+            IRecSet folders = (IRecSet)doc.Root.GetSet(Fixed + "nam1_zone_list");
+            folders[0, "programmed_entry"].SetFieldValue(false);
+            ICPSTreeNode node = Fake.Of<ICPSTreeNode>((name, args) => name == "get_StringID" ? "14" : null);
+            ILeftView left = Fake.Of<ILeftView>((name, args) => name == "get_SelectedNode" ? node : null);
+            RightView right = new RightView();
+            IChildWindow window = Fake.Of<IChildWindow>((name, args) =>
+                name == "GetDocument" ? doc : name == "get_ActiveView" ? right : name == "get_LeftView" ? (object)left : null);
+            WorkbenchSingleton.Workbench = Fake.Of<IWorkbench>((name, args) => name == "get_ActiveChildWindow" ? window : null);
+            try
+            {
+                new DragDropFolderList().Run(new DragdropPara { index = 0, target = 2, count = 1 });
+            }
+            finally
+            {
+                WorkbenchSingleton.Workbench = null;
+            }
+            Assert.AreEqual("F1", ((IStrField)folders[0, "alias"]).Value);
+            Assert.AreEqual("T1", ((IRefField)entries[0, "index_of_tg"]).SelRecord["alias"].StrValue);
+            Assert.AreEqual("T0", ((IRefField)entries[1, "index_of_tg"]).SelRecord["alias"].StrValue);
+        }
+
+        [Test]
         public void MaskIdsBuildTheirMasks()
         {
             MaskEdit hex = MaskFactory.CreateMaskEdit("HexEmptyMask65535");

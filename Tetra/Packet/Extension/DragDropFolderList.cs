@@ -38,15 +38,12 @@ namespace Tetra.Packet.Extension
                 } 
                 int maxNonDgnaFolderIndex = TmoZone.GetMaxNonDgnaFolderIndex();
                 int totalTgCount = 0;
-                // Only programmed folders add their talkgroup count to the block that moves with
-                // them.
+                // Every folder adds its talkgroup count, programmed or not, as the offsets count
+                // every folder too.
                 for (int i = selectedIndex; i < selectedIndex + folderMovecount; ++i)
                 {
-                    if (((zoneSet[i, "programmed_entry"] as IBoolField).Value == true))
-                    {
-                        IRangeField range = zoneSet[i, "talkgroup_list_entries"] as IRangeField;
-                        totalTgCount += (int)range.Value;
-                    }
+                    IRangeField range = zoneSet[i, "talkgroup_list_entries"] as IRangeField;
+                    totalTgCount += (int)range.Value;
                 }
                 
                 IRecSet zoneSetTG = doc.Root.GetSet("/cp_all_t/cp_call_block/fixed_struct/nam1_tg_in_zone_list") as IRecSet;
