@@ -25,10 +25,10 @@ namespace Tetra.RadioOperation
 
             _radio = aRadio;
 
-            InitTimer();
             // The first keep-alive is sent at once rather than after a minute, so a detached radio
-            // makes the constructor throw.
+            // makes the constructor throw, before the timer is started.
             SendKeepAliveIfRadioAttached();
+            InitTimer();
         }
 
         void InitTimer()

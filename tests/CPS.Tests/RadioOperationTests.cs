@@ -268,6 +268,20 @@ namespace CPS.Tests
         }
 
         [Test]
+        public void KeepAliveSenderOfADetachedRadioThrowsWithoutLeavingItsTimerRunning()
+        {
+            // The sender is built in place so that its timer can be seen after the constructor throws.
+            object sender = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(KeepAliveMessageSender));
+            IRadio radio = new Tetra.Comm.Proxy.RadioHL(new CpsDeviceInfoEventArgs { CpuID = "ROT_NOT_ATTACHED" });
+            System.Reflection.TargetInvocationException thrown = Assert.Throws<System.Reflection.TargetInvocationException>(
+                () => typeof(KeepAliveMessageSender).GetConstructor(new[] { typeof(IRadio) }).Invoke(sender, new object[] { radio }));
+            Assert.IsInstanceOf<Pritatro.Common.Communication.TetraUtility.CCustomException>(thrown.InnerException, "a detached radio fails the task");
+            System.Timers.Timer timer = (System.Timers.Timer)typeof(KeepAliveMessageSender).GetField("_timer",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(sender);
+            Assert.IsTrue(timer == null || !timer.Enabled, "no timer keeps sending to the radio that nobody can dispose");
+        }
+
+        [Test]
         public void RadioPanelContextMenuHoldsTheCommandsOfThePlugInTreePath()
         {
             using (RadioPanel panel = new RadioPanel())
