@@ -305,23 +305,7 @@ namespace CPS.Tests
         public void UserDataExportsTheModelsToABareFileNameAndExitsWithZero()
         {
             string work = Directory.CreateDirectory(Path.Combine(folder, "userdata")).FullName;
-            System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(UserDataCmdLine).Assembly.Location + "\" -multi -userdata exportmodels models.txt")
-            {
-                UseShellExecute = false,
-                WorkingDirectory = work
-            };
-            info.EnvironmentVariables["MONO_IOMAP"] = "all";
-            info.EnvironmentVariables["TMPDIR"] = work;
-            info.EnvironmentVariables["XDG_DATA_HOME"] = work;
-            using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(info))
-            {
-                if (!process.WaitForExit(120000))
-                {
-                    process.Kill();
-                    Assert.Fail("CPS -userdata did not end");
-                }
-                Assert.AreEqual(0, process.ExitCode);
-            }
+            Assert.AreEqual(0, RunCps(work, "-multi -userdata exportmodels models.txt", false));
             StringAssert.Contains("7301", File.ReadAllText(Path.Combine(work, "models.txt")));
         }
 
@@ -334,13 +318,22 @@ namespace CPS.Tests
         {
             // The one registered case, RadioOperation, fails here: its test window assembly is not shipped.
             string work = Directory.CreateDirectory(Path.Combine(folder, "featuretest")).FullName;
-            System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(FeatureTestComLine).Assembly.Location + "\" -multi -featuretest")
+            Assert.AreEqual(1, RunCps(work, "-multi -featuretest", true));
+        }
+
+        /// <summary>Runs CPS.exe in the work folder (its temp and data folder too) and returns its exit code.</summary>
+        private static int RunCps(string work, string arguments, bool unattended)
+        {
+            System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(FeatureTestComLine).Assembly.Location + "\" " + arguments)
             {
                 UseShellExecute = false,
                 WorkingDirectory = work
             };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
-            info.EnvironmentVariables[BELVEVEX.Base.CMsgDialog.UnattendedResultVariable] = "OK";
+            if (unattended)
+            {
+                info.EnvironmentVariables[BELVEVEX.Base.CMsgDialog.UnattendedResultVariable] = "OK";
+            }
             info.EnvironmentVariables["TMPDIR"] = work;
             info.EnvironmentVariables["XDG_DATA_HOME"] = work;
             using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(info))
@@ -348,9 +341,9 @@ namespace CPS.Tests
                 if (!process.WaitForExit(120000))
                 {
                     process.Kill();
-                    Assert.Fail("CPS -featuretest did not end");
+                    Assert.Fail("CPS " + arguments + " did not end");
                 }
-                Assert.AreEqual(1, process.ExitCode);
+                return process.ExitCode;
             }
         }
 
